@@ -1,0 +1,420 @@
+// untyped.factory (auto-generated; do not modify)
+namespace UnityEngine.Internal
+{
+    internal static class InternalBuffers
+    {
+        internal static byte[] buffer;
+    }
+}
+namespace UnityEngine.Internal.Types
+{
+    using System;
+    using System.IO;
+    using System.Runtime.InteropServices;
+    using Melreren;
+    using UE = UnityEngine;
+    using UI = UnityEngine.Internal;
+
+    /// <summary>
+    /// Both creation paths wrap the same native pointer; argument1 is not used, so the
+    /// default-constructor path builds the same object as CreateInstance.
+    /// </summary>
+    public sealed class FrameFactory : UI.NativeObjectFactory
+    {
+        public override object CreateInstance(UIntPtr argument0)
+        {
+            return new Melreren.Agapi.Frame(argument0);
+        }
+
+        public override unsafe object CreateInstanceAndInvokeDefaultConstructor(UIntPtr argument0, Int64* argument1)
+        {
+            return new Melreren.Agapi.Frame(argument0);
+        }
+    }
+
+    /// <summary>
+    /// Both arguments are ignored: each call returns a fresh managed Event not tied to the native
+    /// object that requested it. The next four factories follow the same pattern for their types.
+    /// </summary>
+    public sealed class EventFactory : UI.NativeObjectFactory
+    {
+        public EventFactory()
+        {
+        }
+
+        public override object CreateInstance(UIntPtr argument0)
+        {
+            return new Melreren.AgapiNative.Event();
+        }
+
+        public override unsafe object CreateInstanceAndInvokeDefaultConstructor(UIntPtr argument0, Int64* argument1)
+        {
+            return new Melreren.AgapiNative.Event();
+        }
+    }
+
+    public sealed class EventListFactory : UI.NativeObjectFactory
+    {
+        public EventListFactory()
+        {
+        }
+
+        public override object CreateInstance(UIntPtr argument0)
+        {
+            return new Melreren.AgapiNative.EventList();
+        }
+
+        public override unsafe object CreateInstanceAndInvokeDefaultConstructor(UIntPtr argument0, Int64* argument1)
+        {
+            return new Melreren.AgapiNative.EventList();
+        }
+    }
+
+    public sealed class NativeFrameFactory : UI.NativeObjectFactory
+    {
+        public NativeFrameFactory()
+        {
+        }
+
+        public override object CreateInstance(UIntPtr argument0)
+        {
+            return new Melreren.AgapiNative.Frame();
+        }
+
+        public override unsafe object CreateInstanceAndInvokeDefaultConstructor(UIntPtr argument0, Int64* argument1)
+        {
+            return new Melreren.AgapiNative.Frame();
+        }
+    }
+
+    public sealed class NativeItemFactory : UI.NativeObjectFactory
+    {
+        public NativeItemFactory()
+        {
+        }
+
+        public override object CreateInstance(UIntPtr argument0)
+        {
+            return new Melreren.AgapiNative.Item();
+        }
+
+        public override unsafe object CreateInstanceAndInvokeDefaultConstructor(UIntPtr argument0, Int64* argument1)
+        {
+            return new Melreren.AgapiNative.Item();
+        }
+    }
+
+    public sealed class NativeRect3dFFactory : UI.NativeObjectFactory
+    {
+        public NativeRect3dFFactory()
+        {
+        }
+
+        public override object CreateInstance(UIntPtr argument0)
+        {
+            return new Melreren.AgapiNative.Rect3dF();
+        }
+
+        public override unsafe object CreateInstanceAndInvokeDefaultConstructor(UIntPtr argument0, Int64* argument1)
+        {
+            return new Melreren.AgapiNative.Rect3dF();
+        }
+    }
+
+    /// <summary>
+    /// Declares only an empty constructor, so creation behaviour comes entirely from
+    /// NativeObjectFactory. The same holds for every PlainType class below.
+    /// </summary>
+    public sealed class PlainTypeS : UI.NativeObjectFactory
+    {
+        public PlainTypeS()
+        {
+        }
+    }
+
+    public sealed class PlainTypeT : UI.NativeObjectFactory
+    {
+        public PlainTypeT()
+        {
+        }
+    }
+
+    /// <summary>
+    /// Unlike the pointer-only wrappers, the default-constructor path forwards argument1 to the
+    /// two-argument constructor; AgapiNativeFactory and UnityAgapiFactory do the same.
+    /// </summary>
+    public sealed class AgapiFactory : UI.NativeObjectFactory
+    {
+        public override object CreateInstance(UIntPtr argument0)
+        {
+            return new Melreren.Agapi(argument0);
+        }
+
+        public override unsafe object CreateInstanceAndInvokeDefaultConstructor(UIntPtr argument0, Int64* argument1)
+        {
+            return new Melreren.Agapi(argument0, argument1);
+        }
+    }
+
+    public sealed class AgapiNativeFactory : UI.NativeObjectFactory
+    {
+        public override object CreateInstance(UIntPtr argument0)
+        {
+            return new Melreren.AgapiNative(argument0);
+        }
+
+        public override unsafe object CreateInstanceAndInvokeDefaultConstructor(UIntPtr argument0, Int64* argument1)
+        {
+            return new Melreren.AgapiNative(argument0, argument1);
+        }
+    }
+
+    public sealed class PlainTypeW : UI.NativeObjectFactory
+    {
+        public PlainTypeW()
+        {
+        }
+    }
+
+    public sealed class PlainTypeAa : UI.NativeObjectFactory
+    {
+        public PlainTypeAa()
+        {
+        }
+    }
+
+    public sealed class PlainTypeAb : UI.NativeObjectFactory
+    {
+        public PlainTypeAb()
+        {
+        }
+    }
+
+    public sealed class PlainTypeAc : UI.NativeObjectFactory
+    {
+        public PlainTypeAc()
+        {
+        }
+    }
+
+    public sealed class PlainTypeAd : UI.NativeObjectFactory
+    {
+        public PlainTypeAd()
+        {
+        }
+    }
+
+    public sealed class PlainTypeAe : UI.NativeObjectFactory
+    {
+        public PlainTypeAe()
+        {
+        }
+    }
+
+    public sealed class PlainTypeAf : UI.NativeObjectFactory
+    {
+        public PlainTypeAf()
+        {
+        }
+    }
+
+    public sealed class PlainTypeAg : UI.NativeObjectFactory
+    {
+        public PlainTypeAg()
+        {
+        }
+    }
+
+    public sealed class PlainTypeAh : UI.NativeObjectFactory
+    {
+        public PlainTypeAh()
+        {
+        }
+    }
+
+    public sealed class PlainTypeAi : UI.NativeObjectFactory
+    {
+        public PlainTypeAi()
+        {
+        }
+    }
+
+    public sealed class PlainTypeAj : UI.NativeObjectFactory
+    {
+        public PlainTypeAj()
+        {
+        }
+    }
+
+    /// <summary>
+    /// One-argument constructor on both paths, as in FrameFactory; PoseEventFactory, Rect3dFFactory
+    /// and TransitionEventFactory are built the same way.
+    /// </summary>
+    public sealed class PathEventFactory : UI.NativeObjectFactory
+    {
+        public override object CreateInstance(UIntPtr argument0)
+        {
+            return new Melreren.PathEvent(argument0);
+        }
+
+        public override unsafe object CreateInstanceAndInvokeDefaultConstructor(UIntPtr argument0, Int64* argument1)
+        {
+            return new Melreren.PathEvent(argument0);
+        }
+    }
+
+    public sealed class PlainTypeAl : UI.NativeObjectFactory
+    {
+        public PlainTypeAl()
+        {
+        }
+    }
+
+    public sealed class PlainTypeAm : UI.NativeObjectFactory
+    {
+        public PlainTypeAm()
+        {
+        }
+    }
+
+    public sealed class PoseEventFactory : UI.NativeObjectFactory
+    {
+        public override object CreateInstance(UIntPtr argument0)
+        {
+            return new Melreren.PoseEvent(argument0);
+        }
+
+        public override unsafe object CreateInstanceAndInvokeDefaultConstructor(UIntPtr argument0, Int64* argument1)
+        {
+            return new Melreren.PoseEvent(argument0);
+        }
+    }
+
+    public sealed class PlainTypeAo : UI.NativeObjectFactory
+    {
+        public PlainTypeAo()
+        {
+        }
+    }
+
+    public sealed class PlainTypeAp : UI.NativeObjectFactory
+    {
+        public PlainTypeAp()
+        {
+        }
+    }
+
+    public sealed class Rect3dFFactory : UI.NativeObjectFactory
+    {
+        public override object CreateInstance(UIntPtr argument0)
+        {
+            return new Melreren.Rect3dF(argument0);
+        }
+
+        public override unsafe object CreateInstanceAndInvokeDefaultConstructor(UIntPtr argument0, Int64* argument1)
+        {
+            return new Melreren.Rect3dF(argument0);
+        }
+    }
+
+    public sealed class TransitionEventFactory : UI.NativeObjectFactory
+    {
+        public override object CreateInstance(UIntPtr argument0)
+        {
+            return new Melreren.TransitionEvent(argument0);
+        }
+
+        public override unsafe object CreateInstanceAndInvokeDefaultConstructor(UIntPtr argument0, Int64* argument1)
+        {
+            return new Melreren.TransitionEvent(argument0);
+        }
+    }
+
+    /// <summary>
+    /// Instances made here do not set or replace UnityAgapi.Instance.
+    /// </summary>
+    public sealed class UnityAgapiFactory : UI.NativeObjectFactory
+    {
+        public override object CreateInstance(UIntPtr argument0)
+        {
+            return new Melreren.UnityAgapi(argument0);
+        }
+
+        public override unsafe object CreateInstanceAndInvokeDefaultConstructor(UIntPtr argument0, Int64* argument1)
+        {
+            return new Melreren.UnityAgapi(argument0, argument1);
+        }
+    }
+}
+namespace Melreren
+{
+	using System;
+
+	public partial class UnityAgapi : Agapi
+	{
+		/// <summary>
+		/// protected internal lets the factory in this assembly build from a native handle while
+		/// the parameterless constructor stays private.
+		/// </summary>
+		protected internal UnityAgapi(System.UIntPtr handle) : base (handle) { }
+		/// <summary>
+		/// Bridge entry points: instance is a GCHandle value resolved to the target object, and
+		/// args holds one 8-byte slot per argument. Void methods return -1; other results come back
+		/// as a new GCHandle.
+		/// </summary>
+		public static unsafe Int64 InvokeRunWithToken(Int64 instance, Int64* args) { ((Melreren.UnityAgapi)WinRTBridge.GCHandledObjects.GCHandleToObject(instance)).RunWithToken(); return -1; }
+		public static unsafe Int64 InvokeAbort(Int64 instance, Int64* args) { ((Melreren.UnityAgapi)WinRTBridge.GCHandledObjects.GCHandleToObject(instance)).Abort(); return -1; }
+		/// <summary>
+		/// The error code is read as a 64-bit value from slot 0 and passed to the private
+		/// CheckLicenseError, whose exceptions reach the caller.
+		/// </summary>
+		public static unsafe Int64 InvokeCheckLicenseError(Int64 instance, Int64* args) { UnityAgapi.CheckLicenseError(*(((Int64*)(args + 0)))); return -1; }
+		/// <summary>
+		/// The colour array comes from a pinned-array handle in slot 0; the new Y array is returned
+		/// as a handle.
+		/// </summary>
+		public static unsafe Int64 InvokeColor32ToY(Int64 instance, Int64* args) { return WinRTBridge.GCHandledObjects.ObjectToGCHandle(Melreren.UnityAgapi.Color32ToY((UnityEngine.Color32[])WinRTBridge.GCHandledObjects.GCHandleToPinnedArrayObject(*(((Int64*)(args + 0)))))); }
+		public static unsafe Int64 InvokeDetect(Int64 instance, Int64* args) { ((Melreren.UnityAgapi)WinRTBridge.GCHandledObjects.GCHandleToObject(instance)).Detect((Melreren.Agapi.Frame)WinRTBridge.GCHandledObjects.GCHandleToObject(*(((Int64*)(args + 0))))); return -1; }
+		public static unsafe Int64 InvokeDisableMotionPathRegistrations(Int64 instance, Int64* args) { return WinRTBridge.GCHandledObjects.ObjectToGCHandle(((Melreren.UnityAgapi)WinRTBridge.GCHandledObjects.GCHandleToObject(instance)).DisableMotionPathRegistrations()); }
+		public static unsafe Int64 InvokeEnableMotionPathRegistrations(Int64 instance, Int64* args) { return WinRTBridge.GCHandledObjects.ObjectToGCHandle(((Melreren.UnityAgapi)WinRTBridge.GCHandledObjects.GCHandleToObject(instance)).EnableMotionPathRegistrations()); }
+		public static unsafe Int64 InvokeGetInstance(Int64 instance, Int64* args) { return WinRTBridge.GCHandledObjects.ObjectToGCHandle(Melreren.UnityAgapi.Instance); }
+		public static unsafe Int64 InvokeGetIsDone(Int64 instance, Int64* args) { return WinRTBridge.GCHandledObjects.ObjectToGCHandle(((Melreren.UnityAgapi)WinRTBridge.GCHandledObjects.GCHandleToObject(instance)).isDone); }
+		public static unsafe Int64 InvokeGetIsRunning(Int64 instance, Int64* args) { return WinRTBridge.GCHandledObjects.ObjectToGCHandle(((Melreren.UnityAgapi)WinRTBridge.GCHandledObjects.GCHandleToObject(instance)).isRunning); }
+		/// <summary>
+		/// Slot 0 holds a pointer to a UTF-16 string, copied into a managed string before Init.
+		/// </summary>
+		public static unsafe Int64 InvokeInit(Int64 instance, Int64* args) { return WinRTBridge.GCHandledObjects.ObjectToGCHandle(Melreren.UnityAgapi.Init(System.Runtime.InteropServices.Marshal.PtrToStringUni(*(((System.IntPtr*)(args + 0)))))); }
+		public static unsafe Int64 InvokeOnFinished(Int64 instance, Int64* args) { ((Melreren.UnityAgapi)WinRTBridge.GCHandledObjects.GCHandleToObject(instance)).OnFinished(); return -1; }
+		/// <summary>
+		/// Each Int32 is read from the start of its 8-byte slot: pose at byte 0, item orientation
+		/// at 8, path at 16.
+		/// </summary>
+		public static unsafe Int64 InvokeRegisterPath(Int64 instance, Int64* args) { return WinRTBridge.GCHandledObjects.ObjectToGCHandle(((Melreren.UnityAgapi)WinRTBridge.GCHandledObjects.GCHandleToObject(instance)).RegisterPath((Melreren.Pose)(*(((Int32*)(args + 0)))), (Melreren.ItemOrientation)(*(((Int32*)(args + 1)))), (Melreren.Path)(*(((Int32*)(args + 2)))))); }
+		/// <summary>
+		/// Slot 0 holds a pointer to a CancellationToken, which is copied before Run.
+		/// </summary>
+		public static unsafe Int64 InvokeRun(Int64 instance, Int64* args) { ((Melreren.UnityAgapi)WinRTBridge.GCHandledObjects.GCHandleToObject(instance)).Run(*(((System.Threading.CancellationToken*)(*(((System.IntPtr*)(args + 0))))))); return -1; }
+		/// <summary>
+		/// The flag is a single byte in slot 0; any non-zero value sets true.
+		/// </summary>
+		public static unsafe Int64 InvokeSetIsDone(Int64 instance, Int64* args) { ((Melreren.UnityAgapi)WinRTBridge.GCHandledObjects.GCHandleToObject(instance)).isDone = ((*(((sbyte*)(args + 0))))) != 0; return -1; }
+		public static unsafe Int64 InvokeSetIsRunning(Int64 instance, Int64* args) { ((Melreren.UnityAgapi)WinRTBridge.GCHandledObjects.GCHandleToObject(instance)).isRunning = ((*(((sbyte*)(args + 0))))) != 0; return -1; }
+		public static unsafe Int64 InvokeUnregisterAllPaths(Int64 instance, Int64* args) { return WinRTBridge.GCHandledObjects.ObjectToGCHandle(((Melreren.UnityAgapi)WinRTBridge.GCHandledObjects.GCHandleToObject(instance)).UnregisterAllPaths()); }
+		public static unsafe Int64 InvokeUnregisterPath(Int64 instance, Int64* args) { return WinRTBridge.GCHandledObjects.ObjectToGCHandle(((Melreren.UnityAgapi)WinRTBridge.GCHandledObjects.GCHandleToObject(instance)).UnregisterPath((Melreren.Pose)(*(((Int32*)(args + 0)))), (Melreren.ItemOrientation)(*(((Int32*)(args + 1)))), (Melreren.Path)(*(((Int32*)(args + 2)))))); }
+		public static unsafe Int64 InvokeUpdate(Int64 instance, Int64* args) { return WinRTBridge.GCHandledObjects.ObjectToGCHandle(((Melreren.UnityAgapi)WinRTBridge.GCHandledObjects.GCHandleToObject(instance)).Update()); }
+	}
+}
+namespace Melreren
+{
+	using System;
+
+	public static partial class UnityExtensions
+	{
+		/// <summary>
+		/// The PoseEvent comes from a handle in slot 0; the resulting Vector3 is returned behind a
+		/// new handle.
+		/// </summary>
+		public static unsafe Int64 InvokeGetPosition(Int64 instance, Int64* args) { return WinRTBridge.GCHandledObjects.ObjectToGCHandle(Melreren.UnityExtensions.GetPosition((Melreren.PoseEvent)WinRTBridge.GCHandledObjects.GCHandleToObject(*(((Int64*)(args + 0)))))); }
+		public static unsafe Int64 InvokeGetRotation(Int64 instance, Int64* args) { return WinRTBridge.GCHandledObjects.ObjectToGCHandle(Melreren.UnityExtensions.GetRotation((Melreren.PoseEvent)WinRTBridge.GCHandledObjects.GCHandleToObject(*(((Int64*)(args + 0)))))); }
+	}
+}

@@ -1,0 +1,15 @@
+using System;
+using UnityEngine.Analytics;
+using UnityEngine.Internal.Types;
+
+namespace UnityEngine.Internal.Types
+{
+    public sealed class AnalyticsEventTrackerFactory : ManagedTypeFactory
+    {
+        /// <summary>
+        /// Passes both pointers on, unlike the single-argument CreateInstance below.
+        /// </summary>
+        public override unsafe System.Object CreateInstanceAndInvokeDefaultConstructor(nuint argument0, Int64* argument1) => new AnalyticsEventTracker(argument0, argument1);
+        public override System.Object CreateInstance(nuint argument0) => new AnalyticsEventTracker(argument0);
+    }
+}

@@ -1,0 +1,15 @@
+using System;
+using UnityEngine.Analytics;
+using UnityEngine.Internal.Types;
+
+namespace UnityEngine.Internal.Types
+{
+    public sealed class AnalyticsTrackerFactory : ManagedTypeFactory
+    {
+        /// <summary>
+        /// Passes both the native pointer and the Int64 pointer to the tracker constructor.
+        /// </summary>
+        public override unsafe System.Object CreateInstanceAndInvokeDefaultConstructor(nuint argument0, Int64* argument1) => new AnalyticsTracker(argument0, argument1);
+        public override System.Object CreateInstance(nuint argument0) => new AnalyticsTracker(argument0);
+    }
+}

@@ -1,0 +1,12 @@
+using UnityEngine.Analytics;
+using UnityEngine.Internal.Types;
+
+namespace UnityEngine.Internal.Types
+{
+    /// <summary>
+    /// Adds no overrides, so it only has whatever ManagedTypeFactory provides.
+    /// </summary>
+    public sealed class PlainTypeFactory01 : ManagedTypeFactory
+    {
+    }
+}

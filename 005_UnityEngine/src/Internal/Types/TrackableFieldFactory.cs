@@ -1,0 +1,15 @@
+using System;
+using UnityEngine.Analytics;
+using UnityEngine.Internal.Types;
+
+namespace UnityEngine.Internal.Types
+{
+    public sealed class TrackableFieldFactory : ManagedTypeFactory
+    {
+        /// <summary>
+        /// Ignores the Int64 pointer, so both overrides create the same field.
+        /// </summary>
+        public override unsafe System.Object CreateInstanceAndInvokeDefaultConstructor(nuint argument0, Int64* argument1) => new TrackableField(argument0);
+        public override System.Object CreateInstance(nuint argument0) => new TrackableField(argument0);
+    }
+}

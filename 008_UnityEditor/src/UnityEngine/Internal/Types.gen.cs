@@ -1,0 +1,43 @@
+using UnityEngine.Bindings;
+using System.Runtime.InteropServices;
+using System;
+using System.Runtime.CompilerServices;
+
+namespace UnityEngine.Internal
+{
+    public static class UnityTypeLookup
+    {
+        public static IntPtr GetUnityType (int id)
+        {
+            switch(id)
+            {
+                // The GCHandle keeps the descriptor reachable from native code. Each call
+                // allocates a new handle, and nothing here frees it.
+                case 4309: return GCHandle.ToIntPtr(GCHandle.Alloc(new global::UnityEngine.Internal.Types.LocalizationAssetType()));
+            }
+            // Any id other than 4309 returns IntPtr.Zero, so callers must check for zero.
+            return IntPtr.Zero;
+        }
+    }
+}
+
+namespace UnityEngine.Internal.Types
+{
+    public sealed class LocalizationAssetType : global::UnityEngine.Internal.NativeTypeDescriptor
+    {
+        public LocalizationAssetType() {}
+        /// <summary>
+        /// Wraps the given native handle without running the private parameterless constructor.
+        /// </summary>
+        public override object CreateInstance (nuint argument0) { return new global::UnityEditor.LocalizationAsset (argument0); }
+        public unsafe override object CreateInstanceAndInvokeDefaultConstructor(nuint argument0, long* argument1) { return new global::UnityEditor.LocalizationAsset (argument0, argument1); }
+    }
+}
+
+namespace UnityEngine.Internal
+{
+    internal static class InternalBuffers
+    {
+        internal static byte[] ScratchBytes;
+    }
+}

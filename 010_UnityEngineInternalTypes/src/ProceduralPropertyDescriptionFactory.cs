@@ -1,0 +1,25 @@
+using System;
+using UnityEngine.Internal;
+
+namespace UnityEngine.Internal.Types
+{
+    unsafe public sealed class ProceduralPropertyDescriptionFactory : NativeInstanceFactory
+    {
+        /// <summary>
+        /// Wraps an existing native handle in a new managed ProceduralPropertyDescription; each
+        /// call returns a new object.
+        /// </summary>
+        public override object CreateInstance(nuint argument0)
+        {
+            return new ProceduralPropertyDescription(argument0);
+        }
+        /// <summary>
+        /// Same handle as CreateInstance, plus the pointer argument, which is passed on unchanged
+        /// to the two-argument constructor.
+        /// </summary>
+        public override object CreateInstanceAndInvokeDefaultConstructor(nuint argument0, long* argument1)
+        {
+            return new ProceduralPropertyDescription(argument0, argument1);
+        }
+    }
+}

@@ -1,0 +1,24 @@
+using System;
+using UnityEngine.Internal;
+
+namespace UnityEngine.Internal.Types
+{
+    unsafe public sealed class ProceduralTextureFactory : NativeInstanceFactory
+    {
+        /// <summary>
+        /// Each call returns a new ProceduralTexture wrapper around the given native handle.
+        /// </summary>
+        public override object CreateInstance(nuint argument0)
+        {
+            return new ProceduralTexture(argument0);
+        }
+        /// <summary>
+        /// The pointer argument is passed straight through; the two-argument ProceduralTexture
+        /// constructor decides how it is used.
+        /// </summary>
+        public override object CreateInstanceAndInvokeDefaultConstructor(nuint argument0, long* argument1)
+        {
+            return new ProceduralTexture(argument0, argument1);
+        }
+    }
+}

@@ -1,0 +1,13 @@
+using UnityEngine.Internal;
+
+namespace UnityEngine.Internal.Types
+{
+    /// <summary>
+    /// Sealed factory with no overrides; creation requests are handled entirely by the
+    /// NativeInstanceFactory base.
+    /// </summary>
+    unsafe public sealed class QuaternaryInstanceType : NativeInstanceFactory
+    {
+        public QuaternaryInstanceType() : base() { }
+    }
+}

@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public class DelayedDestroy : MonoBehaviour {
+
+	public float destroyTime;
+
+	void Start(){
+		// Invoke looks the method up by name, so renaming it silently stops the destroy.
+		Invoke("DoDelayedDestroy", destroyTime);
+	}
+
+	void DoDelayedDestroy()
+	{
+		Destroy(gameObject);
+	}
+}

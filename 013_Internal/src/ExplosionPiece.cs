@@ -1,0 +1,30 @@
+using UnityEngine;
+
+public class ExplosionPiece : MonoBehaviour 
+{
+	public Vector3 velocity;
+
+	protected float time;
+
+	protected Renderer renderer;
+	
+	void Start () 
+	{
+		renderer = GetComponent<Renderer>();
+	}
+	
+	void Update () 
+	{
+		transform.position += velocity * Time.deltaTime;
+		transform.localScale = Vector3.one * (0.015f - time * 0.01f);
+		velocity.y -= 1 * Time.deltaTime;
+
+		// Lerp clamps time, so the piece is fully red after 1 s.
+		renderer.material.color = Color.Lerp(Color.yellow, Color.red, time);
+		time += Time.deltaTime;
+
+		// Each piece lives for 2 s.
+		if (time >= 2)
+			Destroy(gameObject);
+	}
+}

@@ -1,0 +1,30 @@
+#pragma warning disable 1701, 0219
+
+namespace UnityEngine.Internal.Types
+{
+    using System;
+    using UnityEngine;
+    using UnityEngine.Internal;
+
+    /// <summary>
+    /// Registered as type id 3. It produces boxed default values of
+    /// NativePointerHolder.DefaultRecord.
+    /// </summary>
+    public sealed class DefaultTwoFactory : global::UnityEngine.Internal.__n0b3ddcca6940037450863792
+    {
+        public DefaultTwoFactory()
+        {}
+
+        public override object CreateInstance(UIntPtr argument0)
+        {
+            // The pointer argument is ignored. This returns default(DefaultRecord), boxed if
+            // DefaultRecord is a struct.
+            return (object)default(global::NativePointerHolder.DefaultRecord);
+        }
+
+        public unsafe override object CreateInstanceAndInvokeDefaultConstructor(UIntPtr argument0, long* argument1)
+        {
+            return (object)default(global::NativePointerHolder.DefaultRecord);
+        }
+    }
+}

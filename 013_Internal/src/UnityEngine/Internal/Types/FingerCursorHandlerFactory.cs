@@ -1,0 +1,28 @@
+#pragma warning disable 1701, 0219
+
+namespace UnityEngine.Internal.Types
+{
+    using System;
+    using UnityEngine;
+    using UnityEngine.Internal;
+
+    /// <summary>
+    /// Registered as type id 17. It creates FingerCursorHandler objects bound to the given native
+    /// pointer.
+    /// </summary>
+    public sealed class FingerCursorHandlerFactory : global::UnityEngine.Internal.__n0b3ddcca6940037450863792
+    {
+        public override object CreateInstance(UIntPtr argument0)
+        {
+            return new global::FingerCursorHandler(argument0);
+        }
+
+        /// <summary>
+        /// Passes the extra argument through to the two-argument constructor.
+        /// </summary>
+        public unsafe override object CreateInstanceAndInvokeDefaultConstructor(UIntPtr argument0, long* argument1)
+        {
+            return new global::FingerCursorHandler(argument0, argument1);
+        }
+    }
+}

@@ -1,0 +1,30 @@
+#pragma warning disable 1701, 0219
+
+namespace UnityEngine.Internal.Types
+{
+    using System;
+    using UnityEngine;
+    using UnityEngine.Internal;
+
+    /// <summary>
+    /// Registered as type id 1. It wraps the incoming native pointer in a NativePointerHolder.
+    /// </summary>
+    public sealed class GenericObjectFactory : global::UnityEngine.Internal.__n0b3ddcca6940037450863792
+    {
+        public GenericObjectFactory()
+        {}
+
+        public override object CreateInstance(UIntPtr argument0)
+        {
+            return new global::NativePointerHolder(argument0);
+        }
+
+        /// <summary>
+        /// The long pointer argument is ignored here. Both creation paths build the same wrapper.
+        /// </summary>
+        public unsafe override object CreateInstanceAndInvokeDefaultConstructor(UIntPtr argument0, long* argument1)
+        {
+            return new global::NativePointerHolder(argument0);
+        }
+    }
+}

@@ -1,0 +1,30 @@
+#pragma warning disable 1701, 0219
+
+namespace UnityEngine.Internal.Types
+{
+    using System;
+    using UnityEngine;
+    using UnityEngine.Internal;
+
+    /// <summary>
+    /// Registered as type id 29. It creates PoseData objects bound to the given native pointer.
+    /// </summary>
+    public sealed class PoseDataFactory : global::UnityEngine.Internal.__n0b3ddcca6940037450863792
+    {
+        public PoseDataFactory()
+        {}
+
+        public override object CreateInstance(UIntPtr argument0)
+        {
+            return new global::PoseData(argument0);
+        }
+
+        /// <summary>
+        /// Passes the extra argument through to the two-argument constructor.
+        /// </summary>
+        public unsafe override object CreateInstanceAndInvokeDefaultConstructor(UIntPtr argument0, long* argument1)
+        {
+            return new global::PoseData(argument0, argument1);
+        }
+    }
+}

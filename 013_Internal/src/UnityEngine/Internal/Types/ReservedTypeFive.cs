@@ -1,0 +1,16 @@
+#pragma warning disable 1701, 0219
+
+namespace UnityEngine.Internal.Types
+{
+    using UnityEngine;
+    using UnityEngine.Internal;
+
+    /// <summary>
+    /// Registered as type id 25. It declares no creation overrides.
+    /// </summary>
+    public sealed class ReservedTypeFive : global::UnityEngine.Internal.__n0b3ddcca6940037450863792
+    {
+        public ReservedTypeFive()
+        {}
+    }
+}

@@ -1,0 +1,30 @@
+#pragma warning disable 1701, 0219
+
+namespace UnityEngine.Internal.Types
+{
+    using System;
+    using UnityEngine;
+    using UnityEngine.Internal;
+
+    /// <summary>
+    /// Registered as type id 34. It yields boxed default values of the struct nested in
+    /// SensorsManager.
+    /// </summary>
+    public sealed class SensorsDefaultStructFactory : global::UnityEngine.Internal.__n0b3ddcca6940037450863792
+    {
+        public SensorsDefaultStructFactory()
+        {}
+
+        public override object CreateInstance(UIntPtr argument0)
+        {
+            // Both arguments are ignored. Each call returns a new boxed default, so mutating one
+            // result never affects another.
+            return (object)default(global::SensorsManager.SensorsDefaultStruct);
+        }
+
+        public unsafe override object CreateInstanceAndInvokeDefaultConstructor(UIntPtr argument0, long* argument1)
+        {
+            return (object)default(global::SensorsManager.SensorsDefaultStruct);
+        }
+    }
+}
