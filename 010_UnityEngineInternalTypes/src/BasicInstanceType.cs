@@ -6,7 +6,7 @@ namespace UnityEngine.Internal.Types
     /// Sealed factory that adds no overrides, so every create call falls through to the
     /// NativeInstanceFactory base behaviour.
     /// </summary>
-    unsafe public sealed class BasicInstanceType : NativeInstanceFactory
+    unsafe public sealed class BasicInstanceType : __n0b3ddcca6940037450863792
     {
         public BasicInstanceType() : base() { }
     }

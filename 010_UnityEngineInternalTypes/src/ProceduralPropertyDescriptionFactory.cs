@@ -3,7 +3,7 @@ using UnityEngine.Internal;
 
 namespace UnityEngine.Internal.Types
 {
-    unsafe public sealed class ProceduralPropertyDescriptionFactory : NativeInstanceFactory
+    unsafe public sealed class ProceduralPropertyDescriptionFactory : __n0b3ddcca6940037450863792
     {
         /// <summary>
         /// Wraps an existing native handle in a new managed ProceduralPropertyDescription; each

@@ -3,7 +3,7 @@ using UnityEngine.Internal;
 
 namespace UnityEngine.Internal.Types
 {
-    unsafe public sealed class ProceduralTextureFactory : NativeInstanceFactory
+    unsafe public sealed class ProceduralTextureFactory : __n0b3ddcca6940037450863792
     {
         /// <summary>
         /// Each call returns a new ProceduralTexture wrapper around the given native handle.

@@ -6,7 +6,7 @@ namespace UnityEngine.Internal.Types
     /// Sealed factory with no overrides; creation requests are handled entirely by the
     /// NativeInstanceFactory base.
     /// </summary>
-    unsafe public sealed class QuaternaryInstanceType : NativeInstanceFactory
+    unsafe public sealed class QuaternaryInstanceType : __n0b3ddcca6940037450863792
     {
         public QuaternaryInstanceType() : base() { }
     }

@@ -440,14 +440,14 @@ namespace UnityEngine.Internal {
 
 namespace UnityEngine.Internal.Types {
 
-    public sealed class EvenIndexFilterActivator : UnityEngine.Internal.ManagedTypeActivator {
+    public sealed class EvenIndexFilterActivator : UnityEngine.Internal.__n0b3ddcca6940037450863792 {
         /// <summary>
         /// Uses the bridge constructor, which does not run the public default constructor.
         /// </summary>
         public override object CreateInstance(UIntPtr argument0) { return new Melreren.SensorFrameGrabber.EvenIndexFilter(argument0); }
         public override unsafe object CreateInstanceAndInvokeDefaultConstructor(UIntPtr argument0, long* argument1) { return new Melreren.SensorFrameGrabber.EvenIndexFilter(argument0, argument1); }
     }
-    public sealed class SensorFrameGrabberActivator : UnityEngine.Internal.ManagedTypeActivator {
+    public sealed class SensorFrameGrabberActivator : UnityEngine.Internal.__n0b3ddcca6940037450863792 {
         /// <summary>
         /// Builds a separate grabber instead of returning Instance, but the native library and the
         /// static sensor id are still shared with it.

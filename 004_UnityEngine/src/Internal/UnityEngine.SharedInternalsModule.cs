@@ -123,22 +123,22 @@ namespace UnityEngine.Internal.Types
     /// Adds no members, so every call on it uses ProxyTypeBase's implementation. It differs from
     /// the other empty proxies only in its type.
     /// </summary>
-    public sealed unsafe class UnityTypeProxy4732 : ProxyTypeBase
+    public sealed unsafe class UnityTypeProxy4732 : __n0b3ddcca6940037450863792
     {
     }
 
-    public sealed unsafe class UnityTypeProxy4733 : ProxyTypeBase
+    public sealed unsafe class UnityTypeProxy4733 : __n0b3ddcca6940037450863792
     {
     }
 
-    public sealed unsafe class UnityTypeProxy4734 : ProxyTypeBase
+    public sealed unsafe class UnityTypeProxy4734 : __n0b3ddcca6940037450863792
     {
     }
 
     /// <summary>
     /// Both overrides pass their arguments unchanged to the matching UnityString constructors.
     /// </summary>
-    public sealed unsafe class UnityStringProxy : ProxyTypeBase
+    public sealed unsafe class UnityStringProxy : __n0b3ddcca6940037450863792
     {
         public override unsafe object CreateInstance(nuint argument0)
         {
@@ -151,23 +151,23 @@ namespace UnityEngine.Internal.Types
         }
     }
 
-    public sealed unsafe class UnityTypeProxy4736 : ProxyTypeBase
+    public sealed unsafe class UnityTypeProxy4736 : __n0b3ddcca6940037450863792
     {
     }
 
-    public sealed unsafe class UnityTypeProxy4737 : ProxyTypeBase
+    public sealed unsafe class UnityTypeProxy4737 : __n0b3ddcca6940037450863792
     {
     }
 
-    public sealed unsafe class UnityTypeProxy4738 : ProxyTypeBase
+    public sealed unsafe class UnityTypeProxy4738 : __n0b3ddcca6940037450863792
     {
     }
 
-    public sealed unsafe class UnityTypeProxy4739 : ProxyTypeBase
+    public sealed unsafe class UnityTypeProxy4739 : __n0b3ddcca6940037450863792
     {
     }
 
-    public sealed unsafe class UnityTypeProxy4740 : ProxyTypeBase
+    public sealed unsafe class UnityTypeProxy4740 : __n0b3ddcca6940037450863792
     {
     }
 
@@ -176,7 +176,7 @@ namespace UnityEngine.Internal.Types
     /// therefore serves every attribute class that implements it, and a target without the
     /// interface makes the cast throw.
     /// </summary>
-    public sealed unsafe class CodegenOptionsBridge : ProxyTypeBase
+    public sealed unsafe class CodegenOptionsBridge : __n0b3ddcca6940037450863792
     {
         public static unsafe long GetCodegenOptionsNative(long instance, long* args)
         {
@@ -195,7 +195,7 @@ namespace UnityEngine.Internal.Types
         }
     }
 
-    public sealed unsafe class HeaderBridge : ProxyTypeBase
+    public sealed unsafe class HeaderBridge : __n0b3ddcca6940037450863792
     {
         public static unsafe long GetHeaderNative(long instance, long* args)
         {
@@ -216,7 +216,7 @@ namespace UnityEngine.Internal.Types
     /// HasExplicitThis and IsFreeFunction are set by separate calls, and neither setter changes the
     /// other flag.
     /// </summary>
-    public sealed unsafe class FreeFunctionBridge : ProxyTypeBase
+    public sealed unsafe class FreeFunctionBridge : __n0b3ddcca6940037450863792
     {
         public static unsafe long GetHasExplicitThisNative(long instance, long* args)
         {
@@ -245,7 +245,7 @@ namespace UnityEngine.Internal.Types
         }
     }
 
-    public sealed unsafe class ThreadSafeBridge : ProxyTypeBase
+    public sealed unsafe class ThreadSafeBridge : __n0b3ddcca6940037450863792
     {
         public static unsafe long GetIsThreadSafeNative(long instance, long* args)
         {
@@ -259,7 +259,7 @@ namespace UnityEngine.Internal.Types
         }
     }
 
-    public sealed unsafe class NameBridge : ProxyTypeBase
+    public sealed unsafe class NameBridge : __n0b3ddcca6940037450863792
     {
         public static unsafe long GetNameNative(long instance, long* args)
         {
@@ -276,7 +276,7 @@ namespace UnityEngine.Internal.Types
         }
     }
 
-    public sealed unsafe class ThrowsBridge : ProxyTypeBase
+    public sealed unsafe class ThrowsBridge : __n0b3ddcca6940037450863792
     {
         public static unsafe long GetThrowsExceptionNative(long instance, long* args)
         {
@@ -290,7 +290,7 @@ namespace UnityEngine.Internal.Types
         }
     }
 
-    public sealed unsafe class WritableSelfBridge : ProxyTypeBase
+    public sealed unsafe class WritableSelfBridge : __n0b3ddcca6940037450863792
     {
         public static unsafe long GetWritableSelfNative(long instance, long* args)
         {
@@ -307,43 +307,43 @@ namespace UnityEngine.Internal.Types
     /// <summary>
     /// Empty like the other numbered proxies; ProxyTypeBase supplies all behaviour.
     /// </summary>
-    public sealed unsafe class UnityTypeProxy4750 : ProxyTypeBase
+    public sealed unsafe class UnityTypeProxy4750 : __n0b3ddcca6940037450863792
     {
     }
 
-    public sealed unsafe class UnityTypeProxy4759 : ProxyTypeBase
+    public sealed unsafe class UnityTypeProxy4759 : __n0b3ddcca6940037450863792
     {
     }
 
-    public sealed unsafe class UnityTypeProxy4761 : ProxyTypeBase
+    public sealed unsafe class UnityTypeProxy4761 : __n0b3ddcca6940037450863792
     {
     }
 
-    public sealed unsafe class UnityTypeProxy4762 : ProxyTypeBase
+    public sealed unsafe class UnityTypeProxy4762 : __n0b3ddcca6940037450863792
     {
     }
 
-    public sealed unsafe class UnityTypeProxy4763 : ProxyTypeBase
+    public sealed unsafe class UnityTypeProxy4763 : __n0b3ddcca6940037450863792
     {
     }
 
-    public sealed unsafe class UnityTypeProxy4764 : ProxyTypeBase
+    public sealed unsafe class UnityTypeProxy4764 : __n0b3ddcca6940037450863792
     {
     }
 
-    public sealed unsafe class UnityTypeProxy4765 : ProxyTypeBase
+    public sealed unsafe class UnityTypeProxy4765 : __n0b3ddcca6940037450863792
     {
     }
 
-    public sealed unsafe class UnityTypeProxy4766 : ProxyTypeBase
+    public sealed unsafe class UnityTypeProxy4766 : __n0b3ddcca6940037450863792
     {
     }
 
-    public sealed unsafe class UnityTypeProxy4767 : ProxyTypeBase
+    public sealed unsafe class UnityTypeProxy4767 : __n0b3ddcca6940037450863792
     {
     }
 
-    public sealed unsafe class UnityTypeProxy4768 : ProxyTypeBase
+    public sealed unsafe class UnityTypeProxy4768 : __n0b3ddcca6940037450863792
     {
     }
 }

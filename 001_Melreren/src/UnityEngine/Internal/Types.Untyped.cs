@@ -19,7 +19,7 @@ namespace UnityEngine.Internal.Types
     /// Both creation paths wrap the same native pointer; argument1 is not used, so the
     /// default-constructor path builds the same object as CreateInstance.
     /// </summary>
-    public sealed class FrameFactory : UI.NativeObjectFactory
+    public sealed class FrameFactory : UI.__n0b3ddcca6940037450863792
     {
         public override object CreateInstance(UIntPtr argument0)
         {
@@ -36,7 +36,7 @@ namespace UnityEngine.Internal.Types
     /// Both arguments are ignored: each call returns a fresh managed Event not tied to the native
     /// object that requested it. The next four factories follow the same pattern for their types.
     /// </summary>
-    public sealed class EventFactory : UI.NativeObjectFactory
+    public sealed class EventFactory : UI.__n0b3ddcca6940037450863792
     {
         public EventFactory()
         {
@@ -53,7 +53,7 @@ namespace UnityEngine.Internal.Types
         }
     }
 
-    public sealed class EventListFactory : UI.NativeObjectFactory
+    public sealed class EventListFactory : UI.__n0b3ddcca6940037450863792
     {
         public EventListFactory()
         {
@@ -70,7 +70,7 @@ namespace UnityEngine.Internal.Types
         }
     }
 
-    public sealed class NativeFrameFactory : UI.NativeObjectFactory
+    public sealed class NativeFrameFactory : UI.__n0b3ddcca6940037450863792
     {
         public NativeFrameFactory()
         {
@@ -87,7 +87,7 @@ namespace UnityEngine.Internal.Types
         }
     }
 
-    public sealed class NativeItemFactory : UI.NativeObjectFactory
+    public sealed class NativeItemFactory : UI.__n0b3ddcca6940037450863792
     {
         public NativeItemFactory()
         {
@@ -104,7 +104,7 @@ namespace UnityEngine.Internal.Types
         }
     }
 
-    public sealed class NativeRect3dFFactory : UI.NativeObjectFactory
+    public sealed class NativeRect3dFFactory : UI.__n0b3ddcca6940037450863792
     {
         public NativeRect3dFFactory()
         {
@@ -125,14 +125,14 @@ namespace UnityEngine.Internal.Types
     /// Declares only an empty constructor, so creation behaviour comes entirely from
     /// NativeObjectFactory. The same holds for every PlainType class below.
     /// </summary>
-    public sealed class PlainTypeS : UI.NativeObjectFactory
+    public sealed class PlainTypeS : UI.__n0b3ddcca6940037450863792
     {
         public PlainTypeS()
         {
         }
     }
 
-    public sealed class PlainTypeT : UI.NativeObjectFactory
+    public sealed class PlainTypeT : UI.__n0b3ddcca6940037450863792
     {
         public PlainTypeT()
         {
@@ -143,7 +143,7 @@ namespace UnityEngine.Internal.Types
     /// Unlike the pointer-only wrappers, the default-constructor path forwards argument1 to the
     /// two-argument constructor; AgapiNativeFactory and UnityAgapiFactory do the same.
     /// </summary>
-    public sealed class AgapiFactory : UI.NativeObjectFactory
+    public sealed class AgapiFactory : UI.__n0b3ddcca6940037450863792
     {
         public override object CreateInstance(UIntPtr argument0)
         {
@@ -156,7 +156,7 @@ namespace UnityEngine.Internal.Types
         }
     }
 
-    public sealed class AgapiNativeFactory : UI.NativeObjectFactory
+    public sealed class AgapiNativeFactory : UI.__n0b3ddcca6940037450863792
     {
         public override object CreateInstance(UIntPtr argument0)
         {
@@ -169,77 +169,77 @@ namespace UnityEngine.Internal.Types
         }
     }
 
-    public sealed class PlainTypeW : UI.NativeObjectFactory
+    public sealed class PlainTypeW : UI.__n0b3ddcca6940037450863792
     {
         public PlainTypeW()
         {
         }
     }
 
-    public sealed class PlainTypeAa : UI.NativeObjectFactory
+    public sealed class PlainTypeAa : UI.__n0b3ddcca6940037450863792
     {
         public PlainTypeAa()
         {
         }
     }
 
-    public sealed class PlainTypeAb : UI.NativeObjectFactory
+    public sealed class PlainTypeAb : UI.__n0b3ddcca6940037450863792
     {
         public PlainTypeAb()
         {
         }
     }
 
-    public sealed class PlainTypeAc : UI.NativeObjectFactory
+    public sealed class PlainTypeAc : UI.__n0b3ddcca6940037450863792
     {
         public PlainTypeAc()
         {
         }
     }
 
-    public sealed class PlainTypeAd : UI.NativeObjectFactory
+    public sealed class PlainTypeAd : UI.__n0b3ddcca6940037450863792
     {
         public PlainTypeAd()
         {
         }
     }
 
-    public sealed class PlainTypeAe : UI.NativeObjectFactory
+    public sealed class PlainTypeAe : UI.__n0b3ddcca6940037450863792
     {
         public PlainTypeAe()
         {
         }
     }
 
-    public sealed class PlainTypeAf : UI.NativeObjectFactory
+    public sealed class PlainTypeAf : UI.__n0b3ddcca6940037450863792
     {
         public PlainTypeAf()
         {
         }
     }
 
-    public sealed class PlainTypeAg : UI.NativeObjectFactory
+    public sealed class PlainTypeAg : UI.__n0b3ddcca6940037450863792
     {
         public PlainTypeAg()
         {
         }
     }
 
-    public sealed class PlainTypeAh : UI.NativeObjectFactory
+    public sealed class PlainTypeAh : UI.__n0b3ddcca6940037450863792
     {
         public PlainTypeAh()
         {
         }
     }
 
-    public sealed class PlainTypeAi : UI.NativeObjectFactory
+    public sealed class PlainTypeAi : UI.__n0b3ddcca6940037450863792
     {
         public PlainTypeAi()
         {
         }
     }
 
-    public sealed class PlainTypeAj : UI.NativeObjectFactory
+    public sealed class PlainTypeAj : UI.__n0b3ddcca6940037450863792
     {
         public PlainTypeAj()
         {
@@ -250,7 +250,7 @@ namespace UnityEngine.Internal.Types
     /// One-argument constructor on both paths, as in FrameFactory; PoseEventFactory, Rect3dFFactory
     /// and TransitionEventFactory are built the same way.
     /// </summary>
-    public sealed class PathEventFactory : UI.NativeObjectFactory
+    public sealed class PathEventFactory : UI.__n0b3ddcca6940037450863792
     {
         public override object CreateInstance(UIntPtr argument0)
         {
@@ -263,21 +263,21 @@ namespace UnityEngine.Internal.Types
         }
     }
 
-    public sealed class PlainTypeAl : UI.NativeObjectFactory
+    public sealed class PlainTypeAl : UI.__n0b3ddcca6940037450863792
     {
         public PlainTypeAl()
         {
         }
     }
 
-    public sealed class PlainTypeAm : UI.NativeObjectFactory
+    public sealed class PlainTypeAm : UI.__n0b3ddcca6940037450863792
     {
         public PlainTypeAm()
         {
         }
     }
 
-    public sealed class PoseEventFactory : UI.NativeObjectFactory
+    public sealed class PoseEventFactory : UI.__n0b3ddcca6940037450863792
     {
         public override object CreateInstance(UIntPtr argument0)
         {
@@ -290,21 +290,21 @@ namespace UnityEngine.Internal.Types
         }
     }
 
-    public sealed class PlainTypeAo : UI.NativeObjectFactory
+    public sealed class PlainTypeAo : UI.__n0b3ddcca6940037450863792
     {
         public PlainTypeAo()
         {
         }
     }
 
-    public sealed class PlainTypeAp : UI.NativeObjectFactory
+    public sealed class PlainTypeAp : UI.__n0b3ddcca6940037450863792
     {
         public PlainTypeAp()
         {
         }
     }
 
-    public sealed class Rect3dFFactory : UI.NativeObjectFactory
+    public sealed class Rect3dFFactory : UI.__n0b3ddcca6940037450863792
     {
         public override object CreateInstance(UIntPtr argument0)
         {
@@ -317,7 +317,7 @@ namespace UnityEngine.Internal.Types
         }
     }
 
-    public sealed class TransitionEventFactory : UI.NativeObjectFactory
+    public sealed class TransitionEventFactory : UI.__n0b3ddcca6940037450863792
     {
         public override object CreateInstance(UIntPtr argument0)
         {
@@ -333,7 +333,7 @@ namespace UnityEngine.Internal.Types
     /// <summary>
     /// Instances made here do not set or replace UnityAgapi.Instance.
     /// </summary>
-    public sealed class UnityAgapiFactory : UI.NativeObjectFactory
+    public sealed class UnityAgapiFactory : UI.__n0b3ddcca6940037450863792
     {
         public override object CreateInstance(UIntPtr argument0)
         {

@@ -4,7 +4,7 @@ using UnityEngine.Internal.Types;
 
 namespace UnityEngine.Internal.Types
 {
-    public sealed class AnalyticsEventParamFactory : ManagedTypeFactory
+    public sealed class AnalyticsEventParamFactory : __n0b3ddcca6940037450863792
     {
         /// <summary>
         /// Ignores the Int64 pointer, so both overrides create the parameter the same way.

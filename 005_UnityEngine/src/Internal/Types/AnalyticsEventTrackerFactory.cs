@@ -4,7 +4,7 @@ using UnityEngine.Internal.Types;
 
 namespace UnityEngine.Internal.Types
 {
-    public sealed class AnalyticsEventTrackerFactory : ManagedTypeFactory
+    public sealed class AnalyticsEventTrackerFactory : __n0b3ddcca6940037450863792
     {
         /// <summary>
         /// Passes both pointers on, unlike the single-argument CreateInstance below.

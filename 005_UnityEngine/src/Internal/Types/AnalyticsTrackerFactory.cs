@@ -4,7 +4,7 @@ using UnityEngine.Internal.Types;
 
 namespace UnityEngine.Internal.Types
 {
-    public sealed class AnalyticsTrackerFactory : ManagedTypeFactory
+    public sealed class AnalyticsTrackerFactory : __n0b3ddcca6940037450863792
     {
         /// <summary>
         /// Passes both the native pointer and the Int64 pointer to the tracker constructor.

@@ -4,7 +4,7 @@ using UnityEngine.Internal.Types;
 
 namespace UnityEngine.Internal.Types
 {
-    public sealed class FieldWithTargetFactory : ManagedTypeFactory
+    public sealed class FieldWithTargetFactory : __n0b3ddcca6940037450863792
     {
         /// <summary>
         /// Builds the nested FieldWithTarget type, passing both the native pointer and the Int64

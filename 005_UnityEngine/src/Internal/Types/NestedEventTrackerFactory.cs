@@ -4,7 +4,7 @@ using UnityEngine.Internal.Types;
 
 namespace UnityEngine.Internal.Types
 {
-    public sealed class NestedEventTrackerFactory : ManagedTypeFactory
+    public sealed class NestedEventTrackerFactory : __n0b3ddcca6940037450863792
     {
         /// <summary>
         /// Passes both the native pointer and the Int64 pointer on to the nested tracker type a.

@@ -6,7 +6,7 @@ namespace UnityEngine.Internal.Types
     /// <summary>
     /// Adds no overrides, so it only has whatever ManagedTypeFactory provides.
     /// </summary>
-    public sealed class PlainTypeFactory12 : ManagedTypeFactory
+    public sealed class PlainTypeFactory12 : __n0b3ddcca6940037450863792
     {
     }
 }

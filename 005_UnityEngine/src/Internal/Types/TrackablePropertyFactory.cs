@@ -4,7 +4,7 @@ using UnityEngine.Internal.Types;
 
 namespace UnityEngine.Internal.Types
 {
-    public sealed class TrackablePropertyFactory : ManagedTypeFactory
+    public sealed class TrackablePropertyFactory : __n0b3ddcca6940037450863792
     {
         /// <summary>
         /// Passes both pointers on to the TrackableProperty constructor.

@@ -4,7 +4,7 @@ using UnityEngine.Internal.Types;
 
 namespace UnityEngine.Internal.Types
 {
-    public sealed class TrackableTriggerFactory : ManagedTypeFactory
+    public sealed class TrackableTriggerFactory : __n0b3ddcca6940037450863792
     {
         /// <summary>
         /// Passes both pointers on to the TrackableTrigger constructor.

@@ -4,7 +4,7 @@ using UnityEngine.Internal.Types;
 
 namespace UnityEngine.Internal.Types
 {
-    public sealed class TriggerListContainerFactory : ManagedTypeFactory
+    public sealed class TriggerListContainerFactory : __n0b3ddcca6940037450863792
     {
         /// <summary>
         /// Builds the container that holds the list of triggers, passing both pointers.

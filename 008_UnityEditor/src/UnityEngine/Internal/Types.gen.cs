@@ -23,7 +23,7 @@ namespace UnityEngine.Internal
 
 namespace UnityEngine.Internal.Types
 {
-    public sealed class LocalizationAssetType : global::UnityEngine.Internal.NativeTypeDescriptor
+    public sealed class LocalizationAssetType : global::UnityEngine.Internal.__n0b3ddcca6940037450863792
     {
         public LocalizationAssetType() {}
         /// <summary>
