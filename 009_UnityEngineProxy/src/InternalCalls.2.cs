@@ -246,5 +246,9 @@ namespace UnityEngineProxy
         /// throws.
         /// </summary>
         public static void Cloth_CUSTOM_get_randomAcceleration_Injected(object self, IntPtr ret) { long __exception = 0; PInvokeCalls.Cloth_CUSTOM_get_randomAcceleration_Injected(self != null ? ((UnityEngine.Object)self).m_CachedPtr : IntPtr.Zero, ret, out __exception); if (__exception != 0) { var ex = (Exception)GCHandledObjects.GCHandleToObject(__exception); GCHandledObjects.FreeRetainedGCHandledObject(__exception); throw ex; } return; } 
+        /// <summary>
+        /// A static call: no object is sent, and the native speed comes back as the result.
+        /// </summary>
+        public static float GUISettings_CUSTOM_Internal_GetCursorFlashSpeed() { long __exception = 0; float ret = PInvokeCalls.GUISettings_CUSTOM_Internal_GetCursorFlashSpeed(out __exception); if (__exception != 0) { var ex = (Exception)GCHandledObjects.GCHandleToObject(__exception); GCHandledObjects.FreeRetainedGCHandledObject(__exception); throw ex; } return ret; } 
     }
 }
