@@ -148,6 +148,68 @@ namespace UnityEngine
         }
 
         /// <summary>
+        /// A blank name table, pinned so that each field's name pointer stays the same between
+        /// calls; the named streams key the fields by offsets 0 to 4 in it.
+        /// </summary>
+        private static readonly byte[] s_NamedStateNames = GC.AllocateArray<byte>(5, pinned: true);
+
+        /// <summary>
+        /// The named form of Unity_Serialize: the same fields under the same depth rule, each
+        /// colour in its own group. The offsets must match Unity_NamedDeserialize.
+        /// </summary>
+        public unsafe void Unity_NamedSerialize(int depth, bool cloningObject)
+        {
+            fixed (byte* names = &s_NamedStateNames[0])
+            {
+            UnityEngine.Serialization.SerializedNamedStateWriter.Instance.WriteBoolean(m_DoubleClickSelectsWord, (IntPtr)(names + 0));
+            UnityEngine.Serialization.SerializedNamedStateWriter.Instance.Align();
+            UnityEngine.Serialization.SerializedNamedStateWriter.Instance.WriteBoolean(m_TripleClickSelectsLine, (IntPtr)(names + 1));
+            UnityEngine.Serialization.SerializedNamedStateWriter.Instance.Align();
+            if ( depth <= 7 )
+            {
+                UnityEngine.Serialization.SerializedNamedStateWriter.Instance.BeginMetaGroup((IntPtr)(names + 2));
+                m_CursorColor.Unity_NamedSerialize((depth < 0xff) ? (depth + 1) : depth, cloningObject);
+                UnityEngine.Serialization.SerializedNamedStateWriter.Instance.EndMetaGroup();
+            }
+            UnityEngine.Serialization.SerializedNamedStateWriter.Instance.Align();
+            UnityEngine.Serialization.SerializedNamedStateWriter.Instance.WriteSingle(m_CursorFlashSpeed, (IntPtr)(names + 3));
+            if ( depth <= 7 )
+            {
+                UnityEngine.Serialization.SerializedNamedStateWriter.Instance.BeginMetaGroup((IntPtr)(names + 4));
+                m_SelectionColor.Unity_NamedSerialize((depth < 0xff) ? (depth + 1) : depth, cloningObject);
+                UnityEngine.Serialization.SerializedNamedStateWriter.Instance.EndMetaGroup();
+            }
+            UnityEngine.Serialization.SerializedNamedStateWriter.Instance.Align();
+            }
+        }
+
+        public unsafe void Unity_NamedDeserialize(int depth, bool cloningObject)
+        {
+            fixed (byte* names = &s_NamedStateNames[0])
+            {
+            m_DoubleClickSelectsWord = UnityEngine.Serialization.SerializedNamedStateReader.Instance.ReadBoolean((IntPtr)(names + 0));
+            UnityEngine.Serialization.SerializedNamedStateReader.Instance.Align();
+            m_TripleClickSelectsLine = UnityEngine.Serialization.SerializedNamedStateReader.Instance.ReadBoolean((IntPtr)(names + 1));
+            UnityEngine.Serialization.SerializedNamedStateReader.Instance.Align();
+            if ( depth <= 7 )
+            {
+                UnityEngine.Serialization.SerializedNamedStateReader.Instance.BeginMetaGroup((IntPtr)(names + 2));
+                m_CursorColor.Unity_NamedDeserialize((depth < 0xff) ? (depth + 1) : depth, cloningObject);
+                UnityEngine.Serialization.SerializedNamedStateReader.Instance.EndMetaGroup();
+            }
+            UnityEngine.Serialization.SerializedNamedStateReader.Instance.Align();
+            m_CursorFlashSpeed = UnityEngine.Serialization.SerializedNamedStateReader.Instance.ReadSingle((IntPtr)(names + 3));
+            if ( depth <= 7 )
+            {
+                UnityEngine.Serialization.SerializedNamedStateReader.Instance.BeginMetaGroup((IntPtr)(names + 4));
+                m_SelectionColor.Unity_NamedDeserialize((depth < 0xff) ? (depth + 1) : depth, cloningObject);
+                UnityEngine.Serialization.SerializedNamedStateReader.Instance.EndMetaGroup();
+            }
+            UnityEngine.Serialization.SerializedNamedStateReader.Instance.Align();
+            }
+        }
+
+        /// <summary>
         /// Empty because no field holds an object reference.
         /// </summary>
         public void Unity_RemapPPtrs(int depth, bool cloningObject)
