@@ -5,6 +5,33 @@ using WinRTBridge;
 namespace UnityEngine.Bindings
 {
     /// <summary>
+    /// Marks the binding attributes; the bridges reach each setting through the provider
+    /// interfaces below.
+    /// </summary>
+    [VisibleToOtherModules]
+    internal interface IBindingsAttribute
+    {
+    }
+
+    /// <summary>
+    /// Marks what other engine modules may use, all of them or the ones named.
+    /// </summary>
+    [VisibleToOtherModules]
+    internal class VisibleToOtherModulesAttribute : System.Attribute, IBindingsAttribute
+    {
+        public VisibleToOtherModulesAttribute() { }
+        public VisibleToOtherModulesAttribute(params string[] modules) { }
+    }
+
+    [VisibleToOtherModules]
+    [AttributeUsage(AttributeTargets.Class)]
+    internal class NativeHeaderAttribute : System.Attribute, IBindingsHeaderProviderAttribute
+    {
+        public NativeHeaderAttribute(string header) { Header = header; }
+        public string Header { get; set; }
+    }
+
+    /// <summary>
     /// The bridge classes in UnityEngine.Internal.Types cast to these interfaces, so they can read
     /// and write one setting on any attribute that implements them, whatever its concrete class.
     /// </summary>
