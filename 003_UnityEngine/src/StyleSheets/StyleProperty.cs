@@ -88,6 +88,13 @@ namespace UnityEngine.StyleSheets
             }
         }
 
+        /// <summary>
+        /// Nothing to remap: the name and the value handles hold no object references.
+        /// </summary>
+        public virtual void Unity_RemapPPtrs(int depth, bool cloningObject)
+        {
+        }
+
         public virtual unsafe void Unity_NamedSerialize(int depth, bool cloningObject)
         {
             // Pins the name buffer for the whole write; it throws if the buffer is empty. The

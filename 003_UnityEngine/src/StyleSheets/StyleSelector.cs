@@ -90,6 +90,14 @@ namespace UnityEngine.StyleSheets
             m_PreviousRelationship = (StyleSelectorRelationship)reader.ReadInt32();
         }
 
+        /// <summary>
+        /// Nothing to remap: the parts and the relationship are plain values, holding no object
+        /// references.
+        /// </summary>
+        public virtual void Unity_RemapPPtrs(int depth, bool cloningObject)
+        {
+        }
+
         public virtual unsafe void Unity_NamedSerialize(int depth, bool cloningObject)
         {
             // Pinning the shared name buffer keeps the name pointers built from it valid for the
