@@ -24,5 +24,12 @@ namespace UnityEditor
         internal LocalizationAsset(nuint g) : base(g)
         {
         }
+
+        /// <summary>
+        /// Wraps the handle, then runs what the parameterless constructor runs (nothing more).
+        /// </summary>
+        internal unsafe LocalizationAsset(nuint g, long* args) : this(g)
+        {
+        }
     }
 }
