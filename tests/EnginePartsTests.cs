@@ -1,16 +1,17 @@
 extern alias p002;
 extern alias p003;
+extern alias p004;
 
 using System;
 using System.Collections.Generic;
-using System.Runtime.InteropServices;
 using p003::UnityEngine.StyleSheets;
+using p004::UnityEngine.Bindings;
+using p004::UnityEngine.Internal.Types;
+using p004::UnityEngine.Scripting;
 using UnityEngine;
-using UnityEngine.Bindings;
 using UnityEngine.Internal;
 using UnityEngine.Internal.Types;
 using UnityEngine.Networking;
-using UnityEngine.Scripting;
 using UnityEngine.Serialization;
 using WinRTBridge;
 using Xunit;
@@ -49,7 +50,7 @@ namespace Tests
         {
             AssertRegistry(p002::UnityEngine.Internal.UnityTypeFactory.GetUnityType, 4310, 4468);
             AssertRegistry(p003::UnityEngine.Internal.UnityTypeFactory.GetUnityType, 4864, 4887);
-            AssertRegistry(UnityTypeRegistry.GetUnityType, 4729, 4770);
+            AssertRegistry(p004::UnityEngine.Internal.UnityTypeRegistry.GetUnityType, 4729, 4770);
             AssertRegistry(UnityTypeLookup.GetUnityType, 4309, 4309);
         }
 
@@ -62,7 +63,7 @@ namespace Tests
             long args = 0;
             var bound = new (__n0b3ddcca6940037450863792, Type)[]
             {
-                (Factory(UnityTypeRegistry.GetUnityType(4735)), typeof(UnityString)),
+                (Factory(p004::UnityEngine.Internal.UnityTypeRegistry.GetUnityType(4735)), typeof(UnityString)),
                 (Factory(UnityTypeLookup.GetUnityType(4309)), typeof(UnityEditor.LocalizationAsset)),
                 (new ProceduralTextureFactory(), typeof(ProceduralTexture)),
                 (new ProceduralPropertyDescriptionFactory(), typeof(ProceduralPropertyDescription)),
