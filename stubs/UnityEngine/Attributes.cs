@@ -9,15 +9,3 @@ namespace UnityEngine
     {
     }
 }
-
-namespace UnityEngine.Bindings
-{
-    /// <summary>Names the native header that declares a bound type.</summary>
-    [AttributeUsage(AttributeTargets.All, AllowMultiple = true)]
-    public class NativeHeaderAttribute : Attribute
-    {
-        public string Header { get; set; }
-
-        public NativeHeaderAttribute(string header) { Header = header; }
-    }
-}

@@ -9,6 +9,11 @@ namespace UnityEngine
         public IntPtr m_CachedPtr;
 
         public string name { get; set; }
+
+        public Object() { }
+
+        /// <summary>Binds the managed object to the native object it stands for.</summary>
+        protected Object(UIntPtr ptr) { m_CachedPtr = (IntPtr)ptr; }
     }
 
     public partial class Component : Object
