@@ -16,6 +16,12 @@ namespace Melreren
 		protected Agapi()
 		{
 		}
+		protected internal Agapi(UIntPtr handle)
+		{
+		}
+		protected internal unsafe Agapi(UIntPtr handle, long* args) : this()
+		{
+		}
 		public delegate void OnPoseEventHandler ( PoseEvent pose, bool isNewPose );
 		public delegate void OnPoseLostEventHandler ( PoseEvent pose );
 		public delegate void OnTransitionEventHandler ( TransitionEvent transition );
@@ -574,6 +580,9 @@ namespace Melreren
 
 			public byte origin = 0;
 
+			internal Frame ( UIntPtr handle )
+			{
+			}
 			public Frame ( byte[] image, int width, int height )
 			{
 				_image = image;
@@ -664,7 +673,7 @@ namespace Melreren
 			{
 				// Events of other types are ignored here and handled by the transition and path
 				// dispatchers.
-				if ( ev.type == (uint) Agapi.EventTypes.POSE )
+				if ( ev.type == (uint) EventType.POSE )
 					newPoseEvents.Add( new PoseEvent( ev ) );
 			}
 
@@ -708,7 +717,7 @@ namespace Melreren
 			if ( transitionEventHandler == null ) return;
 
 			foreach ( AgapiNative.Event ev in events )
-				if ( ev.type == (uint) Agapi.EventTypes.TRANSITION )
+				if ( ev.type == (uint) EventType.TRANSITION )
 					transitionEventHandler( new TransitionEvent( ev ) );
 		}
 
@@ -720,7 +729,7 @@ namespace Melreren
 			if ( pathEventHandler == null ) return;
 
 			foreach ( AgapiNative.Event ev in events )
-				if ( ev.type == (uint) Agapi.EventTypes.PATH )
+				if ( ev.type == (uint) EventType.PATH )
 					pathEventHandler( new PathEvent( ev ) );
 		}
 

@@ -5,6 +5,11 @@ using System.Runtime.InteropServices;
 namespace Melreren {
 public class AgapiNative {
 
+    internal AgapiNative(UIntPtr handle) {
+    }
+    internal unsafe AgapiNative(UIntPtr handle, long* args) {
+    }
+
     [DllImport("melreren-agapi", EntryPoint="agapi_init")]
     public static extern int Init(string arg);
 
@@ -234,6 +239,7 @@ public class AgapiNative {
 		frame.NICC[15]=f.NICC[15];
 		frame.colorFormat=(byte)f.colorFormat;
 		frame.origin=(f.flipped) ? (byte) 1 : (byte) 0;
+		frame.stride=(ushort)f.stride;
 		// A zero timestamp keeps the value from the previous call, because frame is a static
 		// shared across calls.
 		if (f.timestamp > 0) {
@@ -324,6 +330,8 @@ public class Rect3dF {
     /// Converts the native rectangle, whose x, y and z are taken as the centre; the quaternion
     /// array is shared with the converted struct, not copied.
     /// </summary>
+    internal Rect3dF(UIntPtr handle) {
+    }
     internal Rect3dF(AgapiNative.Rect3dF rect) {
        	this.centerX=rect.x;
        	this.centerY=rect.y;
@@ -387,6 +395,8 @@ public class PoseEvent{
 	public readonly Rect3dF relativeArea;
 	public List<PoseEvent> childEvents=new List<PoseEvent>();
 
+	internal PoseEvent(UIntPtr handle) {
+	}
 	internal PoseEvent(AgapiNative.Item item) {
         this.id=item.uid;
         this.parentId=item.parent_uid;
@@ -472,6 +482,8 @@ public class TransitionEvent {
     /// <summary>
     /// itemOld holds the pose before the change and item the pose after it.
     /// </summary>
+    internal TransitionEvent(UIntPtr handle) {
+    }
     internal TransitionEvent(AgapiNative.Event e) {
         if (e.type != (UInt32)EventType.TRANSITION) {
             throw new System.ArgumentException("Invalid EventType: "+e.type);
@@ -520,6 +532,8 @@ public class PathEvent {
     /// itemOld holds the pose the path started from and item the pose at its end; pathMotion holds
     /// the three-element motion array copied from the event.
     /// </summary>
+    internal PathEvent(UIntPtr handle) {
+    }
     internal PathEvent(AgapiNative.Event e) {
         if (e.type != (UInt32)EventType.PATH) {
             throw new System.ArgumentException("Invalid EventType: "+e.type);

@@ -10,7 +10,8 @@ namespace Melreren
 		/// <summary>
 		/// NV21 and YUV420sp share value 1, so they are the same format and compare equal.
 		/// </summary>
-		GRAY = 0, YUV420sp = 1, NV21 = 1, RGB24 = 2, RGBA32 = 3, DEPTH_BT2K = 4, DEPTH_GRAY16 = 5
+		GRAY = 0, YUV420sp = 1, NV21 = 1, RGB24 = 2, RGBA32 = 3, DEPTH_BT2K = 4, DEPTH_GRAY16 = 5,
+		GRAYSCALE_16BPP = 6
 	}
 
 	/// <summary>
@@ -30,7 +31,8 @@ namespace Melreren
 		/// <summary>
 		/// BOTH is LEFT | RIGHT: 0x10000 | 0x20000 = 0x30000.
 		/// </summary>
-		LEFT = 1 << 16, RIGHT = 1 << 17, BOTH = 0x30000
+		LEFT = 1 << 16, RIGHT = 1 << 17, BOTH = 0x30000,
+		None = 0, FORWARD = 1 << 18, PALM = 1 << 19, LandscapeLeft = 1 << 20
 	}
 
 	/// <summary>
@@ -62,7 +64,7 @@ namespace Melreren
 	/// </summary>
 	public enum Path : int
 	{
-		HORIZONTAL = 1, VERTICAL = 2, DEPTH = 3
+		HORIZONTAL = 1, VERTICAL = 2, DEPTH = 3, ROTATIONAL = DEPTH
 	}
 
 	/// <summary>
@@ -72,6 +74,8 @@ namespace Melreren
 	{
 		Pose7 = 7, Pose8 = 8, Pose10 = 10, Pose11 = 11, Pose12 = 12, Pose13 = 13,
 		Pose14 = 14, Pose21 = 21, Pose33 = 33, MotionPath = 37, Pose38 = 38,
-		Pose40 = 40, Pose41 = 41, Pose42 = 42
+		Pose40 = 40, Pose41 = 41, Pose42 = 42,
+		NONE = (int)ParentPose.NONE, P001 = 43, POSE_X001_FULL = 44, CHILD_POSE = 45, ANY_YAW = 46,
+		FLAT_HAND = 47, RightHandPushLeftHandNeutral = 48, RightHandNeutralLeftHandNeutral = 49
 	}
 }

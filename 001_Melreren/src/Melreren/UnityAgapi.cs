@@ -58,6 +58,9 @@ namespace Melreren
 		private UnityAgapi() : base()
 		{
 		}
+		protected internal unsafe UnityAgapi(System.UIntPtr handle, long* args) : this()
+		{
+		}
 
 
 		/// <summary>

@@ -32,6 +32,41 @@ namespace UnityEngine.Internal.Types
         }
     }
 
+    public sealed class NativeTypeH : UI.__n0b3ddcca6940037450863792
+    {
+        public NativeTypeH()
+        {
+        }
+    }
+
+    public sealed class NativeTypeI : UI.__n0b3ddcca6940037450863792
+    {
+        public NativeTypeI()
+        {
+        }
+    }
+
+    public sealed class NativeTypeJ : UI.__n0b3ddcca6940037450863792
+    {
+        public NativeTypeJ()
+        {
+        }
+    }
+
+    public sealed class NativeTypeK : UI.__n0b3ddcca6940037450863792
+    {
+        public NativeTypeK()
+        {
+        }
+    }
+
+    public sealed class NativeTypeAu : UI.__n0b3ddcca6940037450863792
+    {
+        public NativeTypeAu()
+        {
+        }
+    }
+
     /// <summary>
     /// Both arguments are ignored: each call returns a fresh managed Event not tied to the native
     /// object that requested it. The next four factories follow the same pattern for their types.
