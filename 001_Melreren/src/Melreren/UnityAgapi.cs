@@ -210,7 +210,7 @@ namespace Melreren
                 // gives 4096 s, which is 1 h 8 min 16 s after it.
                 System.DateTime start = new System.DateTime(1970, 1, 1);
                 System.DateTime date = start.AddSeconds(err);
-                throw new System.InvalidOperationException("License has expired on: " + date.ToString("yyyy-MM-dd hh:mm:ss") + ". Please contact Melreren to obtain a new license.");
+                throw new System.InvalidOperationException("License has expired on: " + date.ToString("yyyy-MM-dd HH:mm:ss") + ". Please contact Melreren to obtain a new license.");
             }
         }
 
