@@ -326,12 +326,12 @@ public class Rect3dF {
     [MarshalAs(UnmanagedType.ByValArray, SizeConst=4)]
     public float[] q;//uaternion rotation
 
+    internal Rect3dF(UIntPtr handle) {
+    }
     /// <summary>
     /// Converts the native rectangle, whose x, y and z are taken as the centre; the quaternion
     /// array is shared with the converted struct, not copied.
     /// </summary>
-    internal Rect3dF(UIntPtr handle) {
-    }
     internal Rect3dF(AgapiNative.Rect3dF rect) {
        	this.centerX=rect.x;
        	this.centerY=rect.y;
@@ -479,11 +479,11 @@ public class PoseEvent{
 public class TransitionEvent {
     public readonly PoseEvent poseIn;
     public readonly PoseEvent poseOut;
+    internal TransitionEvent(UIntPtr handle) {
+    }
     /// <summary>
     /// itemOld holds the pose before the change and item the pose after it.
     /// </summary>
-    internal TransitionEvent(UIntPtr handle) {
-    }
     internal TransitionEvent(AgapiNative.Event e) {
         if (e.type != (UInt32)EventType.TRANSITION) {
             throw new System.ArgumentException("Invalid EventType: "+e.type);
@@ -528,12 +528,12 @@ public class PathEvent {
     public readonly PoseEvent poseStart;
     public readonly PoseEvent poseEnd;
 
+    internal PathEvent(UIntPtr handle) {
+    }
     /// <summary>
     /// itemOld holds the pose the path started from and item the pose at its end; pathMotion holds
     /// the three-element motion array copied from the event.
     /// </summary>
-    internal PathEvent(UIntPtr handle) {
-    }
     internal PathEvent(AgapiNative.Event e) {
         if (e.type != (UInt32)EventType.PATH) {
             throw new System.ArgumentException("Invalid EventType: "+e.type);
