@@ -88,6 +88,9 @@ namespace UnityEngine
         public static void LogWarning(object message) { Write(LogType.Warning, message); }
         public static void LogError(object message) { Write(LogType.Error, message); }
         public static void LogException(Exception exception) { Write(LogType.Exception, exception); }
+
+        /// <summary>Draws a line in the editor's scene view; there is none here.</summary>
+        public static void DrawRay(Vector3 start, Vector3 dir, Color color) { }
     }
 
     /// <summary>The product name comes from the setting UNITY_PRODUCT_NAME.</summary>
