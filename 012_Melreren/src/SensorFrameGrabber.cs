@@ -62,6 +62,9 @@ namespace Melreren {
         internal SensorFrameGrabber (UIntPtr i) {
         }
 
+        internal unsafe SensorFrameGrabber (UIntPtr i, long* args) : this () {
+        }
+
         /// <summary>
         /// Grabs the instance.
         /// </summary>
@@ -373,6 +376,9 @@ namespace Melreren {
             }
 
             internal EvenIndexFilter (UIntPtr i) {
+            }
+
+            internal unsafe EvenIndexFilter (UIntPtr i, long* args) : this () {
             }
 
             internal bool IsEvenIndex (byte i, int index) {

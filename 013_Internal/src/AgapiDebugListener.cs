@@ -70,4 +70,8 @@ public class AgapiDebugListener : MonoBehaviour
         if (logPathEvents)
             Debug.Log("Path: " + e);
     }
+
+    public AgapiDebugListener() { }
+    protected internal AgapiDebugListener(System.UIntPtr ptr) : base(ptr) { }
+    protected internal unsafe AgapiDebugListener(System.UIntPtr ptr, long* args) : this() { }
 }

@@ -66,4 +66,8 @@ public class AgapiUtils
 		}
 		return new Rect(min.x, min.y, max.x - min.x, max.y - min.y);
 	}
+
+	public AgapiUtils() { }
+	internal AgapiUtils(System.UIntPtr ptr) { }
+	internal unsafe AgapiUtils(System.UIntPtr ptr, long* args) : this() { }
 }

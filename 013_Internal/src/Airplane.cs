@@ -426,4 +426,8 @@ public class Airplane : MonoBehaviour
     {
         Destroy(gameObject);
     }
+
+    public Airplane() { }
+    protected internal Airplane(System.UIntPtr ptr) : base(ptr) { }
+    protected internal unsafe Airplane(System.UIntPtr ptr, long* args) : this() { }
 }

@@ -54,4 +54,8 @@ public class Bullet : MonoBehaviour {
 
 		transform.Translate(velocity * Vector3.forward * Time.deltaTime);
 	}
+
+	public Bullet() { }
+	protected internal Bullet(System.UIntPtr ptr) : base(ptr) { }
+	protected internal unsafe Bullet(System.UIntPtr ptr, long* args) : this() { }
 }

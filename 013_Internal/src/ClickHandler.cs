@@ -241,6 +241,8 @@ public class ClickHandler : HoverPoseHandler, UnityEngine.IUnitySerializable
     /// </summary>
     protected internal ClickHandler(UIntPtr magic) : base(magic) { }
 
+    protected internal unsafe ClickHandler(UIntPtr magic, long* args) : this() { }
+
     /// <summary>
     /// Static accessors taking an untyped instance. A wrong type throws InvalidCastException.
     /// </summary>

@@ -13,4 +13,8 @@ public class DelayedDestroy : MonoBehaviour {
 	{
 		Destroy(gameObject);
 	}
+
+	public DelayedDestroy() { }
+	protected internal DelayedDestroy(System.UIntPtr ptr) : base(ptr) { }
+	protected internal unsafe DelayedDestroy(System.UIntPtr ptr, long* args) : this() { }
 }

@@ -145,4 +145,8 @@ public class EnemyAI : MonoBehaviour
 		state = AIState.EvadeCollision;
 		CancelInvoke("ChooseNextState");
 	}
+
+	public EnemyAI() { }
+	protected internal EnemyAI(System.UIntPtr ptr) : base(ptr) { }
+	protected internal unsafe EnemyAI(System.UIntPtr ptr, long* args) : this() { }
 }

@@ -27,4 +27,8 @@ public class ExplosionPiece : MonoBehaviour
 		if (time >= 2)
 			Destroy(gameObject);
 	}
+
+	public ExplosionPiece() { }
+	protected internal ExplosionPiece(System.UIntPtr ptr) : base(ptr) { }
+	protected internal unsafe ExplosionPiece(System.UIntPtr ptr, long* args) : this() { }
 }

@@ -243,6 +243,8 @@ public class FingerCursorHandler : PoseTransformer, UnityEngine.IUnitySerializab
     /// </summary>
     protected internal FingerCursorHandler(UIntPtr magic) : base(magic) { }
 
+    protected internal unsafe FingerCursorHandler(UIntPtr magic, long* args) : this() { }
+
     /// <summary>
     /// The template is returned as a GC handle.
     /// </summary>

@@ -50,4 +50,8 @@ public class FollowPoseHandler : PoseTransformer
         // Hide object 
         gameObject.SetActive(alwaysVisible);
     }
+
+    public FollowPoseHandler() { }
+    protected internal FollowPoseHandler(System.UIntPtr ptr) : base(ptr) { }
+    protected internal unsafe FollowPoseHandler(System.UIntPtr ptr, long* args) : this() { }
 }

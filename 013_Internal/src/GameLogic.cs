@@ -789,6 +789,7 @@ public unsafe class GameLogic : PoseTransformer, UnityEngine.IUnitySerializable
 
         // Constructors
         protected internal GameLogic(System.UIntPtr ptr) : base(ptr) { }
+        protected internal GameLogic(System.UIntPtr ptr, long* args) : this() { }
 
         // Static Methods
         public static long GetAirplanePrefabHandle(object instance) {

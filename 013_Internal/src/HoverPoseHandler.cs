@@ -141,4 +141,8 @@ public class HoverPoseHandler : PoseHandler
         }
         return false;
     }
+
+    public HoverPoseHandler() { }
+    protected internal HoverPoseHandler(System.UIntPtr ptr) : base(ptr) { }
+    protected internal unsafe HoverPoseHandler(System.UIntPtr ptr, long* args) : this() { }
 }

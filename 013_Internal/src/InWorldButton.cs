@@ -2,7 +2,12 @@ using UnityEngine;
 using UnityEngine.Events;
 
 [System.Serializable]
-public class WorldButtonPressedEvent : UnityEvent<GameObject> { }
+public class WorldButtonPressedEvent : UnityEvent<GameObject>
+{
+	public WorldButtonPressedEvent() { }
+	internal WorldButtonPressedEvent(System.UIntPtr ptr) { }
+	internal unsafe WorldButtonPressedEvent(System.UIntPtr ptr, long* args) : this() { }
+}
 
 public class InWorldButton : MonoBehaviour
 {
@@ -53,4 +58,8 @@ public class InWorldButton : MonoBehaviour
 			pressed.Invoke(gameObject);
 		}
 	}
+
+	public InWorldButton() { }
+	protected internal InWorldButton(System.UIntPtr ptr) : base(ptr) { }
+	protected internal unsafe InWorldButton(System.UIntPtr ptr, long* args) : this() { }
 }

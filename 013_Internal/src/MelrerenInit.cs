@@ -91,5 +91,13 @@ public class MelrerenInit : MonoBehaviour {
 		public string StartingPayload;
 		[Tooltip("No of panels after payload_start for X001")]
 		public int NoOfPanels;
+
+		public PanelSettings() { }
+		internal PanelSettings(System.UIntPtr ptr) { }
+		internal unsafe PanelSettings(System.UIntPtr ptr, long* args) : this() { }
 	}
+
+	public MelrerenInit() { }
+	protected internal MelrerenInit(System.UIntPtr ptr) : base(ptr) { }
+	protected internal unsafe MelrerenInit(System.UIntPtr ptr, long* args) : this() { }
 }

@@ -18,4 +18,8 @@ public class OldschoolExplosion : MonoBehaviour
 		// The spawner removes itself once the fragments are created.
 		Destroy(gameObject);
 	}
+
+	public OldschoolExplosion() { }
+	protected internal OldschoolExplosion(System.UIntPtr ptr) : base(ptr) { }
+	protected internal unsafe OldschoolExplosion(System.UIntPtr ptr, long* args) : this() { }
 }

@@ -261,4 +261,8 @@ public class PathHandler : MonoBehaviour {
     {
         Debug.Log("OnPath: " + e);
     }
+
+	public PathHandler() { }
+	protected internal PathHandler(System.UIntPtr ptr) : base(ptr) { }
+	protected internal unsafe PathHandler(System.UIntPtr ptr, long* args) : this() { }
 }

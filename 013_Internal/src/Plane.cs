@@ -27,4 +27,7 @@ public class Plane : MonoBehaviour
         }
     }
 
+    public Plane() { }
+    protected internal Plane(System.UIntPtr ptr) : base(ptr) { }
+    protected internal unsafe Plane(System.UIntPtr ptr, long* args) : this() { }
 }

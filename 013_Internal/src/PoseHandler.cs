@@ -329,4 +329,8 @@ public class PoseHandler : MonoBehaviour
         state += "  cached: " + _pose + ", " + _orientation + ", range: " + _startAngle + " - " + _endAngle + "\n";
         Debug.Log(state);
     }
+
+    public PoseHandler() { }
+    protected internal PoseHandler(System.UIntPtr ptr) : base(ptr) { }
+    protected internal unsafe PoseHandler(System.UIntPtr ptr, long* args) : this() { }
 }

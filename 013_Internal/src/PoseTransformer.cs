@@ -39,4 +39,8 @@ public class PoseTransformer : PoseHandler {
             obj.transform.rotation = q;
         }
     }
+
+    public PoseTransformer() { }
+    protected internal PoseTransformer(System.UIntPtr ptr) : base(ptr) { }
+    protected internal unsafe PoseTransformer(System.UIntPtr ptr, long* args) : this() { }
 }

@@ -27,4 +27,8 @@ public class PositionLerp : MonoBehaviour
 			}
 		}
 	}
+
+	public PositionLerp() { }
+	protected internal PositionLerp(System.UIntPtr ptr) : base(ptr) { }
+	protected internal unsafe PositionLerp(System.UIntPtr ptr, long* args) : this() { }
 }

@@ -149,7 +149,7 @@ public class SensorsManager : MonoBehaviour
                     sensorHandler.ApplyFrame2Texture(frameTexture2D);
                 }
 
-                byte[] data = sensorHandler.GetDirectFrameBuffer();
+                IntPtr data = sensorHandler.GetDirectFrameBuffer();
 
                 // A frame is built, detected and saved only when agapi.Update() returns true;
                 // otherwise the sensor frame is only displayed.
@@ -216,7 +216,7 @@ public class SensorsManager : MonoBehaviour
 
             // The timestamp keeps file names apart; FileMode.Create overwrites a file whose frame
             // has the same size and timestamp.
-            string fName = Path.Combine(path, string.Format("raw_{0}x{1}_{2}.{3}", width, height, timestamp, imgType));
+            string fName = System.IO.Path.Combine(path, string.Format("raw_{0}x{1}_{2}.{3}", width, height, timestamp, imgType));
             outStream = new FileStream(fName, FileMode.Create, FileAccess.Write);
             Debug.Log("Writing data to: " + fName);
 
@@ -241,4 +241,10 @@ public class SensorsManager : MonoBehaviour
             Debug.Log(message);
         }
 
+		/// <summary>A value type of this script that the engine makes by default.</summary>
+		public struct SensorsDefaultStruct { }
+
+		public SensorsManager() { }
+		protected internal SensorsManager(System.UIntPtr ptr) : base(ptr) { }
+		protected internal unsafe SensorsManager(System.UIntPtr ptr, long* args) : this() { }
     }

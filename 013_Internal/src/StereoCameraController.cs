@@ -70,4 +70,8 @@ public class StereoCameraController : MonoBehaviour
         LeftEyeCamera.fieldOfView = fieldOfView;
         RightEyeCamera.fieldOfView = fieldOfView;
     }
+
+    public StereoCameraController() { }
+    protected internal StereoCameraController(System.UIntPtr ptr) : base(ptr) { }
+    protected internal unsafe StereoCameraController(System.UIntPtr ptr, long* args) : this() { }
 }

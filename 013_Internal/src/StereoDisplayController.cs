@@ -63,4 +63,8 @@ public class StereoDisplayController : MonoBehaviour
         Debug.Log("SetExtendDisplay not supported on this device!");
         return (false);
     }
+
+    public StereoDisplayController() { }
+    protected internal StereoDisplayController(System.UIntPtr ptr) : base(ptr) { }
+    protected internal unsafe StereoDisplayController(System.UIntPtr ptr, long* args) : this() { }
 }

@@ -96,4 +96,8 @@ public class TargetIndicator : MonoBehaviour
     {
         Destroy(gameObject);
     }
+
+	public TargetIndicator() { }
+	protected internal TargetIndicator(System.UIntPtr ptr) : base(ptr) { }
+	protected internal unsafe TargetIndicator(System.UIntPtr ptr, long* args) : this() { }
 }

@@ -208,4 +208,8 @@ public class TransitionHandler : MonoBehaviour
     {
         Debug.Log("OnTransition: " + e);
     }
+
+    public TransitionHandler() { }
+    protected internal TransitionHandler(System.UIntPtr ptr) : base(ptr) { }
+    protected internal unsafe TransitionHandler(System.UIntPtr ptr, long* args) : this() { }
 }

@@ -189,4 +189,8 @@ public class WebCamHandler : MonoBehaviour
 
         imageData = null;
     }
+
+    public WebCamHandler() { }
+    protected internal WebCamHandler(System.UIntPtr ptr) : base(ptr) { }
+    protected internal unsafe WebCamHandler(System.UIntPtr ptr, long* args) : this() { }
 }

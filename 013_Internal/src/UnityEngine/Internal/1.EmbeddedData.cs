@@ -5,10 +5,12 @@ using UnityEngine.Internal.Types;
 namespace UnityEngine.Internal
 {
     /// <summary>
-    /// Holds a byte payload shared inside this assembly. It stays null until something assigns it.
+    /// Holds a byte payload shared inside this assembly: the name table that named serialization
+    /// points into. It is blank, long enough for the offsets used, and pinned so that a name
+    /// pointer stays the same between calls.
     /// </summary>
     internal static class EmbeddedData
     {
-        internal static byte[] Payload;
+        internal static byte[] Payload = System.GC.AllocateArray<byte>(2048, pinned: true);
     }
 }
