@@ -14,7 +14,14 @@ namespace UnityEngine
         /// <summary>Set at the end of the frame in which Destroy was called.</summary>
         internal bool destroyed;
 
-        public string name { get; set; }
+        string m_Name;
+
+        /// <summary>A component's name is its GameObject's.</summary>
+        public string name
+        {
+            get { return this is Component c && (object)c.gameObject != null ? c.gameObject.name : m_Name; }
+            set { if (this is Component c && (object)c.gameObject != null) c.gameObject.name = value; else m_Name = value; }
+        }
 
         static bool IsNull(Object o) { return (object)o == null || o.destroyed; }
 

@@ -1,0 +1,181 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace Host
+{
+    /// <summary>
+    /// Builds the game's objects in code, as the scene and its prefabs would: the main camera,
+    /// MelrerenInit, the webcam canvas, the HUD, the menu's three in-world buttons, a ground to
+    /// land on and GameLogic with its prefabs. Lengths are in metres; the camera looks along +z.
+    /// </summary>
+    public static class Scene
+    {
+        const int PlaneLayer = 10;
+
+        public static GameLogic Build()
+        {
+            GameObject cameraObject = new GameObject("Main Camera") { tag = "MainCamera" };
+            Camera camera = cameraObject.AddComponent<Camera>();
+            camera.fieldOfView = 48f;
+            camera.nearClipPlane = 0.01f;
+
+            new GameObject("Melreren").AddComponent<MelrerenInit>().panels = new MelrerenInit.PanelSettings[0];
+
+            GameObject webcam = Ui("WebCam", cameraObject.transform);
+            webcam.AddComponent<Canvas>();
+            WebCamHandler webcamHandler = webcam.AddComponent<WebCamHandler>();
+            webcamHandler.webcam_image = Ui("WebCamImage", webcam.transform).AddComponent<RawImage>();
+            webcamHandler.webcamFovHorizontal = 62f;
+            webcamHandler.webcamFovVertical = 48f;
+
+            GameObject ground = new GameObject("Ground");
+            ground.transform.position = new Vector3(0, -1f, 0);
+            ground.AddComponent<BoxCollider>().size = new Vector3(20f, 0.1f, 20f);
+
+            GameObject hud = Ui("HUD", null);
+            hud.AddComponent<Canvas>();
+            GameObject menu = new GameObject("Menu");
+
+            GameObject logicObject = new GameObject("GameLogic");
+            GameLogic logic = logicObject.AddComponent<GameLogic>();
+            logic.healthBar = Bar("HealthBar", hud.transform);
+            logic.boostBar = Bar("BoostBar", hud.transform);
+            logic.enemyHealthContainer = (RectTransform)Ui("EnemyHealthBars", hud.transform).transform;
+            logic.gameOverText = Ui("GameOverText", hud.transform).AddComponent<Text>();
+            logic.uiRoot = menu;
+            logic.freeFlightButton = Button("FreeFlightButton", "Free flight", menu.transform, -0.15f);
+            logic.dogfightButton = Button("DogfightButton", "Dogfight", menu.transform, 0f);
+            logic.aerialWarButton = Button("AerialWarButton", "Aerial war", menu.transform, 0.15f);
+            logic.airplanePrefab = Engine.Prefab(Airplane("PlayerAirplane", false));
+            logic.enemyPrefab = Engine.Prefab(Airplane("EnemyAirplane", true));
+            logic.targetIndicatorPrefab = Engine.Prefab(TargetIndicator());
+            logic.physicalPosePrefab = Engine.Prefab(PhysicalPose());
+            GameObject enemyBar = Ui("EnemyHealthBar", null);
+            enemyBar.AddComponent<Image>();
+            Ui("Fill", enemyBar.transform).AddComponent<Image>();
+            logic.enemyHealthBarPrefab = Engine.Prefab(enemyBar);
+            return logic;
+        }
+
+        static GameObject Child(string name, Transform parent)
+        {
+            GameObject go = new GameObject(name);
+            if (parent != null) go.transform.SetParent(parent, false);
+            return go;
+        }
+
+        static GameObject Ui(string name, Transform parent)
+        {
+            GameObject go = new GameObject(name);
+            go.AddComponent<RectTransform>();
+            if (parent != null) go.transform.SetParent(parent, false);
+            return go;
+        }
+
+        /// <summary>A bar's fill image inside its background, which the game shows and hides.</summary>
+        static Image Bar(string name, Transform parent)
+        {
+            GameObject background = Ui(name + "Background", parent);
+            background.AddComponent<Image>();
+            return Ui(name, background.transform).AddComponent<Image>();
+        }
+
+        /// <summary>A button half a metre ahead that a hand pushes in along z, with its label.</summary>
+        static InWorldButton Button(string name, string label, Transform parent, float x)
+        {
+            GameObject go = Child(name, parent);
+            go.transform.localPosition = new Vector3(x, -0.05f, 0.5f);
+            go.AddComponent<BoxCollider>().size = new Vector3(0.1f, 0.1f, 0.02f);
+            go.AddComponent<Rigidbody>().useGravity = false;
+            Ui("Label", go.transform).AddComponent<Text>().text = label;
+            return go.AddComponent<InWorldButton>();
+        }
+
+        static GameObject Airplane(string name, bool enemy)
+        {
+            GameObject go = new GameObject(name) { layer = PlaneLayer };
+            go.AddComponent<Rigidbody>().useGravity = false;
+            go.AddComponent<SphereCollider>().radius = 0.04f;
+            go.AddComponent<AudioSource>();
+            Audio("GunAudioSource", go.transform);
+            Audio("HitAudioSource", go.transform);
+            Particles("DamageFire", go.transform);
+            if (!enemy)
+            {
+                Particles("BoostFireLeft", go.transform);
+                Particles("BoostFireRight", go.transform);
+            }
+            GameObject visual = Child("PlaneVisual", go.transform);
+            Plane plane = visual.AddComponent<Plane>();
+            plane.prop = Child("Prop", visual.transform);
+            plane.propBlured = Child("PropBlured", visual.transform);
+            Child("Flag", visual.transform).AddComponent<UnluckAnimatedMesh>();
+            if (enemy) go.AddComponent<EnemyAI>();
+
+            Airplane airplane = go.AddComponent<Airplane>();
+            airplane.bulletSpawnPoint = Child("BulletSpawnPoint", go.transform).transform;
+            airplane.bulletSpawnPoint.localPosition = new Vector3(0, 0, 0.05f);
+            airplane.bulletPrefab = Engine.Prefab(Bullet());
+            airplane.explosionPrefab = Engine.Prefab(Explosion());
+            GameObject sparks = new GameObject("DamageSparks");
+            sparks.AddComponent<ParticleSystem>();
+            sparks.AddComponent<DelayedDestroy>().destroyTime = 1f;
+            airplane.damageSparksPrefab = Engine.Prefab(sparks);
+            airplane.hitClips = new[] { new AudioClip { name = "Hit" } };
+            if (enemy) airplane.maxHealth = 60f;
+            return go;
+        }
+
+        static void Audio(string name, Transform parent)
+        {
+            Child(name, parent).AddComponent<AudioSource>().playOnAwake = false;
+        }
+
+        static void Particles(string name, Transform parent)
+        {
+            Child(name, parent).AddComponent<ParticleSystem>().playOnAwake = false;
+        }
+
+        static GameObject Bullet()
+        {
+            GameObject go = new GameObject("Bullet");
+            go.AddComponent<Renderer>();
+            Bullet bullet = go.AddComponent<Bullet>();
+            bullet.damage = 10f;
+            bullet.velocity = 1.5f;
+            return go;
+        }
+
+        static GameObject Explosion()
+        {
+            GameObject piece = new GameObject("ExplosionPiece");
+            piece.AddComponent<Renderer>();
+            piece.AddComponent<ExplosionPiece>();
+            GameObject go = new GameObject("Explosion");
+            go.AddComponent<OldschoolExplosion>().explosionPiecePrefab = Engine.Prefab(piece);
+            return go;
+        }
+
+        /// <summary>The marker of a tracked hand; child 0 shows while the hand is outside the view.</summary>
+        static GameObject TargetIndicator()
+        {
+            GameObject go = new GameObject("TargetIndicator");
+            go.transform.localScale = Vector3.one * 0.05f;
+            go.AddComponent<Renderer>();
+            Child("OutsideIndicator", go.transform).AddComponent<Renderer>();
+            go.AddComponent<TargetIndicator>();
+            return go;
+        }
+
+        /// <summary>The hand in the world while the menu is open: a body that pushes the buttons.</summary>
+        static GameObject PhysicalPose()
+        {
+            GameObject go = new GameObject("PhysicalPose");
+            go.AddComponent<Renderer>();
+            go.AddComponent<SphereCollider>().radius = 0.02f;
+            go.AddComponent<Rigidbody>().isKinematic = true;
+            go.AddComponent<PositionLerp>();
+            return go;
+        }
+    }
+}
