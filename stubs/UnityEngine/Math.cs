@@ -326,7 +326,7 @@ namespace UnityEngine
         public override int GetHashCode() { return HashCode.Combine(m00, m11, m22, m33); }
     }
 
-    public struct Ray
+    public partial struct Ray
     {
         public Vector3 origin;
         public Vector3 direction;
@@ -335,14 +335,14 @@ namespace UnityEngine
         public Vector3 GetPoint(float distance) { return origin + direction * distance; }
     }
 
-    public struct Rect
+    public partial struct Rect
     {
         public float x, y, width, height;
 
         public Rect(float x, float y, float width, float height) { this.x = x; this.y = y; this.width = width; this.height = height; }
     }
 
-    public struct Bounds
+    public partial struct Bounds
     {
         public Vector3 center;
         public Vector3 extents;
@@ -351,7 +351,7 @@ namespace UnityEngine
         public Vector3 size { get { return extents * 2f; } }
     }
 
-    public static class Mathf
+    public static partial class Mathf
     {
         public const float Deg2Rad = (float)(Math.PI / 180.0);
         public const float Rad2Deg = (float)(180.0 / Math.PI);
@@ -368,7 +368,7 @@ namespace UnityEngine
     }
 
     /// <summary>Seeded, so runs repeat exactly; InitState restarts the sequence.</summary>
-    public static class Random
+    public static partial class Random
     {
         static System.Random random = new System.Random(0);
 

@@ -8,7 +8,7 @@ namespace UnityEngine
 {
     public enum QueryTriggerInteraction { UseGlobal = 0, Ignore = 1, Collide = 2 }
 
-    public class Collider : Component
+    public partial class Collider : Component
     {
         public bool enabled = true;
         public bool isTrigger;
@@ -31,7 +31,7 @@ namespace UnityEngine
         internal Vector3 worldCenter { get { return transform.TransformPoint(center); } }
     }
 
-    public class SphereCollider : Collider
+    public partial class SphereCollider : Collider
     {
         public float radius = 0.5f;
 
@@ -41,7 +41,7 @@ namespace UnityEngine
         }
     }
 
-    public class BoxCollider : Collider
+    public partial class BoxCollider : Collider
     {
         public Vector3 size = Vector3.one;
 
@@ -55,7 +55,7 @@ namespace UnityEngine
         internal Vector3 World(Vector3 local) { return worldCenter + Axis(0) * local.x + Axis(1) * local.y + Axis(2) * local.z; }
     }
 
-    public class Rigidbody : Component
+    public partial class Rigidbody : Component
     {
         public float mass = 1f;
         public bool useGravity = true;
@@ -68,7 +68,7 @@ namespace UnityEngine
         public void AddRelativeForce(Vector3 f) { force += transform.rotation * f; }
     }
 
-    public struct ContactPoint
+    public partial struct ContactPoint
     {
         public Vector3 point;
         /// <summary>Points from the other collider toward this one.</summary>
@@ -79,7 +79,7 @@ namespace UnityEngine
     }
 
     /// <summary>What OnCollisionEnter receives: the other collider and the contacts.</summary>
-    public class Collision
+    public partial class Collision
     {
         public Collider collider;
         public Rigidbody rigidbody;
@@ -90,7 +90,7 @@ namespace UnityEngine
         public Transform transform { get { return collider.transform; } }
     }
 
-    public struct RaycastHit
+    public partial struct RaycastHit
     {
         public Vector3 point;
         public Vector3 normal;
@@ -101,7 +101,7 @@ namespace UnityEngine
         public Rigidbody rigidbody { get { return collider != null ? collider.attachedRigidbody : null; } }
     }
 
-    public static class Physics
+    public static partial class Physics
     {
         public const int IgnoreRaycastLayer = 1 << 2;
         public const int DefaultRaycastLayers = ~IgnoreRaycastLayer;

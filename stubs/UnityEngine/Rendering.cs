@@ -5,7 +5,7 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public class Camera : Behaviour
+    public partial class Camera : Behaviour
     {
         /// <summary>Vertical field of view in degrees.</summary>
         public float fieldOfView = 60f;
@@ -48,12 +48,12 @@ namespace UnityEngine
 
     public enum RenderMode { ScreenSpaceOverlay = 0, ScreenSpaceCamera = 1, WorldSpace = 2 }
 
-    public class Canvas : Behaviour
+    public partial class Canvas : Behaviour
     {
         public RenderMode renderMode;
     }
 
-    public class Material : Object
+    public partial class Material : Object
     {
         readonly Dictionary<string, Color> colors = new Dictionary<string, Color>();
 
@@ -66,7 +66,7 @@ namespace UnityEngine
     }
 
     /// <summary>Draws nothing; its bounds are those of a unit cube under its transform.</summary>
-    public class Renderer : Component
+    public partial class Renderer : Component
     {
         public bool enabled = true;
         public Material sharedMaterial;
@@ -86,10 +86,10 @@ namespace UnityEngine
         public Bounds bounds { get { return new Bounds(transform.position, transform.lossyScale); } }
     }
 
-    public class AudioClip : Object { }
+    public partial class AudioClip : Object { }
 
     /// <summary>Plays nothing; Play and Stop set isPlaying. playOnAwake plays it when enabled.</summary>
-    public class AudioSource : Behaviour
+    public partial class AudioSource : Behaviour
     {
         public AudioClip clip;
         public float volume = 1f;
@@ -106,7 +106,7 @@ namespace UnityEngine
     }
 
     /// <summary>Emits nothing; Play and Stop set isEmitting, emission holds the rate.</summary>
-    public class ParticleSystem : Component
+    public partial class ParticleSystem : Component
     {
         public bool playOnAwake = true;
         internal float rate = 10f;

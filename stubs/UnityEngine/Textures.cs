@@ -9,7 +9,7 @@ using System.Text;
 
 namespace UnityEngine
 {
-    public class Texture : Object
+    public partial class Texture : Object
     {
         public virtual int width { get; protected set; }
         public virtual int height { get; protected set; }
@@ -17,7 +17,7 @@ namespace UnityEngine
 
     public enum TextureFormat { R16 = 9 }
 
-    public class Texture2D : Texture
+    public partial class Texture2D : Texture
     {
         public readonly TextureFormat format;
         byte[] data;
@@ -37,12 +37,12 @@ namespace UnityEngine
         public byte[] GetRawTextureData() { return data; }
     }
 
-    public struct WebCamDevice
+    public partial struct WebCamDevice
     {
         public string name { get; internal set; }
     }
 
-    public class WebCamTexture : Texture
+    public partial class WebCamTexture : Texture
     {
         static readonly List<WebCamTexture> playing = new List<WebCamTexture>();
         static readonly string[] extensions = { ".pgm", ".ppm", ".pnm" };

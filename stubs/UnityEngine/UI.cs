@@ -6,22 +6,22 @@ using System.Collections.Generic;
 
 namespace UnityEngine.UI
 {
-    public class Graphic : Behaviour
+    public partial class Graphic : Behaviour
     {
         public Color color = Color.white;
     }
 
-    public class Image : Graphic
+    public partial class Image : Graphic
     {
         public float fillAmount = 1f;
     }
 
-    public class RawImage : Graphic
+    public partial class RawImage : Graphic
     {
         public Texture texture;
     }
 
-    public class Text : Graphic
+    public partial class Text : Graphic
     {
         public static readonly List<string> Shown = new List<string>();
         static List<Text> visible = new List<Text>();
@@ -52,7 +52,7 @@ namespace UnityEngine.Events
 
     /// <summary>Listeners added at run time, called in order by Invoke.</summary>
     [Serializable]
-    public abstract class UnityEvent<T0>
+    public abstract partial class UnityEvent<T0>
     {
         [NonSerialized] readonly List<UnityAction<T0>> listeners = new List<UnityAction<T0>>();
 

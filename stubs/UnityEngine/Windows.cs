@@ -10,7 +10,7 @@ namespace Windows.Storage
 {
     public enum KnownLibraryId { Music = 0, Pictures = 1, Videos = 2, Documents = 3 }
 
-    public sealed class StorageFolder
+    public sealed partial class StorageFolder
     {
         public string Path { get; private set; }
 
@@ -21,7 +21,7 @@ namespace Windows.Storage
         }
     }
 
-    public sealed class StorageLibrary
+    public sealed partial class StorageLibrary
     {
         public StorageFolder SaveFolder { get; private set; }
 
@@ -33,7 +33,7 @@ namespace Windows.Storage
         }
     }
 
-    public static class KnownFolders
+    public static partial class KnownFolders
     {
         static string Pictures
         {
@@ -48,19 +48,19 @@ namespace Windows.Storage
 namespace Windows.UI.Xaml.Media.Imaging
 {
     /// <summary>Imported by SensorsManager, which uses nothing from it.</summary>
-    public sealed class WriteableBitmap { }
+    public sealed partial class WriteableBitmap { }
 }
 
 namespace System.Runtime.InteropServices.WindowsRuntime
 {
     /// <summary>Imported by ClickHandler and FingerCursorHandler, which use nothing from it.</summary>
-    public struct EventRegistrationToken { }
+    public partial struct EventRegistrationToken { }
 }
 
 namespace UnityEngine
 {
     /// <summary>Android's Java bridge; StereoDisplayController only declares fields of these.</summary>
-    public class AndroidJavaObject { }
+    public partial class AndroidJavaObject { }
 
-    public class AndroidJavaClass : AndroidJavaObject { }
+    public partial class AndroidJavaClass : AndroidJavaObject { }
 }
