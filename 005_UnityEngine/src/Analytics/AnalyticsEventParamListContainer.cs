@@ -32,6 +32,7 @@ namespace UnityEngine.Analytics
             set { m_Parameters = value; }
         }
         protected internal AnalyticsEventParamListContainer(System.UIntPtr dummy) {}
+        protected internal unsafe AnalyticsEventParamListContainer(System.UIntPtr dummy, long* args) : this(dummy) {}
         public virtual void Unity_Serialize(int depth, bool cloningObject)
         {
             // The else belongs to the inner if, so past depth 7 nothing is written, not even a

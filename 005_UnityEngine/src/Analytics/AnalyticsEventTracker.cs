@@ -25,6 +25,15 @@ namespace UnityEngine.Analytics
 #pragma warning restore 649
 #pragma warning restore 67
         protected internal AnalyticsEventTracker(System.UIntPtr dummy) : base(dummy) {}
+        protected internal unsafe AnalyticsEventTracker(System.UIntPtr dummy, long* args) : this(dummy) {}
+        /// <summary>
+        /// A hidden name; the repo holds only the constructors its factory calls.
+        /// </summary>
+        public class a
+        {
+            protected internal a(System.UIntPtr dummy) {}
+            protected internal unsafe a(System.UIntPtr dummy, long* args) : this(dummy) {}
+        }
         public AnalyticsEventTracker() {}
         public StandardEventPayload payload { get { return m_EventPayload; } }
         /// <summary>

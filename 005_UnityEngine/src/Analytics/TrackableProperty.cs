@@ -33,6 +33,10 @@ namespace UnityEngine.Analytics
             {
             }
 
+            protected internal unsafe FieldWithTarget(UIntPtr dummy, long* args) : this(dummy)
+            {
+            }
+
             public string paramName { get { return m_ParamName; } set { m_ParamName = value; } }
             public Object target { get { return m_Target; } set { m_Target = value; } }
             public string fieldPath { get { return m_FieldPath; } set { m_FieldPath = value; } }
@@ -306,6 +310,10 @@ namespace UnityEngine.Analytics
         /// methods treat null as an empty list.
         /// </summary>
         protected internal TrackableProperty(UIntPtr dummy)
+        {
+        }
+
+        protected internal unsafe TrackableProperty(UIntPtr dummy, long* args) : this(dummy)
         {
         }
 

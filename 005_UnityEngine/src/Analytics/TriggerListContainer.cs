@@ -23,6 +23,10 @@ namespace UnityEngine.Analytics
         {
         }
 
+        protected internal unsafe TriggerListContainer(UIntPtr dummy, long* args) : this(dummy)
+        {
+        }
+
         internal List<TriggerRule> rules { get { return m_Rules; } set { m_Rules = value; } }
 
         public virtual void Unity_Serialize(int depth, bool cloningObject)

@@ -58,6 +58,8 @@ namespace UnityEngine.Analytics {
         }
             protected internal unsafe TrackableTrigger(global::System.UIntPtr ptr) {
             }
+            protected internal unsafe TrackableTrigger(global::System.UIntPtr ptr, global::System.Int64* args) : this(ptr) {
+            }
         /// <summary>
         /// Each argument takes one 64-bit slot: slot 0 holds depth as Int32, and the low byte of
         /// slot 1 is the cloning flag, with nonzero meaning true. The handle must resolve to a
@@ -88,6 +90,8 @@ namespace UnityEngine.Analytics {
         public TriggerMethod() {
         }
             protected internal unsafe TriggerMethod(global::System.UIntPtr ptr) {
+            }
+            protected internal unsafe TriggerMethod(global::System.UIntPtr ptr, global::System.Int64* args) : this(ptr) {
             }
     }
 }

@@ -4,8 +4,10 @@ namespace UnityEngine.Internal {
 	/// </summary>
 	internal static class SerializedData {
 		/// <summary>
-		/// Starts as null until something assigns it, so readers must handle null.
+		/// The name table that named serialization reads field names from at fixed offsets: a blank
+		/// buffer past the highest offset used, pinned so that each name pointer stays the same
+		/// between calls.
 		/// </summary>
-		internal static byte[] Payload;
+		internal static byte[] Payload = System.GC.AllocateArray<byte>(544, pinned: true);
 	}
 }

@@ -1,0 +1,12 @@
+using UnityEngine.Analytics;
+using UnityEngine.Internal.Types;
+
+namespace UnityEngine.Internal.Types
+{
+    /// <summary>
+    /// A hidden name. Adds no overrides, so it only has whatever ManagedTypeFactory provides.
+    /// </summary>
+    public sealed class g : __n0b3ddcca6940037450863792
+    {
+    }
+}
