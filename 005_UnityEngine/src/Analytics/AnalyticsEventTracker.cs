@@ -135,6 +135,7 @@ namespace UnityEngine.Analytics
                 yield return new WaitForSeconds(m_Trigger.initTime);
             }
             SendEvent();
+            m_Trigger.repetitionCount++;
 
             // repetitions 0 means no limit. Otherwise the loop runs while repetitionCount is at
             // most repetitions. The condition is read again after every send, so changes to the
@@ -152,6 +153,7 @@ namespace UnityEngine.Analytics
                     yield return null;
                 }
                 SendEvent();
+                m_Trigger.repetitionCount++;
             }
         }
 
