@@ -25,6 +25,15 @@ namespace UnityEngine.Analytics
 #pragma warning restore 649
 #pragma warning restore 67
         protected internal AnalyticsEventTracker(System.UIntPtr dummy) : base(dummy) {}
+        protected internal unsafe AnalyticsEventTracker(System.UIntPtr dummy, long* args) : this(dummy) {}
+        /// <summary>
+        /// A hidden name; the repo holds only the constructors its factory calls.
+        /// </summary>
+        public class a
+        {
+            protected internal a(System.UIntPtr dummy) {}
+            protected internal unsafe a(System.UIntPtr dummy, long* args) : this(dummy) {}
+        }
         public AnalyticsEventTracker() {}
         public StandardEventPayload payload { get { return m_EventPayload; } }
         /// <summary>
@@ -126,6 +135,7 @@ namespace UnityEngine.Analytics
                 yield return new WaitForSeconds(m_Trigger.initTime);
             }
             SendEvent();
+            m_Trigger.repetitionCount++;
 
             // repetitions 0 means no limit. Otherwise the loop runs while repetitionCount is at
             // most repetitions. The condition is read again after every send, so changes to the
@@ -143,6 +153,7 @@ namespace UnityEngine.Analytics
                     yield return null;
                 }
                 SendEvent();
+                m_Trigger.repetitionCount++;
             }
         }
 
