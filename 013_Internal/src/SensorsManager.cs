@@ -174,7 +174,17 @@ public class SensorsManager : MonoBehaviour
 
                     if (debugSaveFrames)
                     {
-                        SaveFrame(frame.image, frame.width, frame.height, frame.timestamp);
+                        // The frame was built from the native pointer and holds no managed image,
+                        // so its pixels are read from there, most significant byte first as a
+                        // 16-bit PGM holds them.
+                        byte[] pixels = new byte[frame.stride * frame.height];
+                        for (int i = 0; i < pixels.Length; i += 2)
+                        {
+                            short sample = Marshal.ReadInt16(frame.imagePtr, i);
+                            pixels[i] = (byte)(sample >> 8);
+                            pixels[i + 1] = (byte)sample;
+                        }
+                        SaveFrame(pixels, frame.width, frame.height, frame.timestamp);
                     }
                 }
 
