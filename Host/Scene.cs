@@ -21,12 +21,27 @@ namespace Host
 
             new GameObject("Melreren").AddComponent<MelrerenInit>().panels = new MelrerenInit.PanelSettings[0];
 
-            GameObject webcam = Ui("WebCam", cameraObject.transform);
-            webcam.AddComponent<Canvas>();
-            WebCamHandler webcamHandler = webcam.AddComponent<WebCamHandler>();
-            webcamHandler.webcam_image = Ui("WebCamImage", webcam.transform).AddComponent<RawImage>();
-            webcamHandler.webcamFovHorizontal = 62f;
-            webcamHandler.webcamFovVertical = 48f;
+            // With HOST_SENSOR_ID set, the depth sensor of that id feeds the SDK instead of the webcam.
+            string sensorId = System.Environment.GetEnvironmentVariable("HOST_SENSOR_ID");
+            if (sensorId != null)
+            {
+                GameObject sensor = Ui("Sensor", cameraObject.transform);
+                sensor.AddComponent<Canvas>();
+                SensorsManager sensors = sensor.AddComponent<SensorsManager>();
+                sensors.sensorId = int.Parse(sensorId);
+                sensors.sensor_image = Ui("SensorImage", sensor.transform).AddComponent<RawImage>();
+                sensors.webcamFovHorizontal = 62f;
+                sensors.webcamFovVertical = 48f;
+            }
+            else
+            {
+                GameObject webcam = Ui("WebCam", cameraObject.transform);
+                webcam.AddComponent<Canvas>();
+                WebCamHandler webcamHandler = webcam.AddComponent<WebCamHandler>();
+                webcamHandler.webcam_image = Ui("WebCamImage", webcam.transform).AddComponent<RawImage>();
+                webcamHandler.webcamFovHorizontal = 62f;
+                webcamHandler.webcamFovVertical = 48f;
+            }
 
             GameObject ground = new GameObject("Ground");
             ground.transform.position = new Vector3(0, -1f, 0);
