@@ -336,9 +336,10 @@ static void fill_item(agapi_item *it, const hand *a, const track *t, uint32_t ui
     it->age_in_frames = t->age;
     it->entry_time = t->entry_time;
     it->latest_time = timestamp;
+    /* The payload is the panel set's own text: AgapiNative reads it after agapi_free_events. */
     for (int i = 0; i < panels.n; i++)
         if (panels.e[i].f[0] == a->pose) {
-            it->object_string = strdup(panels.e[i].text);
+            it->object_string = panels.e[i].text;
             break;
         }
 }
@@ -482,10 +483,6 @@ int agapi_detect(const agapi_frame *frame, agapi_event_list *list)
 
 void agapi_free_events(agapi_event_list *list)
 {
-    for (uint32_t i = 0; list->data && i < list->total; i++) {
-        free(list->data[i].item.object_string);
-        free(list->data[i].itemOld.object_string);
-    }
     free(list->data);
     memset(list, 0, sizeof *list);
 }
