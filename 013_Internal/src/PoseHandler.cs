@@ -230,6 +230,11 @@ public class PoseHandler : MonoBehaviour
             if (_pose == Pose.CHILD_POSE)
             {
                 ok = agapi.UnregisterChildPose(_parentPose, _orientation, _pose);
+                // The panel parent that registerPose registered first is released too.
+                if (_parentPose == (Pose)ParentPose.PANEL || _parentPose == Pose.P001)
+                {
+                    agapi.UnregisterPose(_parentPose, _orientation, _startAngle, _endAngle);
+                }
             }
             else
             {
