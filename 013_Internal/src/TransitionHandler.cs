@@ -193,10 +193,9 @@ public class TransitionHandler : MonoBehaviour
             {
                 Debug.LogWarning("headReferential is missing and there is no Camera.main!");
             }
-            // Both the offset and the referential position are rotated together, so the
-            // referential position is rotated as well rather than added after the rotation. With
-            // rotation at identity, the result is position plus the pose offset.
-            Vector3 startPosition = rotation * (position + e.poseIn.GetPosition());
+            // Head-relative to world: the start pose's offset is rotated by the referential's
+            // rotation and added to its position.
+            Vector3 startPosition = position + rotation * e.poseIn.GetPosition();
             Quaternion startRotation = rotation * e.poseIn.GetRotation();
 
             OnTransition(e, startPosition, startRotation);
