@@ -67,6 +67,8 @@ public unsafe class SceneTests : IDisposable
         Engine.Step();
     }
 
+    /// <summary>A component on a new object; a path handler watches both sides at any angle (its
+    /// default orientation, FORWARD | PALM, names no side).</summary>
     static T Add<T>(string name, Pose pose = Pose.Pose7) where T : Component
     {
         T c = new GameObject(name).AddComponent<T>();
@@ -244,7 +246,7 @@ public unsafe class SceneTests : IDisposable
         Assert.True(second == null);
     }
 
-    /// <summary>A wide, flat box 1 to 2 m ahead of the camera, at eye height.</summary>
+    /// <summary>A box of the given size 1.5 m ahead of the camera, which is put at the origin.</summary>
     T Target<T>(Vector3 size) where T : PoseHandler
     {
         camera.transform.position = Vector3.zero;
@@ -348,11 +350,13 @@ public unsafe class SceneTests : IDisposable
         Engine.Step();
         Assert.True(UnityAgapi.Instance.RegisterPose(Pose.Pose7, Orientation.BOTH, 0, 90));
         Assert.True(UnityAgapi.Instance.RegisterPath(Pose.Pose7, Orientation.BOTH, 0, 90, Path.HORIZONTAL));
-        Show(4, 18, 12, 12, 200);
-        Show(12, 18, 12, 12, 200);
-        Show();
-        debug.enabled = false;
-        Show(4, 18, 12, 12, 200);
+        for (int i = 0; i < 2; i++)
+        {
+            Show(4, 18, 12, 12, 200);
+            Show(12, 18, 12, 12, 200);
+            Show();
+            debug.enabled = false;
+        }
         var kinds = Debug.Lines.FindAll(l => l.StartsWith("Pose ") || l.StartsWith("Path: ") || l.StartsWith("Transition: "))
                                .ConvertAll(l => l.Substring(0, l.IndexOf(':')));
         Assert.Equal(new[] { "Pose detected", "Path", "Pose lost" }, kinds);
