@@ -74,14 +74,12 @@ namespace UnityEngine
     public static class Debug
     {
         public static readonly List<string> Lines = new List<string>();
-        public static event Action<LogType, string> Logged;
 
         static void Write(LogType type, object message)
         {
             string text = message == null ? "Null" : message.ToString();
             lock (Lines) Lines.Add(text);
             Console.WriteLine(type == LogType.Log ? text : type + ": " + text);
-            Logged?.Invoke(type, text);
         }
 
         public static void Log(object message) { Write(LogType.Log, message); }
