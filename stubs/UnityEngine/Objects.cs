@@ -77,8 +77,6 @@ namespace UnityEngine
             get { return m_Enabled; }
             set { m_Enabled = value; Engine.Refresh(this); }
         }
-
-        public bool isActiveAndEnabled { get { return m_Enabled && gameObject.activeInHierarchy; } }
     }
 
     /// <summary>Scripts; the serialization hooks are the engine's, overridden by generated code.</summary>

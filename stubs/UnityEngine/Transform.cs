@@ -66,7 +66,6 @@ namespace UnityEngine
             Engine.Refresh(gameObject);
         }
 
-        public int childCount { get { return children.Count; } }
         public Transform GetChild(int index) { return children[index]; }
 
         public void SetSiblingIndex(int index)
