@@ -57,14 +57,12 @@ namespace UnityEngine
 
     public partial class Rigidbody : Component
     {
-        public float mass = 1f;
         public bool useGravity = true;
         public bool isKinematic;
         [NonSerialized] Vector3 m_Velocity;
         [NonSerialized] internal Vector3 force;
 
         public Vector3 velocity { get { return m_Velocity; } set { m_Velocity = value; } }
-        public void AddForce(Vector3 f) { force += f; }
         public void AddRelativeForce(Vector3 f) { force += transform.rotation * f; }
     }
 
@@ -189,7 +187,7 @@ namespace UnityEngine
             {
                 if (!body.isKinematic)
                 {
-                    body.velocity += ((body.useGravity ? gravity : Vector3.zero) + body.force / body.mass) * dt;
+                    body.velocity += ((body.useGravity ? gravity : Vector3.zero) + body.force) * dt;
                     body.transform.position += body.velocity * dt;
                 }
                 body.force = Vector3.zero;
