@@ -71,21 +71,12 @@ namespace UnityEngine
         public Vector3 point;
         /// <summary>Points from the other collider toward this one.</summary>
         public Vector3 normal;
-        public Collider thisCollider;
-        public Collider otherCollider;
-        public float separation;
     }
 
-    /// <summary>What OnCollisionEnter receives: the other collider and the contacts.</summary>
+    /// <summary>What OnCollisionEnter receives: the contacts.</summary>
     public partial class Collision
     {
-        public Collider collider;
-        public Rigidbody rigidbody;
-        public Vector3 relativeVelocity;
         public ContactPoint[] contacts;
-
-        public GameObject gameObject { get { return collider.gameObject; } }
-        public Transform transform { get { return collider.transform; } }
     }
 
     public partial struct RaycastHit
@@ -96,7 +87,6 @@ namespace UnityEngine
         public Collider collider;
 
         public Transform transform { get { return collider != null ? collider.transform : null; } }
-        public Rigidbody rigidbody { get { return collider != null ? collider.attachedRigidbody : null; } }
     }
 
     public static partial class Physics
@@ -210,9 +200,8 @@ namespace UnityEngine
                     if (db) Push(rb, n * (-depth * share), -n);
                     now.Add((a, b));
                     if (touching.Contains((a, b))) continue;
-                    Vector3 va = ra != null ? ra.velocity : Vector3.zero, vb = rb != null ? rb.velocity : Vector3.zero;
-                    Report(entered, a, b, ra, rb, n, point, va - vb, depth);
-                    Report(entered, b, a, rb, ra, -n, point, vb - va, depth);
+                    Report(entered, a, ra, n, point);
+                    Report(entered, b, rb, -n, point);
                 }
             }
             touching = now;
@@ -228,15 +217,9 @@ namespace UnityEngine
         }
 
         /// <summary>The collision as `self` sees it, for its object and its rigidbody's object.</summary>
-        static void Report(List<(GameObject, Collision)> entered, Collider self, Collider other, Rigidbody body, Rigidbody otherBody, Vector3 n, Vector3 point, Vector3 relative, float depth)
+        static void Report(List<(GameObject, Collision)> entered, Collider self, Rigidbody body, Vector3 n, Vector3 point)
         {
-            Collision collision = new Collision
-            {
-                collider = other,
-                rigidbody = otherBody,
-                relativeVelocity = relative,
-                contacts = new[] { new ContactPoint { point = point, normal = n, thisCollider = self, otherCollider = other, separation = -depth } }
-            };
+            Collision collision = new Collision { contacts = new[] { new ContactPoint { point = point, normal = n } } };
             entered.Add((self.gameObject, collision));
             if (body != null && body.gameObject != self.gameObject) entered.Add((body.gameObject, collision));
         }
