@@ -11,7 +11,6 @@ namespace UnityEngine
     public partial class Collider : Component
     {
         public bool enabled = true;
-        public bool isTrigger;
         public Vector3 center;
 
         /// <summary>The rigidbody on this object or the nearest parent.</summary>
@@ -94,7 +93,6 @@ namespace UnityEngine
         public const int IgnoreRaycastLayer = 1 << 2;
         public const int DefaultRaycastLayers = ~IgnoreRaycastLayer;
         public static Vector3 gravity = new Vector3(0, -9.81f, 0);
-        public static bool queriesHitTriggers = true;
 
         static HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
 
@@ -118,11 +116,10 @@ namespace UnityEngine
         {
             hitInfo = new RaycastHit();
             Vector3 d = direction.normalized;
-            bool triggers = queryTriggerInteraction == QueryTriggerInteraction.Collide || queryTriggerInteraction == QueryTriggerInteraction.UseGlobal && queriesHitTriggers;
             bool found = false;
             foreach (Collider c in Engine.Live<Collider>())
             {
-                if (!c.enabled || (layerMask & (1 << c.gameObject.layer)) == 0 || c.isTrigger && !triggers) continue;
+                if (!c.enabled || (layerMask & (1 << c.gameObject.layer)) == 0) continue;
                 if (Cast(c, origin, d, out float distance, out Vector3 normal) && distance <= maxDistance && (!found || distance < hitInfo.distance))
                 {
                     found = true;
@@ -183,7 +180,7 @@ namespace UnityEngine
                 body.force = Vector3.zero;
             }
 
-            List<Collider> colliders = Engine.Live<Collider>().FindAll(c => c.enabled && !c.isTrigger);
+            List<Collider> colliders = Engine.Live<Collider>().FindAll(c => c.enabled);
             HashSet<(Collider, Collider)> now = new HashSet<(Collider, Collider)>();
             List<(GameObject, Collision)> entered = new List<(GameObject, Collision)>();
             for (int i = 0; i < colliders.Count; i++)
