@@ -1,4 +1,6 @@
 using System;
+using System.Threading;
+using Melreren;
 using UnityEngine;
 
 namespace Host
@@ -18,7 +20,14 @@ namespace Host
                 return 2;
             }
             Scene.Build();
-            Engine.Run(frames);
+            for (int i = 0; i < frames; i++)
+            {
+                Engine.Step();
+                // On the device a frame lasts 1/60 s, time enough for the SDK to detect the hands
+                // in the frame that this one handed it; here a frame takes microseconds, so the
+                // start waits for that detection before the next frame.
+                SpinWait.SpinUntil(() => !UnityAgapi.Instance.isRunning, 1000);
+            }
             return 0;
         }
     }
