@@ -6,11 +6,20 @@ namespace Host
     /// <summary>
     /// Builds the game's objects in code, as the scene and its prefabs would: the main camera,
     /// MelrerenInit, the webcam canvas, the HUD, the menu's three in-world buttons, a ground to
-    /// land on and GameLogic with its prefabs. Lengths are in metres; the camera looks along +z.
+    /// land on and GameLogic with its prefabs. Lengths are in metres; the camera looks along +z,
+    /// pitched down at a table top (the ground) 0.25 m below it.
     /// </summary>
     public static class Scene
     {
         const int PlaneLayer = 10;
+        /// <summary>
+        /// The game's calibration turns the webcam's view about 25° down from the display's, so the
+        /// webcam's mount under the camera (the head referential of GameLogic's poses) looks 20° up:
+        /// the webcam's picture then covers about the view.
+        /// </summary>
+        const float CameraPitch = 10f, MountPitch = 20f, GroundTop = -0.25f;
+        /// <summary>Where the keys lie, in the camera's frame: 0.51 m ahead, 0.03 m below its axis.</summary>
+        const float KeyDepth = 0.51f, KeyHeight = -0.03f;
 
         public static GameLogic Build()
         {
@@ -18,6 +27,7 @@ namespace Host
             Camera camera = cameraObject.AddComponent<Camera>();
             camera.fieldOfView = 48f;
             camera.nearClipPlane = 0.01f;
+            cameraObject.transform.rotation = Quaternion.Euler(CameraPitch, 0, 0);
 
             new GameObject("Melreren").AddComponent<MelrerenInit>().panels = new MelrerenInit.PanelSettings[0];
 
@@ -29,23 +39,28 @@ namespace Host
             webcamHandler.webcamFovVertical = 48f;
 
             GameObject ground = new GameObject("Ground");
-            ground.transform.position = new Vector3(0, -1f, 0);
+            ground.transform.position = new Vector3(0, GroundTop - 0.05f, 0);
             ground.AddComponent<BoxCollider>().size = new Vector3(20f, 0.1f, 20f);
 
             GameObject hud = Ui("HUD", null);
             hud.AddComponent<Canvas>();
-            GameObject menu = new GameObject("Menu");
+            // Turned so that its z, the way InWorldButton moves a key in, points down.
+            GameObject menu = Child("Menu", cameraObject.transform);
+            menu.transform.localRotation = Quaternion.Euler(90, 0, 0);
 
             GameObject logicObject = new GameObject("GameLogic");
             GameLogic logic = logicObject.AddComponent<GameLogic>();
+            GameObject mount = Child("WebcamMount", cameraObject.transform);
+            mount.transform.localRotation = Quaternion.Euler(-MountPitch, 0, 0);
+            logic.headReferential = mount;
             logic.healthBar = Bar("HealthBar", hud.transform);
             logic.boostBar = Bar("BoostBar", hud.transform);
             logic.enemyHealthContainer = (RectTransform)Ui("EnemyHealthBars", hud.transform).transform;
             logic.gameOverText = Ui("GameOverText", hud.transform).AddComponent<Text>();
             logic.uiRoot = menu;
-            logic.freeFlightButton = Button("FreeFlightButton", "Free flight", menu.transform, -0.15f);
+            logic.freeFlightButton = Button("FreeFlightButton", "Free flight", menu.transform, -0.12f);
             logic.dogfightButton = Button("DogfightButton", "Dogfight", menu.transform, 0f);
-            logic.aerialWarButton = Button("AerialWarButton", "Aerial war", menu.transform, 0.15f);
+            logic.aerialWarButton = Button("AerialWarButton", "Aerial war", menu.transform, 0.12f);
             logic.airplanePrefab = Engine.Prefab(Airplane("PlayerAirplane", false));
             logic.enemyPrefab = Engine.Prefab(Airplane("EnemyAirplane", true));
             logic.targetIndicatorPrefab = Engine.Prefab(TargetIndicator());
@@ -80,11 +95,14 @@ namespace Host
             return Ui(name, background.transform).AddComponent<Image>();
         }
 
-        /// <summary>A button half a metre ahead that a hand pushes in along z, with its label.</summary>
+        /// <summary>
+        /// A key lying face up under the menu, with its label. The native stand-in places hands at a
+        /// fixed depth, so a hand that moves down onto a key pushes it in.
+        /// </summary>
         static InWorldButton Button(string name, string label, Transform parent, float x)
         {
             GameObject go = Child(name, parent);
-            go.transform.localPosition = new Vector3(x, -0.05f, 0.5f);
+            go.transform.localPosition = new Vector3(x, KeyDepth, -KeyHeight);
             go.AddComponent<BoxCollider>().size = new Vector3(0.1f, 0.1f, 0.02f);
             go.AddComponent<Rigidbody>().useGravity = false;
             Ui("Label", go.transform).AddComponent<Text>().text = label;
@@ -120,9 +138,11 @@ namespace Host
             GameObject sparks = new GameObject("DamageSparks");
             sparks.AddComponent<ParticleSystem>();
             sparks.AddComponent<DelayedDestroy>().destroyTime = 1f;
+            sparks.AddComponent<Watch>();
             airplane.damageSparksPrefab = Engine.Prefab(sparks);
             airplane.hitClips = new[] { new AudioClip { name = "Hit" } };
             if (enemy) airplane.maxHealth = 60f;
+            go.AddComponent<Watch>();
             return go;
         }
 
@@ -143,6 +163,7 @@ namespace Host
             Bullet bullet = go.AddComponent<Bullet>();
             bullet.damage = 10f;
             bullet.velocity = 1.5f;
+            go.AddComponent<Watch>();
             return go;
         }
 
@@ -151,8 +172,10 @@ namespace Host
             GameObject piece = new GameObject("ExplosionPiece");
             piece.AddComponent<Renderer>();
             piece.AddComponent<ExplosionPiece>();
+            piece.AddComponent<Watch>();
             GameObject go = new GameObject("Explosion");
             go.AddComponent<OldschoolExplosion>().explosionPiecePrefab = Engine.Prefab(piece);
+            go.AddComponent<Watch>();
             return go;
         }
 
@@ -164,6 +187,7 @@ namespace Host
             go.AddComponent<Renderer>();
             Child("OutsideIndicator", go.transform).AddComponent<Renderer>();
             go.AddComponent<TargetIndicator>();
+            go.AddComponent<Watch>();
             return go;
         }
 
@@ -175,6 +199,7 @@ namespace Host
             go.AddComponent<SphereCollider>().radius = 0.02f;
             go.AddComponent<Rigidbody>().isKinematic = true;
             go.AddComponent<PositionLerp>();
+            go.AddComponent<Watch>();
             return go;
         }
     }
