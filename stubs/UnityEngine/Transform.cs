@@ -66,6 +66,7 @@ namespace UnityEngine
             Engine.Refresh(gameObject);
         }
 
+        public int childCount { get { return children.Count; } }
         public Transform GetChild(int index) { return children[index]; }
 
         public void SetSiblingIndex(int index)
