@@ -156,6 +156,24 @@ public class AnalyticsTests
     }
 
     [Fact]
+    public unsafe void FieldWithTargetReadsItsDottedPathOrItsStaticString()
+    {
+        Player player = new GameObject("player").AddComponent<Player>();
+        var field = new TrackableProperty.FieldWithTarget { target = player, fieldPath = "stats.speed" };
+        long handle = WinRTBridge.GCHandledObjects.ObjectToGCHandle(field);
+        Func<object> value = () => WinRTBridge.GCHandledObjects.GCHandleToObject(TrackableProperty.FieldWithTarget.InvokeGetValue(handle, null));
+        Assert.Equal(2.5f, value());
+        field.fieldPath = "level";
+        Assert.Equal(2, value());
+        field.fieldPath = "stats.altitude";
+        Assert.Null(value());
+        field.doStatic = true;
+        field.staticString = "ace";
+        Assert.Equal("ace", value());
+        WinRTBridge.GCHandledObjects.FreeRetainedGCHandledObject(handle);
+    }
+
+    [Fact]
     public void ParametersReachTheServiceUnderTheirNamesAndAMissingRequiredOneIsReported()
     {
         var gameObject = new GameObject("player");
