@@ -149,11 +149,15 @@ public unsafe class SdkTests : IDisposable
         Input.gyro.rotationRateUnbiased = new Vector3(1, 0, 0);
         agapi.Update();
         Assert.True(agapi.UnregisterPath(Pose.MotionPath, Orientation.BOTH, Path.HORIZONTAL));
+        // Held fast past the delay, then slowed: the delay runs from the last fast motion.
+        Time.realtimeSinceStartup += 1;
+        agapi.Update();
+        Input.gyro.rotationRateUnbiased = Vector3.zero;
+        agapi.Update();
         DetectAsync(Frame(4, 10, 200));
         DetectAsync(Frame(12, 10, 200));
         Assert.Single(paths);
 
-        Input.gyro.rotationRateUnbiased = Vector3.zero;
         Time.realtimeSinceStartup += 1;
         agapi.Update();
         DetectAsync(Frame(4, 10, 200));
@@ -173,6 +177,7 @@ public unsafe class SdkTests : IDisposable
         agapi.Detect(Frame(4, 4, 150, 40, 20, 250));
         agapi.Detect(Frame(4, 4, 150, 40, 20, 250));
         agapi.Detect(Frame(40, 20, 250, 4, 30, 150));
+        agapi.Detect(new Agapi.Frame(new byte[0], W, H)); // an empty image raises nothing
         Assert.Equal(new[] { "new Pose7 1", "new Pose10 2", "pose Pose7 1", "pose Pose10 2",
                              "lost Pose7 1", "pose Pose10 2", "new Pose7 3" }, log);
         Assert.Equal(Orientation.LEFT, poses[0].orientation);

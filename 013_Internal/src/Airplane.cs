@@ -378,6 +378,7 @@ public class Airplane : MonoBehaviour
                 // exploded.
                 if ((cp.normal.y > 0.5f) && (Mathf.Abs(transform.forward.y) < 0.5f))
                 {
+                    exploded = false;
                     Land();
                     break;
                 }

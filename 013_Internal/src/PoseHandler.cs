@@ -229,7 +229,7 @@ public class PoseHandler : MonoBehaviour
             bool ok;
             if (_pose == Pose.CHILD_POSE)
             {
-                ok = agapi.UnregisterChildPose(_parentPose, _orientation, _pose);
+                ok = agapi.UnregisterChildPose(_parentPose, _orientation, _startAngle, _endAngle, _pose);
                 // The panel parent that registerPose registered first is released too.
                 if (_parentPose == (Pose)ParentPose.PANEL || _parentPose == Pose.P001)
                 {

@@ -78,8 +78,8 @@ public class WebCamHandler : MonoBehaviour
             startIdx = webcamStartIdx;
         }
 
-        // Every device from startIdx up to the last one is opened in turn. Each one replaces the
-        // previous webcam field and the RawImage texture.
+        // Devices from startIdx on are tried in turn; the first one that plays is kept, and one
+        // that fails passes on to the next.
         for (int idx = startIdx; idx < devices.Length; idx++)
         {
             try
@@ -91,6 +91,7 @@ public class WebCamHandler : MonoBehaviour
                     webcam_image.texture = webcam;
                 }
                 webcam.Play();
+                break;
             }
             catch (Exception e)
             {
@@ -98,7 +99,7 @@ public class WebCamHandler : MonoBehaviour
             }
         }
 
-        // Sized from the webcam that the loop opened last. If no device opened, this throws, and
+        // Sized from the webcam that the loop kept. If no device opened, this throws, and
         // the buffer stays null, so detection is skipped.
         imageData = new Color32[webcam.width * webcam.height];
     }

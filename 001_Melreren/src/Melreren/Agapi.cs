@@ -317,7 +317,8 @@ namespace Melreren
 		/// <param name="path">The path to unregister</param>
 		public virtual bool UnregisterPath ( Pose pose, ItemOrientation itemOrientation, Path path )
 		{
-			// The orientation is sent as given, even for Pose.MotionPath.
+			// MotionPath is always registered for all orientations, so it is removed the same way.
+			if ( pose == Pose.MotionPath ) itemOrientation = ItemOrientation.ALL;
 			return AgapiNative.RegisterPath( (uint) pose, (uint) itemOrientation, (uint) path, -1 ) == 0;
 		}
 		/// <summary>
@@ -437,9 +438,9 @@ namespace Melreren
 
 		public bool UnregisterChildPose ( Pose parent, ItemOrientation parentItemOrientation, Pose child )
 		{
-			// The parent registration is dropped for every parent except NONE, not only Pose8 and
-			// Pose38. Its result does not affect the returned value.
-			if ( parent != Pose.NONE ) UnregisterPose( parent, parentItemOrientation );
+			// The parent registration is dropped only for Pose8 and Pose38, which RegisterChildPose
+			// registers itself. Its result does not affect the returned value.
+			if ( parent == Pose.Pose8 || parent == Pose.Pose38 ) UnregisterPose( parent, parentItemOrientation );
 			// Mode -1 removes the child. The ROI values are sent as zero.
 			return AgapiNative.RegisterChildPose( (uint) child, (uint) parent, 0, 0, 0, 0, -1 ) == 0;
 		}
@@ -508,7 +509,7 @@ namespace Melreren
 		/// <param name="enable">If set to <c>true</c> enable multi threading.</param>
 		public bool SetMultiThreading ( bool enable )
 		{
-			return AgapiNative.SetMultiThreading( enable ? (uint) 0 : (uint) 1 ) == 0;
+			return AgapiNative.SetMultiThreading( enable ? (uint) 1 : (uint) 0 ) == 0;
 		}
 
 		/// <summary>
@@ -610,7 +611,7 @@ namespace Melreren
 		{
 			// Detection and all handler calls run on the calling thread before Detect returns.
 			AgapiNative.Event[] events = AgapiNative.Detect( frame );
-			triggerEvents( events );
+			if ( events != null ) triggerEvents( events );
 		}
 
 		internal void triggerEvents ( AgapiNative.Event[] events )

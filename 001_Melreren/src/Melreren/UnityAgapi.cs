@@ -24,8 +24,8 @@ namespace Melreren
 		// disable motion path registrations when headset is moving fast, to save detection CPU time
 		protected float HEAD_MOTION_LIMIT = 0.5f; // gyro magnitude (rad/s) above which motion paths are disabled
 		/// <summary>
-		/// Measured from motionDisableTime, which is stamped only when motion paths are switched
-		/// off; while the head stays fast, the gyro check in Update keeps them off.
+		/// Measured from motionDisableTime, which Update stamps whenever the head moves faster than
+		/// HEAD_MOTION_LIMIT, so the delay runs from the last fast motion.
 		/// </summary>
 		protected float MOTION_DISABLE_DELAY = 0.2f; // time (s) since last time head was moving when we re-enable motion paths
 		protected float motionDisableTime;
@@ -355,8 +355,8 @@ namespace Melreren
 		public bool Update()
 		{
 			// Example: at 0.6 rad/s motion paths are disabled at once; they come back only when
-			// the rate is under 0.5 and more than 0.2 s have passed since disabling. Exactly 0.5
-			// changes nothing.
+			// the rate is under 0.5 and more than 0.2 s have passed since it was last above 0.5.
+			// Exactly 0.5 changes nothing.
 			float headMotion = Input.gyro.rotationRateUnbiased.magnitude;
 			float time = Time.realtimeSinceStartup;
 
@@ -364,6 +364,11 @@ namespace Melreren
 			if (motionPathEnabled && headMotion > HEAD_MOTION_LIMIT)
 			{
 				DisableMotionPathRegistrations();
+			}
+			else if (headMotion > HEAD_MOTION_LIMIT)
+			{
+				// head still moving: the delay starts again from now
+				motionDisableTime = time;
 			}
 			else if (!motionPathEnabled && (time - motionDisableTime) > MOTION_DISABLE_DELAY && headMotion < HEAD_MOTION_LIMIT)
 			{
