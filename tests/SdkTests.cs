@@ -202,6 +202,17 @@ public unsafe class SdkTests : IDisposable
         Assert.False(paths[0].Equals(Pose.Pose10, Path.VERTICAL));
         Assert.True(paths[0].pathMotion[0] > 0);
         Assert.StartsWith("PathEvent[path=HORIZONTAL", paths[0].ToString());
+
+        // A detection aborted at once leaves the next one free to run.
+        log.Clear();
+        for (int x = 20; x <= 30; x += 10)
+        {
+            agapi.Detect(Frame(x, 10, 250));
+            if (x == 20) agapi.Abort();
+            for (int i = 0; i < 2000 && !agapi.Update(); i++) Thread.Sleep(1);
+        }
+        agapi.Update();
+        Assert.Contains("path HORIZONTAL", log);
     }
 
     [Fact]

@@ -333,8 +333,9 @@ namespace Melreren
 
 			token = mTokenSource.Token;
 			// Passing the token to StartNew as well means a cancelled token stops the task before
-			// Run starts.
-			Task.Factory.StartNew(() => Run(token), token);
+			// Run starts. A task that is cancelled or throws never reaches the end of Run, so the
+			// continuation clears isRunning for it.
+			Task.Factory.StartNew(() => Run(token), token).ContinueWith(t => isRunning = false, TaskContinuationOptions.NotOnRanToCompletion);
 		}
 
 		/// <summary>
@@ -345,6 +346,8 @@ namespace Melreren
 			if (isRunning)
 			{
 				mTokenSource.Cancel();
+				// the next Detect takes a fresh token
+				mTokenSource = new CancellationTokenSource();
 			}
 		}
 
