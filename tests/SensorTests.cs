@@ -158,6 +158,15 @@ public class SensorTests : IDisposable
         grabber.Stop();
         Assert.False(grabber.isPlaying);
         Assert.False(grabber.didUpdateThisFrame);
+
+        // A sensor of a higher resolution: the copy takes the new frame's length.
+        foreach (string file in Directory.GetFiles(frames)) File.Delete(file);
+        File.WriteAllBytes(Path.Combine(frames, "big.pgm"), Encoding.ASCII.GetBytes("P5\n80 60\n255\n").Concat(new byte[80 * 60]).ToArray());
+        grabber.Init(3);
+        grabber.Play();
+        Assert.True(grabber.didUpdateThisFrame);
+        Assert.Equal(80 * 60 * 2, grabber.GetGray16().Length);
+        grabber.Stop();
     }
 
     [Fact]

@@ -317,9 +317,9 @@ namespace Melreren {
                     _pool_frame = augusensors_get_frame_byteArray (ref this._width, ref this._height, ref _pool_frame_len, ref _pool_frame_format, ref _pool_frame_timestamp);
 
                     if (_pool_frame_managed) {
-                        // The managed array is allocated once, from the length of the first copied
-                        // frame, and reused for later frames.
-                        if (_pool_frameArray == null) {
+                        // The managed array is allocated from the length of the first copied frame,
+                        // and reused for later frames until a frame's length differs.
+                        if (_pool_frameArray == null || _pool_frameArray.Length != _pool_frame_len) {
                             _pool_frameArray = new byte[_pool_frame_len];
                         }
                         Marshal.Copy (_pool_frame, _pool_frameArray, 0, (int)_pool_frame_len);
