@@ -1,4 +1,10 @@
 using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Threading;
+using Path = System.IO.Path;
 using Melreren;
 using UnityEngine;
 using UnityEngine.Serialization;
@@ -18,6 +24,34 @@ public class HostTests : IDisposable
         Engine.Step();
         Assert.Equal(new[] { "License not authorized for this product." }, UnityEngine.WSA.Toast.Shown);
         Assert.Contains("CHOOSE GAME", UnityEngine.UI.Text.Shown);
+        // No webcam here: the frames go on without it.
+        Engine.Step();
+        Assert.DoesNotContain(Debug.Lines, l => l.Contains("NullReferenceException"));
+    }
+
+    [Fact]
+    public void TheWebCamHandsDetectionEachFrameAtItsOwnSize()
+    {
+        string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "webcam-" + Guid.NewGuid().ToString("N"))).FullName;
+        File.WriteAllBytes(Path.Combine(folder, "a.pgm"), Encoding.ASCII.GetBytes("P5\n32 24\n255\n").Concat(new byte[32 * 24]).ToArray());
+        File.WriteAllBytes(Path.Combine(folder, "b.pgm"), Encoding.ASCII.GetBytes("P5\n64 48\n255\n").Concat(new byte[64 * 48]).ToArray());
+        Environment.SetEnvironmentVariable("UNITY_WEBCAM_DIR", folder);
+        try
+        {
+            Host.Scene.Build();
+            for (int i = 0; i < 3; i++)
+            {
+                Engine.Step();
+                while (!UnityAgapi.Instance.Update()) Thread.Sleep(1);
+            }
+            var frame = (Agapi.Frame)typeof(UnityAgapi).GetField("frame", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(UnityAgapi.Instance);
+            Assert.Equal((64, 48, 64 * 48), (frame.width, frame.height, frame.image.Length));
+        }
+        finally
+        {
+            Environment.SetEnvironmentVariable("UNITY_WEBCAM_DIR", null);
+            Directory.Delete(folder, true);
+        }
     }
 
     [Fact]

@@ -307,13 +307,18 @@ public unsafe class SceneTests : IDisposable
         Add<SeenPaths>("left").pathDirection = PathHandler.PathDirection.NEGATIVE;
         Add<SeenPaths>("vertical").path = Path.VERTICAL;
         var motion = Add<SeenPaths>("motion", Pose.MotionPath);
+        var always = Add<SeenPaths>("always", Pose.MotionPath);
+        always.registerAlways = true;
         Engine.Step();
-        Assert.Equal(1, MotionPaths());
+        Assert.Equal(2, MotionPaths());
         Show(4, 18, 12, 12, 150);
         Show(12, 18, 12, 12, 150);
         Show(4, 18, 12, 12, 150);
         Assert.Equal(new[] { "right HORIZONTAL", "left HORIZONTAL" }, log);
         motion.enabled = false;
+        Assert.Equal(1, MotionPaths());
+        UnityEngine.Object.Destroy(always.gameObject);
+        Engine.Step();
         Assert.Equal(0, MotionPaths());
     }
 

@@ -16,7 +16,7 @@ public class EnemyAI : MonoBehaviour
 
 	void Awake() 
 	{
-		GetComponent<Airplane>();
+		controlled = GetComponent<Airplane>();
 	}
 
 	void Start() 

@@ -16,7 +16,7 @@ public class ExplosionPiece : MonoBehaviour
 	void Update () 
 	{
 		transform.position += velocity * Time.deltaTime;
-		transform.localScale = Vector3.one * (0.015f - time * 0.01f);
+		transform.localScale = Vector3.one * Mathf.Max(0f, 0.015f - time * 0.01f);
 		velocity.y -= 1 * Time.deltaTime;
 
 		// Lerp clamps time, so the piece is fully red after 1 s.

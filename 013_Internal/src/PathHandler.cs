@@ -107,6 +107,14 @@ public class PathHandler : MonoBehaviour {
     public virtual void Start () 
 	{
 	}
+
+    /// <summary>
+    /// Unity OnDestroy method.
+    /// </summary>
+    public virtual void OnDestroy()
+    {
+        unregisterPath();
+    }
 	
 	/// <summary>
 	/// Unity Update method

@@ -230,15 +230,21 @@ public class SensorsManager : MonoBehaviour
             outStream = new FileStream(fName, FileMode.Create, FileAccess.Write);
             Debug.Log("Writing data to: " + fName);
 
-            if (output != null)
+            try
             {
-                outStream.Write(output, 0, output.Length);
+                if (output != null)
+                {
+                    outStream.Write(output, 0, output.Length);
+                }
+
+                outStream.Write(bytes, 0, bytes.Length);
+
+                outStream.Flush();
             }
-
-            outStream.Write(bytes, 0, bytes.Length);
-
-            outStream.Flush();
-            outStream.Dispose();
+            finally
+            {
+                outStream.Dispose();
+            }
             if (debugMessages)
             {
                 Debug.Log(string.Format("Wrote screenshot {0} of size {1}", fName, bytes.Length));

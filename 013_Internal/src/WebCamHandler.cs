@@ -99,15 +99,16 @@ public class WebCamHandler : MonoBehaviour
             }
         }
 
-        // Sized from the webcam that the loop kept. If no device opened, this throws, and
-        // the buffer stays null, so detection is skipped.
+        // Sized from the webcam that the loop kept, and again in Update when its frames differ
+        // (a size read before the first frame is only a placeholder). If no device opened, this
+        // throws, and the buffer stays null, so detection is skipped.
         imageData = new Color32[webcam.width * webcam.height];
     }
 
     void Update()
     {
 
-        if (autoCam2Display)
+        if (autoCam2Display && webcam)
         {
 
             // calibration of the camera, canvas and webcam display
@@ -148,8 +149,13 @@ public class WebCamHandler : MonoBehaviour
             if (webcam && webcam.didUpdateThisFrame && (imageData != null))
             {
 
+                if (imageData.Length != webcam.width * webcam.height)
+                {
+                    imageData = new Color32[webcam.width * webcam.height];
+                }
+
                 // GetPixels32 writes into the preallocated buffer, so no new array is created for
-                // each frame.
+                // each frame of the same size.
                 webcam.GetPixels32(imageData);
 
                 Agapi.Frame frame = new Agapi.Frame(UnityAgapi.Color32ToY(imageData), webcam.width, webcam.height);

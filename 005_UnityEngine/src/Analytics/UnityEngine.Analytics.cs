@@ -29,12 +29,13 @@ namespace UnityEngine.Analytics {
                 // Each segment is read from the previous result. For "a.b", member a is read from
                 // m_Target, then b is read from that value.
                 foreach (string part in m_Path.Split(new char[]{'.'})) {
-                    // The property is tried first. If no property matches, the call on its result
-                    // throws, and the segment is read as a field instead.
+                    // The property is tried first. If no property matches, the call on its null result
+                    // throws a NullReferenceException, and the segment is read as a field instead.
+                    // A getter that throws raises its own error.
                     try {
                         System.Reflection.PropertyInfo property = Unity.Partial.System.Type.GetProperty(current.GetType(), part);
                         current = property.GetValue(current, (object[])null);
-                    } catch {
+                    } catch (System.NullReferenceException) {
                         System.Reflection.FieldInfo field = Unity.Partial.System.Type.GetField(current.GetType(), part);
                         current = field.GetValue(current);
                     }
