@@ -68,9 +68,9 @@ public class Airplane : MonoBehaviour
         // check for that.
         try
         {
-            gunAudio = transform.Find("GunAudioSource").GetComponent<AudioSource>();
-            hitAudio = transform.Find("HitAudioSource").GetComponent<AudioSource>();
-            damageFire = transform.Find("DamageFire").GetComponent<ParticleSystem>();
+            gunAudio = transform.Find("GunAudioSource")?.GetComponent<AudioSource>();
+            hitAudio = transform.Find("HitAudioSource")?.GetComponent<AudioSource>();
+            damageFire = transform.Find("DamageFire")?.GetComponent<ParticleSystem>();
         }
         catch (System.Exception)
         {

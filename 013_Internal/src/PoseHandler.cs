@@ -165,7 +165,7 @@ public class PoseHandler : MonoBehaviour
                     registered = agapi.RegisterPose(_parentPose, orientation, startAngle, endAngle);
                     if (!registered)
                     {
-                        if (_parentPose == Pose.P001 && startAngle != 0 && endAngle != 90 && orientation != Orientation.BOTH)
+                        if (_parentPose == Pose.P001 && (startAngle != 0 || endAngle != 90 || orientation != Orientation.BOTH))
                         {
                             Debug.LogWarning("ParentPose.PANEL needs to be registered with Orientation.BOTH, startAngle 0 and endAngle 90");
                         }
@@ -183,7 +183,7 @@ public class PoseHandler : MonoBehaviour
             if (!registered)
             {
                 Debug.LogWarning("Failed to register pose " + pose + ", " + orientation + ", range: " + startAngle + " - " + endAngle);
-                if (pose == Pose.P001 && startAngle != 0 && endAngle != 90 && orientation != Orientation.BOTH)
+                if (pose == Pose.P001 && (startAngle != 0 || endAngle != 90 || orientation != Orientation.BOTH))
                 {
                     Debug.LogWarning("Pose.X001 needs to be registered with Orientation.BOTH, startAngle 0 and endAngle 90");
                 }
