@@ -9,26 +9,26 @@ namespace UnityEngine.Internal.Types
     /// </summary>
     public sealed class ComplexSelectorFactory : __n0b3ddcca6940037450863792
     {
-        public override object CreateInstance(UIntPtr argument0) { return new StyleComplexSelector(argument0); }
-        public override unsafe object CreateInstanceAndInvokeDefaultConstructor(UIntPtr argument0, long* argument1) { return new StyleComplexSelector(); }
+        public override object CreateInstance(UIntPtr ptr) { return new StyleComplexSelector(ptr); }
+        public override unsafe object CreateInstanceAndInvokeDefaultConstructor(UIntPtr ptr, long* args) { return new StyleComplexSelector(); }
     }
 
     public sealed class StylePropertyFactory : __n0b3ddcca6940037450863792
     {
-        public override object CreateInstance(UIntPtr argument0) { return new StyleProperty(argument0); }
-        public override unsafe object CreateInstanceAndInvokeDefaultConstructor(UIntPtr argument0, long* argument1) { return new StyleProperty(); }
+        public override object CreateInstance(UIntPtr ptr) { return new StyleProperty(ptr); }
+        public override unsafe object CreateInstanceAndInvokeDefaultConstructor(UIntPtr ptr, long* args) { return new StyleProperty(); }
     }
 
     public sealed class StyleRuleFactory : __n0b3ddcca6940037450863792
     {
-        public override object CreateInstance(UIntPtr argument0) { return new StyleRule(argument0); }
-        public override unsafe object CreateInstanceAndInvokeDefaultConstructor(UIntPtr argument0, long* argument1) { return new StyleRule(); }
+        public override object CreateInstance(UIntPtr ptr) { return new StyleRule(ptr); }
+        public override unsafe object CreateInstanceAndInvokeDefaultConstructor(UIntPtr ptr, long* args) { return new StyleRule(); }
     }
 
     public sealed class StyleSelectorFactory : __n0b3ddcca6940037450863792
     {
-        public override object CreateInstance(UIntPtr argument0) { return new StyleSelector(argument0); }
-        public override unsafe object CreateInstanceAndInvokeDefaultConstructor(UIntPtr argument0, long* argument1) { return new StyleSelector(); }
+        public override object CreateInstance(UIntPtr ptr) { return new StyleSelector(ptr); }
+        public override unsafe object CreateInstanceAndInvokeDefaultConstructor(UIntPtr ptr, long* args) { return new StyleSelector(); }
     }
 
     /// <summary>
@@ -36,14 +36,14 @@ namespace UnityEngine.Internal.Types
     /// </summary>
     public sealed class StyleSelectorPartFactory : __n0b3ddcca6940037450863792
     {
-        public override object CreateInstance(UIntPtr argument0) { return new StyleSelectorPart(); }
-        public override unsafe object CreateInstanceAndInvokeDefaultConstructor(UIntPtr argument0, long* argument1) { return new StyleSelectorPart(); }
+        public override object CreateInstance(UIntPtr ptr) { return new StyleSelectorPart(); }
+        public override unsafe object CreateInstanceAndInvokeDefaultConstructor(UIntPtr ptr, long* args) { return new StyleSelectorPart(); }
     }
 
     public sealed class StyleValueHandleFactory : __n0b3ddcca6940037450863792
     {
-        public override object CreateInstance(UIntPtr argument0) { return new StyleValueHandle(); }
-        public override unsafe object CreateInstanceAndInvokeDefaultConstructor(UIntPtr argument0, long* argument1) { return new StyleValueHandle(); }
+        public override object CreateInstance(UIntPtr ptr) { return new StyleValueHandle(); }
+        public override unsafe object CreateInstanceAndInvokeDefaultConstructor(UIntPtr ptr, long* args) { return new StyleValueHandle(); }
     }
 
     // The other registry targets: hidden names, each an empty sealed factory on the one factory base.
