@@ -190,9 +190,8 @@ namespace UnityEngine.StyleSheets
                     for (int i = 0; i < m_Selectors.Length; i++)
                     {
                         m_Selectors[i] = new StyleSelector();
-                        StyleSelector selector = m_Selectors[i];
                         SerializedNamedStateReader.Instance.BeginMetaGroup(IntPtr.Zero);
-                        selector.Unity_NamedDeserialize(depth + 1, cloningObject);
+                        m_Selectors[i].Unity_NamedDeserialize(depth + 1, cloningObject);
                         SerializedNamedStateReader.Instance.EndMetaGroup();
                     }
                     SerializedNamedStateReader.Instance.EndMetaGroup();

@@ -73,8 +73,7 @@ namespace UnityEngine.StyleSheets
 
         public virtual void Unity_Deserialize(int depth, bool cloningObject)
         {
-            // If the reader returns anything other than a string, the cast gives null.
-            m_Name = SerializedStateReader.Instance.ReadString() as string;
+            m_Name = SerializedStateReader.Instance.ReadString();
             if (depth <= 7)
             {
                 m_Values = new StyleValueHandle[SerializedStateReader.Instance.ReadInt32()];
@@ -132,7 +131,7 @@ namespace UnityEngine.StyleSheets
         {
             fixed (byte* names = &SerializationBuffer.NamedStateBuffer[0])
             {
-                m_Name = SerializedNamedStateReader.Instance.ReadString((IntPtr)(names + 36)) as string;
+                m_Name = SerializedNamedStateReader.Instance.ReadString((IntPtr)(names + 36));
                 if (depth <= 7)
                 {
                     // The sequence header count sets the array length, and the array is always

@@ -137,9 +137,8 @@ namespace UnityEngine.StyleSheets
                     for (int i = 0; i < m_Properties.Length; i++)
                     {
                         m_Properties[i] = new StyleProperty();
-                        StyleProperty property = m_Properties[i];
                         SerializedNamedStateReader.Instance.BeginMetaGroup(IntPtr.Zero);
-                        property.Unity_NamedDeserialize(depth + 1, cloningObject);
+                        m_Properties[i].Unity_NamedDeserialize(depth + 1, cloningObject);
                         SerializedNamedStateReader.Instance.EndMetaGroup();
                     }
                     SerializedNamedStateReader.Instance.EndMetaGroup();
