@@ -7,14 +7,14 @@ using WinRTBridge;
 
 namespace UnityEngine.StyleSheets
 {
+    /// <summary>
+    /// A named style property with its list of values. Both streams hold m_Name first, then
+    /// m_Values.
+    /// </summary>
     [Serializable]
     [VisibleToOtherModules("UnityEngine.UIElementsModule")]
     public partial class StyleProperty : IUnitySerializable
     {
-        /// <summary>
-        /// A named style property with its list of values. Both streams hold m_Name first, then
-        /// m_Values.
-        /// </summary>
         [SerializeField]
         protected internal string m_Name;
         [SerializeField]
