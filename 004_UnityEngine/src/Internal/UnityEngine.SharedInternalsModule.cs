@@ -120,7 +120,7 @@ namespace UnityEngine.Internal
 namespace UnityEngine.Internal.Types
 {
     /// <summary>
-    /// Adds no members, so every call on it uses ProxyTypeBase's implementation. It differs from
+    /// Adds no members, so every call on it uses the factory base's implementation. It differs from
     /// the other empty proxies only in its type.
     /// </summary>
     public sealed unsafe class UnityTypeProxy4732 : __n0b3ddcca6940037450863792
@@ -140,14 +140,14 @@ namespace UnityEngine.Internal.Types
     /// </summary>
     public sealed unsafe class UnityStringProxy : __n0b3ddcca6940037450863792
     {
-        public override unsafe object CreateInstance(nuint argument0)
+        public override unsafe object CreateInstance(nuint ptr)
         {
-            return new UnityString(argument0);
+            return new UnityString(ptr);
         }
 
-        public override unsafe object CreateInstanceAndInvokeDefaultConstructor(nuint argument0, long* argument1)
+        public override unsafe object CreateInstanceAndInvokeDefaultConstructor(nuint ptr, long* args)
         {
-            return new UnityString(argument0, argument1);
+            return new UnityString(ptr, args);
         }
     }
 
@@ -305,7 +305,7 @@ namespace UnityEngine.Internal.Types
     }
 
     /// <summary>
-    /// Empty like the other numbered proxies; ProxyTypeBase supplies all behaviour.
+    /// Empty like the other numbered proxies; the factory base supplies all behaviour.
     /// </summary>
     public sealed unsafe class UnityTypeProxy4750 : __n0b3ddcca6940037450863792
     {
