@@ -29,8 +29,8 @@ namespace UnityEngine.Internal.Types
         /// <summary>
         /// Wraps the given native handle without running the private parameterless constructor.
         /// </summary>
-        public override object CreateInstance (nuint argument0) { return new global::UnityEditor.LocalizationAsset (argument0); }
-        public unsafe override object CreateInstanceAndInvokeDefaultConstructor(nuint argument0, long* argument1) { return new global::UnityEditor.LocalizationAsset (argument0, argument1); }
+        public override object CreateInstance (nuint ptr) { return new global::UnityEditor.LocalizationAsset (ptr); }
+        public unsafe override object CreateInstanceAndInvokeDefaultConstructor(nuint ptr, long* args) { return new global::UnityEditor.LocalizationAsset (ptr, args); }
     }
 }
 
