@@ -20,11 +20,11 @@ namespace UnityEngine
 		/// copy.
 		/// </summary>
 		public static float wu(object instance, int index) { ref var field = ref ((GUISettings)instance).m_CursorColor; switch (index) { case 0: return field.r; case 1: return field.g; case 2: return field.b; case 3: return field.a; default: throw new ArgumentOutOfRangeException("index"); } }
-		public static void wv(object instance, float value, int index) { ref var field = ref ((GUISettings)instance).m_CursorColor; var targetValue = value; switch (index) { case 0: field.r = targetValue; break; case 1: field.g = targetValue; break; case 2: field.b = targetValue; break; case 3: field.a = targetValue; break; default: throw new ArgumentOutOfRangeException("index"); } }
+		public static void wv(object instance, float value, int index) { ref var field = ref ((GUISettings)instance).m_CursorColor; switch (index) { case 0: field.r = value; break; case 1: field.g = value; break; case 2: field.b = value; break; case 3: field.a = value; break; default: throw new ArgumentOutOfRangeException("index"); } }
 		public static float ww(object instance) { return ((GUISettings)instance).m_CursorFlashSpeed; }
 		public static void wx(object instance, float value) { ((GUISettings)instance).m_CursorFlashSpeed = value; }
 		public static float wy(object instance, int index) { ref var field = ref ((GUISettings)instance).m_SelectionColor; switch (index) { case 0: return field.r; case 1: return field.g; case 2: return field.b; case 3: return field.a; default: throw new ArgumentOutOfRangeException("index"); } }
-		public static void wz(object instance, float value, int index) { ref var field = ref ((GUISettings)instance).m_SelectionColor; var targetValue = value; switch (index) { case 0: field.r = targetValue; break; case 1: field.g = targetValue; break; case 2: field.b = targetValue; break; case 3: field.a = targetValue; break; default: throw new ArgumentOutOfRangeException("index"); } }
+		public static void wz(object instance, float value, int index) { ref var field = ref ((GUISettings)instance).m_SelectionColor; switch (index) { case 0: field.r = value; break; case 1: field.g = value; break; case 2: field.b = value; break; case 3: field.a = value; break; default: throw new ArgumentOutOfRangeException("index"); } }
 		/// <summary>
 		/// These getters go through the properties and hand the result back as a GC handle, so xb
 		/// yields the native speed when none is stored.
