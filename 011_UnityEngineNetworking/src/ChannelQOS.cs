@@ -66,10 +66,10 @@ namespace UnityEngine.Networking
             {
                 // fixed pins the shared name table so the name pointers stay valid during the
                 // writes; offsets 0 and 7 select each field's name.
-                fixed (byte* m_Type_nameData = &UnityEngine.Internal.c.ze[0])
+                fixed (byte* names = &UnityEngine.Internal.c.ze[0])
                 {
-                    UnityEngine.Serialization.SerializedNamedStateWriter.Instance.WriteInt32((int)m_Type, (System.IntPtr)(m_Type_nameData + 0));
-                    UnityEngine.Serialization.SerializedNamedStateWriter.Instance.WriteBoolean(m_BelongsSharedOrderChannel, (System.IntPtr)(m_Type_nameData + 7));
+                    UnityEngine.Serialization.SerializedNamedStateWriter.Instance.WriteInt32((int)m_Type, (System.IntPtr)(names + 0));
+                    UnityEngine.Serialization.SerializedNamedStateWriter.Instance.WriteBoolean(m_BelongsSharedOrderChannel, (System.IntPtr)(names + 7));
                     UnityEngine.Serialization.SerializedNamedStateWriter.Instance.Align();
                 }
             }
@@ -79,12 +79,12 @@ namespace UnityEngine.Networking
         {
             unsafe
             {
-                fixed (byte* m_Type_nameData = &UnityEngine.Internal.c.ze[0])
+                fixed (byte* names = &UnityEngine.Internal.c.ze[0])
                 {
                     // These name offsets must match those in Unity_NamedSerialize, so change both
                     // methods together.
-                    m_Type = (QosType)UnityEngine.Serialization.SerializedNamedStateReader.Instance.ReadInt32((System.IntPtr)(m_Type_nameData + 0));
-                    m_BelongsSharedOrderChannel = UnityEngine.Serialization.SerializedNamedStateReader.Instance.ReadBoolean((System.IntPtr)(m_Type_nameData + 7));
+                    m_Type = (QosType)UnityEngine.Serialization.SerializedNamedStateReader.Instance.ReadInt32((System.IntPtr)(names + 0));
+                    m_BelongsSharedOrderChannel = UnityEngine.Serialization.SerializedNamedStateReader.Instance.ReadBoolean((System.IntPtr)(names + 7));
                     UnityEngine.Serialization.SerializedNamedStateReader.Instance.Align();
                 }
             }
