@@ -5,7 +5,7 @@ namespace UnityEngineProxy
     public static partial class InternalCalls
     {
         /// <summary>
-        /// Each method in this class forwards one physics call to the native side through
+        /// Each method in this class forwards one engine call to the native side through
         /// PInvokeCalls and turns a native error back into a managed exception. They all follow the
         /// same three steps: resolve the native pointer, make the call, then check the exception
         /// handle. A change to one step should be made in every method.
@@ -757,8 +757,8 @@ namespace UnityEngineProxy
         }
 
         /// <summary>
-        /// This getter has no matching setter in this class. It follows the same three steps as
-        /// every other method here.
+        /// Its setter stands with the swing2Limit accessors in InternalCalls.JointsWheelClothGUISettings.cs.
+        /// It follows the same three steps as every other method here.
         /// </summary>
         public static void CharacterJoint_CUSTOM_get_swing1Limit_Injected(object self, System.IntPtr ret)
         {
