@@ -30,14 +30,14 @@ namespace UnityEngineProxy
                     // The exception object must be read out of the handle before the handle is
                     // freed. If these two lines were swapped, the lookup would go through a
                     // released handle.
-                    var eWinRTUnknown = (System.Exception) WinRTBridge.GCHandledObjects.GCHandleToObject(gcHandleToAllocatedException);
+                    var ex = (System.Exception) WinRTBridge.GCHandledObjects.GCHandleToObject(gcHandleToAllocatedException);
                     // The handle is freed before the throw, because nothing after the throw could
                     // release it. The local variable keeps the exception reachable after this
                     // point.
                     WinRTBridge.GCHandledObjects.FreeRetainedGCHandledObject(gcHandleToAllocatedException);
                     // Throwing the existing object makes this line the start of its managed stack
                     // trace. Any stack trace it held before is replaced.
-                    throw eWinRTUnknown;
+                    throw ex;
             }
         }
 
@@ -51,9 +51,9 @@ namespace UnityEngineProxy
             PInvokeCalls.Rigidbody_CUSTOM_set_rotation_Injected((self==null) ? System.IntPtr.Zero : ((UnityEngine.Object)self).m_CachedPtr, paramValue, out gcHandleToAllocatedException);
             if (gcHandleToAllocatedException != 0)
             {
-                    var eWinRTUnknown = (System.Exception) WinRTBridge.GCHandledObjects.GCHandleToObject(gcHandleToAllocatedException);
+                    var ex = (System.Exception) WinRTBridge.GCHandledObjects.GCHandleToObject(gcHandleToAllocatedException);
                     WinRTBridge.GCHandledObjects.FreeRetainedGCHandledObject(gcHandleToAllocatedException);
-                    throw eWinRTUnknown;
+                    throw ex;
             }
         }
 
@@ -67,9 +67,9 @@ namespace UnityEngineProxy
             PInvokeCalls.Rigidbody_CUSTOM_MovePosition_Injected((self==null) ? System.IntPtr.Zero : ((UnityEngine.Object)self).m_CachedPtr, position, out gcHandleToAllocatedException);
             if (gcHandleToAllocatedException != 0)
             {
-                    var eWinRTUnknown = (System.Exception) WinRTBridge.GCHandledObjects.GCHandleToObject(gcHandleToAllocatedException);
+                    var ex = (System.Exception) WinRTBridge.GCHandledObjects.GCHandleToObject(gcHandleToAllocatedException);
                     WinRTBridge.GCHandledObjects.FreeRetainedGCHandledObject(gcHandleToAllocatedException);
-                    throw eWinRTUnknown;
+                    throw ex;
             }
         }
 
@@ -83,9 +83,9 @@ namespace UnityEngineProxy
             PInvokeCalls.Rigidbody_CUSTOM_MoveRotation_Injected((self==null) ? System.IntPtr.Zero : ((UnityEngine.Object)self).m_CachedPtr, rot, out gcHandleToAllocatedException);
             if (gcHandleToAllocatedException != 0)
             {
-                    var eWinRTUnknown = (System.Exception) WinRTBridge.GCHandledObjects.GCHandleToObject(gcHandleToAllocatedException);
+                    var ex = (System.Exception) WinRTBridge.GCHandledObjects.GCHandleToObject(gcHandleToAllocatedException);
                     WinRTBridge.GCHandledObjects.FreeRetainedGCHandledObject(gcHandleToAllocatedException);
-                    throw eWinRTUnknown;
+                    throw ex;
             }
         }
 
@@ -102,9 +102,9 @@ namespace UnityEngineProxy
             PInvokeCalls.Collider_Set_Custom_PropSharedMaterial((self==null) ? System.IntPtr.Zero : ((UnityEngine.Object)self).m_CachedPtr, (paramValue==null) ? System.IntPtr.Zero : ((UnityEngine.Object)paramValue).m_CachedPtr, out gcHandleToAllocatedException);
             if (gcHandleToAllocatedException != 0)
             {
-                    var eWinRTUnknown = (System.Exception) WinRTBridge.GCHandledObjects.GCHandleToObject(gcHandleToAllocatedException);
+                    var ex = (System.Exception) WinRTBridge.GCHandledObjects.GCHandleToObject(gcHandleToAllocatedException);
                     WinRTBridge.GCHandledObjects.FreeRetainedGCHandledObject(gcHandleToAllocatedException);
-                    throw eWinRTUnknown;
+                    throw ex;
             }
         }
 
@@ -118,9 +118,9 @@ namespace UnityEngineProxy
             PInvokeCalls.Collider_Set_Custom_PropMaterial((self==null) ? System.IntPtr.Zero : ((UnityEngine.Object)self).m_CachedPtr, (paramValue==null) ? System.IntPtr.Zero : ((UnityEngine.Object)paramValue).m_CachedPtr, out gcHandleToAllocatedException);
             if (gcHandleToAllocatedException != 0)
             {
-                    var eWinRTUnknown = (System.Exception) WinRTBridge.GCHandledObjects.GCHandleToObject(gcHandleToAllocatedException);
+                    var ex = (System.Exception) WinRTBridge.GCHandledObjects.GCHandleToObject(gcHandleToAllocatedException);
                     WinRTBridge.GCHandledObjects.FreeRetainedGCHandledObject(gcHandleToAllocatedException);
-                    throw eWinRTUnknown;
+                    throw ex;
             }
         }
 
@@ -134,9 +134,9 @@ namespace UnityEngineProxy
             PInvokeCalls.Collider_CUSTOM_get_bounds_Injected((self==null) ? System.IntPtr.Zero : ((UnityEngine.Object)self).m_CachedPtr, ret, out gcHandleToAllocatedException);
             if (gcHandleToAllocatedException != 0)
             {
-                    var eWinRTUnknown = (System.Exception) WinRTBridge.GCHandledObjects.GCHandleToObject(gcHandleToAllocatedException);
+                    var ex = (System.Exception) WinRTBridge.GCHandledObjects.GCHandleToObject(gcHandleToAllocatedException);
                     WinRTBridge.GCHandledObjects.FreeRetainedGCHandledObject(gcHandleToAllocatedException);
-                    throw eWinRTUnknown;
+                    throw ex;
             }
         }
 
@@ -150,9 +150,9 @@ namespace UnityEngineProxy
             PInvokeCalls.CharacterController_CUSTOM_get_velocity_Injected((self==null) ? System.IntPtr.Zero : ((UnityEngine.Object)self).m_CachedPtr, ret, out gcHandleToAllocatedException);
             if (gcHandleToAllocatedException != 0)
             {
-                    var eWinRTUnknown = (System.Exception) WinRTBridge.GCHandledObjects.GCHandleToObject(gcHandleToAllocatedException);
+                    var ex = (System.Exception) WinRTBridge.GCHandledObjects.GCHandleToObject(gcHandleToAllocatedException);
                     WinRTBridge.GCHandledObjects.FreeRetainedGCHandledObject(gcHandleToAllocatedException);
-                    throw eWinRTUnknown;
+                    throw ex;
             }
         }
 
@@ -166,9 +166,9 @@ namespace UnityEngineProxy
             PInvokeCalls.CharacterController_CUSTOM_get_center_Injected((self==null) ? System.IntPtr.Zero : ((UnityEngine.Object)self).m_CachedPtr, ret, out gcHandleToAllocatedException);
             if (gcHandleToAllocatedException != 0)
             {
-                    var eWinRTUnknown = (System.Exception) WinRTBridge.GCHandledObjects.GCHandleToObject(gcHandleToAllocatedException);
+                    var ex = (System.Exception) WinRTBridge.GCHandledObjects.GCHandleToObject(gcHandleToAllocatedException);
                     WinRTBridge.GCHandledObjects.FreeRetainedGCHandledObject(gcHandleToAllocatedException);
-                    throw eWinRTUnknown;
+                    throw ex;
             }
         }
 
@@ -182,9 +182,9 @@ namespace UnityEngineProxy
             PInvokeCalls.CharacterController_CUSTOM_set_center_Injected((self==null) ? System.IntPtr.Zero : ((UnityEngine.Object)self).m_CachedPtr, paramValue, out gcHandleToAllocatedException);
             if (gcHandleToAllocatedException != 0)
             {
-                    var eWinRTUnknown = (System.Exception) WinRTBridge.GCHandledObjects.GCHandleToObject(gcHandleToAllocatedException);
+                    var ex = (System.Exception) WinRTBridge.GCHandledObjects.GCHandleToObject(gcHandleToAllocatedException);
                     WinRTBridge.GCHandledObjects.FreeRetainedGCHandledObject(gcHandleToAllocatedException);
-                    throw eWinRTUnknown;
+                    throw ex;
             }
         }
 
@@ -199,9 +199,9 @@ namespace UnityEngineProxy
             PInvokeCalls.MeshCollider_Set_Custom_PropSharedMesh((self==null) ? System.IntPtr.Zero : ((UnityEngine.Object)self).m_CachedPtr, (paramValue==null) ? System.IntPtr.Zero : ((UnityEngine.Object)paramValue).m_CachedPtr, out gcHandleToAllocatedException);
             if (gcHandleToAllocatedException != 0)
             {
-                    var eWinRTUnknown = (System.Exception) WinRTBridge.GCHandledObjects.GCHandleToObject(gcHandleToAllocatedException);
+                    var ex = (System.Exception) WinRTBridge.GCHandledObjects.GCHandleToObject(gcHandleToAllocatedException);
                     WinRTBridge.GCHandledObjects.FreeRetainedGCHandledObject(gcHandleToAllocatedException);
-                    throw eWinRTUnknown;
+                    throw ex;
             }
         }
 
@@ -216,9 +216,9 @@ namespace UnityEngineProxy
             PInvokeCalls.CapsuleCollider_CUSTOM_get_center_Injected((self==null) ? System.IntPtr.Zero : ((UnityEngine.Object)self).m_CachedPtr, ret, out gcHandleToAllocatedException);
             if (gcHandleToAllocatedException != 0)
             {
-                    var eWinRTUnknown = (System.Exception) WinRTBridge.GCHandledObjects.GCHandleToObject(gcHandleToAllocatedException);
+                    var ex = (System.Exception) WinRTBridge.GCHandledObjects.GCHandleToObject(gcHandleToAllocatedException);
                     WinRTBridge.GCHandledObjects.FreeRetainedGCHandledObject(gcHandleToAllocatedException);
-                    throw eWinRTUnknown;
+                    throw ex;
             }
         }
 
@@ -228,9 +228,9 @@ namespace UnityEngineProxy
             PInvokeCalls.CapsuleCollider_CUSTOM_set_center_Injected((self==null) ? System.IntPtr.Zero : ((UnityEngine.Object)self).m_CachedPtr, paramValue, out gcHandleToAllocatedException);
             if (gcHandleToAllocatedException != 0)
             {
-                    var eWinRTUnknown = (System.Exception) WinRTBridge.GCHandledObjects.GCHandleToObject(gcHandleToAllocatedException);
+                    var ex = (System.Exception) WinRTBridge.GCHandledObjects.GCHandleToObject(gcHandleToAllocatedException);
                     WinRTBridge.GCHandledObjects.FreeRetainedGCHandledObject(gcHandleToAllocatedException);
-                    throw eWinRTUnknown;
+                    throw ex;
             }
         }
 
@@ -244,9 +244,9 @@ namespace UnityEngineProxy
             PInvokeCalls.CapsuleCollider_CUSTOM_GetGlobalExtents_Injected((self==null) ? System.IntPtr.Zero : ((UnityEngine.Object)self).m_CachedPtr, ret, out gcHandleToAllocatedException);
             if (gcHandleToAllocatedException != 0)
             {
-                    var eWinRTUnknown = (System.Exception) WinRTBridge.GCHandledObjects.GCHandleToObject(gcHandleToAllocatedException);
+                    var ex = (System.Exception) WinRTBridge.GCHandledObjects.GCHandleToObject(gcHandleToAllocatedException);
                     WinRTBridge.GCHandledObjects.FreeRetainedGCHandledObject(gcHandleToAllocatedException);
-                    throw eWinRTUnknown;
+                    throw ex;
             }
         }
 
@@ -260,9 +260,9 @@ namespace UnityEngineProxy
             PInvokeCalls.CapsuleCollider_CUSTOM_CalculateTransform_Injected((self==null) ? System.IntPtr.Zero : ((UnityEngine.Object)self).m_CachedPtr, ret, out gcHandleToAllocatedException);
             if (gcHandleToAllocatedException != 0)
             {
-                    var eWinRTUnknown = (System.Exception) WinRTBridge.GCHandledObjects.GCHandleToObject(gcHandleToAllocatedException);
+                    var ex = (System.Exception) WinRTBridge.GCHandledObjects.GCHandleToObject(gcHandleToAllocatedException);
                     WinRTBridge.GCHandledObjects.FreeRetainedGCHandledObject(gcHandleToAllocatedException);
-                    throw eWinRTUnknown;
+                    throw ex;
             }
         }
 
@@ -272,9 +272,9 @@ namespace UnityEngineProxy
             PInvokeCalls.BoxCollider_CUSTOM_get_center_Injected((self==null) ? System.IntPtr.Zero : ((UnityEngine.Object)self).m_CachedPtr, ret, out gcHandleToAllocatedException);
             if (gcHandleToAllocatedException != 0)
             {
-                    var eWinRTUnknown = (System.Exception) WinRTBridge.GCHandledObjects.GCHandleToObject(gcHandleToAllocatedException);
+                    var ex = (System.Exception) WinRTBridge.GCHandledObjects.GCHandleToObject(gcHandleToAllocatedException);
                     WinRTBridge.GCHandledObjects.FreeRetainedGCHandledObject(gcHandleToAllocatedException);
-                    throw eWinRTUnknown;
+                    throw ex;
             }
         }
 
@@ -288,9 +288,9 @@ namespace UnityEngineProxy
             PInvokeCalls.BoxCollider_CUSTOM_set_center_Injected((self==null) ? System.IntPtr.Zero : ((UnityEngine.Object)self).m_CachedPtr, paramValue, out gcHandleToAllocatedException);
             if (gcHandleToAllocatedException != 0)
             {
-                    var eWinRTUnknown = (System.Exception) WinRTBridge.GCHandledObjects.GCHandleToObject(gcHandleToAllocatedException);
+                    var ex = (System.Exception) WinRTBridge.GCHandledObjects.GCHandleToObject(gcHandleToAllocatedException);
                     WinRTBridge.GCHandledObjects.FreeRetainedGCHandledObject(gcHandleToAllocatedException);
-                    throw eWinRTUnknown;
+                    throw ex;
             }
         }
 
@@ -304,9 +304,9 @@ namespace UnityEngineProxy
             PInvokeCalls.BoxCollider_CUSTOM_get_size_Injected((self==null) ? System.IntPtr.Zero : ((UnityEngine.Object)self).m_CachedPtr, ret, out gcHandleToAllocatedException);
             if (gcHandleToAllocatedException != 0)
             {
-                    var eWinRTUnknown = (System.Exception) WinRTBridge.GCHandledObjects.GCHandleToObject(gcHandleToAllocatedException);
+                    var ex = (System.Exception) WinRTBridge.GCHandledObjects.GCHandleToObject(gcHandleToAllocatedException);
                     WinRTBridge.GCHandledObjects.FreeRetainedGCHandledObject(gcHandleToAllocatedException);
-                    throw eWinRTUnknown;
+                    throw ex;
             }
         }
 
@@ -316,9 +316,9 @@ namespace UnityEngineProxy
             PInvokeCalls.BoxCollider_CUSTOM_set_size_Injected((self==null) ? System.IntPtr.Zero : ((UnityEngine.Object)self).m_CachedPtr, paramValue, out gcHandleToAllocatedException);
             if (gcHandleToAllocatedException != 0)
             {
-                    var eWinRTUnknown = (System.Exception) WinRTBridge.GCHandledObjects.GCHandleToObject(gcHandleToAllocatedException);
+                    var ex = (System.Exception) WinRTBridge.GCHandledObjects.GCHandleToObject(gcHandleToAllocatedException);
                     WinRTBridge.GCHandledObjects.FreeRetainedGCHandledObject(gcHandleToAllocatedException);
-                    throw eWinRTUnknown;
+                    throw ex;
             }
         }
 
@@ -328,9 +328,9 @@ namespace UnityEngineProxy
             PInvokeCalls.SphereCollider_CUSTOM_get_center_Injected((self==null) ? System.IntPtr.Zero : ((UnityEngine.Object)self).m_CachedPtr, ret, out gcHandleToAllocatedException);
             if (gcHandleToAllocatedException != 0)
             {
-                    var eWinRTUnknown = (System.Exception) WinRTBridge.GCHandledObjects.GCHandleToObject(gcHandleToAllocatedException);
+                    var ex = (System.Exception) WinRTBridge.GCHandledObjects.GCHandleToObject(gcHandleToAllocatedException);
                     WinRTBridge.GCHandledObjects.FreeRetainedGCHandledObject(gcHandleToAllocatedException);
-                    throw eWinRTUnknown;
+                    throw ex;
             }
         }
 
@@ -340,9 +340,9 @@ namespace UnityEngineProxy
             PInvokeCalls.SphereCollider_CUSTOM_set_center_Injected((self==null) ? System.IntPtr.Zero : ((UnityEngine.Object)self).m_CachedPtr, paramValue, out gcHandleToAllocatedException);
             if (gcHandleToAllocatedException != 0)
             {
-                    var eWinRTUnknown = (System.Exception) WinRTBridge.GCHandledObjects.GCHandleToObject(gcHandleToAllocatedException);
+                    var ex = (System.Exception) WinRTBridge.GCHandledObjects.GCHandleToObject(gcHandleToAllocatedException);
                     WinRTBridge.GCHandledObjects.FreeRetainedGCHandledObject(gcHandleToAllocatedException);
-                    throw eWinRTUnknown;
+                    throw ex;
             }
         }
 
@@ -357,9 +357,9 @@ namespace UnityEngineProxy
             PInvokeCalls.ConstantForce_CUSTOM_get_force_Injected((self==null) ? System.IntPtr.Zero : ((UnityEngine.Object)self).m_CachedPtr, ret, out gcHandleToAllocatedException);
             if (gcHandleToAllocatedException != 0)
             {
-                    var eWinRTUnknown = (System.Exception) WinRTBridge.GCHandledObjects.GCHandleToObject(gcHandleToAllocatedException);
+                    var ex = (System.Exception) WinRTBridge.GCHandledObjects.GCHandleToObject(gcHandleToAllocatedException);
                     WinRTBridge.GCHandledObjects.FreeRetainedGCHandledObject(gcHandleToAllocatedException);
-                    throw eWinRTUnknown;
+                    throw ex;
             }
         }
 
@@ -369,9 +369,9 @@ namespace UnityEngineProxy
             PInvokeCalls.ConstantForce_CUSTOM_set_force_Injected((self==null) ? System.IntPtr.Zero : ((UnityEngine.Object)self).m_CachedPtr, paramValue, out gcHandleToAllocatedException);
             if (gcHandleToAllocatedException != 0)
             {
-                    var eWinRTUnknown = (System.Exception) WinRTBridge.GCHandledObjects.GCHandleToObject(gcHandleToAllocatedException);
+                    var ex = (System.Exception) WinRTBridge.GCHandledObjects.GCHandleToObject(gcHandleToAllocatedException);
                     WinRTBridge.GCHandledObjects.FreeRetainedGCHandledObject(gcHandleToAllocatedException);
-                    throw eWinRTUnknown;
+                    throw ex;
             }
         }
 
@@ -381,9 +381,9 @@ namespace UnityEngineProxy
             PInvokeCalls.ConstantForce_CUSTOM_get_relativeForce_Injected((self==null) ? System.IntPtr.Zero : ((UnityEngine.Object)self).m_CachedPtr, ret, out gcHandleToAllocatedException);
             if (gcHandleToAllocatedException != 0)
             {
-                    var eWinRTUnknown = (System.Exception) WinRTBridge.GCHandledObjects.GCHandleToObject(gcHandleToAllocatedException);
+                    var ex = (System.Exception) WinRTBridge.GCHandledObjects.GCHandleToObject(gcHandleToAllocatedException);
                     WinRTBridge.GCHandledObjects.FreeRetainedGCHandledObject(gcHandleToAllocatedException);
-                    throw eWinRTUnknown;
+                    throw ex;
             }
         }
 
@@ -393,9 +393,9 @@ namespace UnityEngineProxy
             PInvokeCalls.ConstantForce_CUSTOM_set_relativeForce_Injected((self==null) ? System.IntPtr.Zero : ((UnityEngine.Object)self).m_CachedPtr, paramValue, out gcHandleToAllocatedException);
             if (gcHandleToAllocatedException != 0)
             {
-                    var eWinRTUnknown = (System.Exception) WinRTBridge.GCHandledObjects.GCHandleToObject(gcHandleToAllocatedException);
+                    var ex = (System.Exception) WinRTBridge.GCHandledObjects.GCHandleToObject(gcHandleToAllocatedException);
                     WinRTBridge.GCHandledObjects.FreeRetainedGCHandledObject(gcHandleToAllocatedException);
-                    throw eWinRTUnknown;
+                    throw ex;
             }
         }
 
@@ -405,9 +405,9 @@ namespace UnityEngineProxy
             PInvokeCalls.ConstantForce_CUSTOM_get_torque_Injected((self==null) ? System.IntPtr.Zero : ((UnityEngine.Object)self).m_CachedPtr, ret, out gcHandleToAllocatedException);
             if (gcHandleToAllocatedException != 0)
             {
-                    var eWinRTUnknown = (System.Exception) WinRTBridge.GCHandledObjects.GCHandleToObject(gcHandleToAllocatedException);
+                    var ex = (System.Exception) WinRTBridge.GCHandledObjects.GCHandleToObject(gcHandleToAllocatedException);
                     WinRTBridge.GCHandledObjects.FreeRetainedGCHandledObject(gcHandleToAllocatedException);
-                    throw eWinRTUnknown;
+                    throw ex;
             }
         }
 
@@ -417,9 +417,9 @@ namespace UnityEngineProxy
             PInvokeCalls.ConstantForce_CUSTOM_set_torque_Injected((self==null) ? System.IntPtr.Zero : ((UnityEngine.Object)self).m_CachedPtr, paramValue, out gcHandleToAllocatedException);
             if (gcHandleToAllocatedException != 0)
             {
-                    var eWinRTUnknown = (System.Exception) WinRTBridge.GCHandledObjects.GCHandleToObject(gcHandleToAllocatedException);
+                    var ex = (System.Exception) WinRTBridge.GCHandledObjects.GCHandleToObject(gcHandleToAllocatedException);
                     WinRTBridge.GCHandledObjects.FreeRetainedGCHandledObject(gcHandleToAllocatedException);
-                    throw eWinRTUnknown;
+                    throw ex;
             }
         }
 
@@ -429,9 +429,9 @@ namespace UnityEngineProxy
             PInvokeCalls.ConstantForce_CUSTOM_get_relativeTorque_Injected((self==null) ? System.IntPtr.Zero : ((UnityEngine.Object)self).m_CachedPtr, ret, out gcHandleToAllocatedException);
             if (gcHandleToAllocatedException != 0)
             {
-                    var eWinRTUnknown = (System.Exception) WinRTBridge.GCHandledObjects.GCHandleToObject(gcHandleToAllocatedException);
+                    var ex = (System.Exception) WinRTBridge.GCHandledObjects.GCHandleToObject(gcHandleToAllocatedException);
                     WinRTBridge.GCHandledObjects.FreeRetainedGCHandledObject(gcHandleToAllocatedException);
-                    throw eWinRTUnknown;
+                    throw ex;
             }
         }
 
@@ -441,9 +441,9 @@ namespace UnityEngineProxy
             PInvokeCalls.ConstantForce_CUSTOM_set_relativeTorque_Injected((self==null) ? System.IntPtr.Zero : ((UnityEngine.Object)self).m_CachedPtr, paramValue, out gcHandleToAllocatedException);
             if (gcHandleToAllocatedException != 0)
             {
-                    var eWinRTUnknown = (System.Exception) WinRTBridge.GCHandledObjects.GCHandleToObject(gcHandleToAllocatedException);
+                    var ex = (System.Exception) WinRTBridge.GCHandledObjects.GCHandleToObject(gcHandleToAllocatedException);
                     WinRTBridge.GCHandledObjects.FreeRetainedGCHandledObject(gcHandleToAllocatedException);
-                    throw eWinRTUnknown;
+                    throw ex;
             }
         }
 
@@ -459,9 +459,9 @@ namespace UnityEngineProxy
             PInvokeCalls.Joint_Set_Custom_PropConnectedBody((self==null) ? System.IntPtr.Zero : ((UnityEngine.Object)self).m_CachedPtr, (paramValue==null) ? System.IntPtr.Zero : ((UnityEngine.Object)paramValue).m_CachedPtr, out gcHandleToAllocatedException);
             if (gcHandleToAllocatedException != 0)
             {
-                    var eWinRTUnknown = (System.Exception) WinRTBridge.GCHandledObjects.GCHandleToObject(gcHandleToAllocatedException);
+                    var ex = (System.Exception) WinRTBridge.GCHandledObjects.GCHandleToObject(gcHandleToAllocatedException);
                     WinRTBridge.GCHandledObjects.FreeRetainedGCHandledObject(gcHandleToAllocatedException);
-                    throw eWinRTUnknown;
+                    throw ex;
             }
         }
 
@@ -475,9 +475,9 @@ namespace UnityEngineProxy
             PInvokeCalls.Joint_CUSTOM_get_axis_Injected((self==null) ? System.IntPtr.Zero : ((UnityEngine.Object)self).m_CachedPtr, ret, out gcHandleToAllocatedException);
             if (gcHandleToAllocatedException != 0)
             {
-                    var eWinRTUnknown = (System.Exception) WinRTBridge.GCHandledObjects.GCHandleToObject(gcHandleToAllocatedException);
+                    var ex = (System.Exception) WinRTBridge.GCHandledObjects.GCHandleToObject(gcHandleToAllocatedException);
                     WinRTBridge.GCHandledObjects.FreeRetainedGCHandledObject(gcHandleToAllocatedException);
-                    throw eWinRTUnknown;
+                    throw ex;
             }
         }
 
@@ -487,9 +487,9 @@ namespace UnityEngineProxy
             PInvokeCalls.Joint_CUSTOM_set_axis_Injected((self==null) ? System.IntPtr.Zero : ((UnityEngine.Object)self).m_CachedPtr, paramValue, out gcHandleToAllocatedException);
             if (gcHandleToAllocatedException != 0)
             {
-                    var eWinRTUnknown = (System.Exception) WinRTBridge.GCHandledObjects.GCHandleToObject(gcHandleToAllocatedException);
+                    var ex = (System.Exception) WinRTBridge.GCHandledObjects.GCHandleToObject(gcHandleToAllocatedException);
                     WinRTBridge.GCHandledObjects.FreeRetainedGCHandledObject(gcHandleToAllocatedException);
-                    throw eWinRTUnknown;
+                    throw ex;
             }
         }
 
@@ -499,9 +499,9 @@ namespace UnityEngineProxy
             PInvokeCalls.Joint_CUSTOM_get_anchor_Injected((self==null) ? System.IntPtr.Zero : ((UnityEngine.Object)self).m_CachedPtr, ret, out gcHandleToAllocatedException);
             if (gcHandleToAllocatedException != 0)
             {
-                    var eWinRTUnknown = (System.Exception) WinRTBridge.GCHandledObjects.GCHandleToObject(gcHandleToAllocatedException);
+                    var ex = (System.Exception) WinRTBridge.GCHandledObjects.GCHandleToObject(gcHandleToAllocatedException);
                     WinRTBridge.GCHandledObjects.FreeRetainedGCHandledObject(gcHandleToAllocatedException);
-                    throw eWinRTUnknown;
+                    throw ex;
             }
         }
 
@@ -511,9 +511,9 @@ namespace UnityEngineProxy
             PInvokeCalls.Joint_CUSTOM_set_anchor_Injected((self==null) ? System.IntPtr.Zero : ((UnityEngine.Object)self).m_CachedPtr, paramValue, out gcHandleToAllocatedException);
             if (gcHandleToAllocatedException != 0)
             {
-                    var eWinRTUnknown = (System.Exception) WinRTBridge.GCHandledObjects.GCHandleToObject(gcHandleToAllocatedException);
+                    var ex = (System.Exception) WinRTBridge.GCHandledObjects.GCHandleToObject(gcHandleToAllocatedException);
                     WinRTBridge.GCHandledObjects.FreeRetainedGCHandledObject(gcHandleToAllocatedException);
-                    throw eWinRTUnknown;
+                    throw ex;
             }
         }
 
@@ -523,9 +523,9 @@ namespace UnityEngineProxy
             PInvokeCalls.Joint_CUSTOM_get_connectedAnchor_Injected((self==null) ? System.IntPtr.Zero : ((UnityEngine.Object)self).m_CachedPtr, ret, out gcHandleToAllocatedException);
             if (gcHandleToAllocatedException != 0)
             {
-                    var eWinRTUnknown = (System.Exception) WinRTBridge.GCHandledObjects.GCHandleToObject(gcHandleToAllocatedException);
+                    var ex = (System.Exception) WinRTBridge.GCHandledObjects.GCHandleToObject(gcHandleToAllocatedException);
                     WinRTBridge.GCHandledObjects.FreeRetainedGCHandledObject(gcHandleToAllocatedException);
-                    throw eWinRTUnknown;
+                    throw ex;
             }
         }
 
@@ -535,9 +535,9 @@ namespace UnityEngineProxy
             PInvokeCalls.Joint_CUSTOM_set_connectedAnchor_Injected((self==null) ? System.IntPtr.Zero : ((UnityEngine.Object)self).m_CachedPtr, paramValue, out gcHandleToAllocatedException);
             if (gcHandleToAllocatedException != 0)
             {
-                    var eWinRTUnknown = (System.Exception) WinRTBridge.GCHandledObjects.GCHandleToObject(gcHandleToAllocatedException);
+                    var ex = (System.Exception) WinRTBridge.GCHandledObjects.GCHandleToObject(gcHandleToAllocatedException);
                     WinRTBridge.GCHandledObjects.FreeRetainedGCHandledObject(gcHandleToAllocatedException);
-                    throw eWinRTUnknown;
+                    throw ex;
             }
         }
 
@@ -551,9 +551,9 @@ namespace UnityEngineProxy
             PInvokeCalls.HingeJoint_CUSTOM_get_motor_Injected((self==null) ? System.IntPtr.Zero : ((UnityEngine.Object)self).m_CachedPtr, ret, out gcHandleToAllocatedException);
             if (gcHandleToAllocatedException != 0)
             {
-                    var eWinRTUnknown = (System.Exception) WinRTBridge.GCHandledObjects.GCHandleToObject(gcHandleToAllocatedException);
+                    var ex = (System.Exception) WinRTBridge.GCHandledObjects.GCHandleToObject(gcHandleToAllocatedException);
                     WinRTBridge.GCHandledObjects.FreeRetainedGCHandledObject(gcHandleToAllocatedException);
-                    throw eWinRTUnknown;
+                    throw ex;
             }
         }
 
@@ -567,9 +567,9 @@ namespace UnityEngineProxy
             PInvokeCalls.HingeJoint_CUSTOM_set_motor_Injected((self==null) ? System.IntPtr.Zero : ((UnityEngine.Object)self).m_CachedPtr, paramValue, out gcHandleToAllocatedException);
             if (gcHandleToAllocatedException != 0)
             {
-                    var eWinRTUnknown = (System.Exception) WinRTBridge.GCHandledObjects.GCHandleToObject(gcHandleToAllocatedException);
+                    var ex = (System.Exception) WinRTBridge.GCHandledObjects.GCHandleToObject(gcHandleToAllocatedException);
                     WinRTBridge.GCHandledObjects.FreeRetainedGCHandledObject(gcHandleToAllocatedException);
-                    throw eWinRTUnknown;
+                    throw ex;
             }
         }
 
@@ -582,9 +582,9 @@ namespace UnityEngineProxy
             PInvokeCalls.HingeJoint_CUSTOM_get_limits_Injected((self==null) ? System.IntPtr.Zero : ((UnityEngine.Object)self).m_CachedPtr, ret, out gcHandleToAllocatedException);
             if (gcHandleToAllocatedException != 0)
             {
-                    var eWinRTUnknown = (System.Exception) WinRTBridge.GCHandledObjects.GCHandleToObject(gcHandleToAllocatedException);
+                    var ex = (System.Exception) WinRTBridge.GCHandledObjects.GCHandleToObject(gcHandleToAllocatedException);
                     WinRTBridge.GCHandledObjects.FreeRetainedGCHandledObject(gcHandleToAllocatedException);
-                    throw eWinRTUnknown;
+                    throw ex;
             }
         }
 
@@ -594,9 +594,9 @@ namespace UnityEngineProxy
             PInvokeCalls.HingeJoint_CUSTOM_set_limits_Injected((self==null) ? System.IntPtr.Zero : ((UnityEngine.Object)self).m_CachedPtr, paramValue, out gcHandleToAllocatedException);
             if (gcHandleToAllocatedException != 0)
             {
-                    var eWinRTUnknown = (System.Exception) WinRTBridge.GCHandledObjects.GCHandleToObject(gcHandleToAllocatedException);
+                    var ex = (System.Exception) WinRTBridge.GCHandledObjects.GCHandleToObject(gcHandleToAllocatedException);
                     WinRTBridge.GCHandledObjects.FreeRetainedGCHandledObject(gcHandleToAllocatedException);
-                    throw eWinRTUnknown;
+                    throw ex;
             }
         }
 
@@ -610,9 +610,9 @@ namespace UnityEngineProxy
             PInvokeCalls.HingeJoint_CUSTOM_get_spring_Injected((self==null) ? System.IntPtr.Zero : ((UnityEngine.Object)self).m_CachedPtr, ret, out gcHandleToAllocatedException);
             if (gcHandleToAllocatedException != 0)
             {
-                    var eWinRTUnknown = (System.Exception) WinRTBridge.GCHandledObjects.GCHandleToObject(gcHandleToAllocatedException);
+                    var ex = (System.Exception) WinRTBridge.GCHandledObjects.GCHandleToObject(gcHandleToAllocatedException);
                     WinRTBridge.GCHandledObjects.FreeRetainedGCHandledObject(gcHandleToAllocatedException);
-                    throw eWinRTUnknown;
+                    throw ex;
             }
         }
 
@@ -622,9 +622,9 @@ namespace UnityEngineProxy
             PInvokeCalls.HingeJoint_CUSTOM_set_spring_Injected((self==null) ? System.IntPtr.Zero : ((UnityEngine.Object)self).m_CachedPtr, paramValue, out gcHandleToAllocatedException);
             if (gcHandleToAllocatedException != 0)
             {
-                    var eWinRTUnknown = (System.Exception) WinRTBridge.GCHandledObjects.GCHandleToObject(gcHandleToAllocatedException);
+                    var ex = (System.Exception) WinRTBridge.GCHandledObjects.GCHandleToObject(gcHandleToAllocatedException);
                     WinRTBridge.GCHandledObjects.FreeRetainedGCHandledObject(gcHandleToAllocatedException);
-                    throw eWinRTUnknown;
+                    throw ex;
             }
         }
 
@@ -638,9 +638,9 @@ namespace UnityEngineProxy
             PInvokeCalls.CharacterJoint_CUSTOM_get_swingAxis_Injected((self==null) ? System.IntPtr.Zero : ((UnityEngine.Object)self).m_CachedPtr, ret, out gcHandleToAllocatedException);
             if (gcHandleToAllocatedException != 0)
             {
-                    var eWinRTUnknown = (System.Exception) WinRTBridge.GCHandledObjects.GCHandleToObject(gcHandleToAllocatedException);
+                    var ex = (System.Exception) WinRTBridge.GCHandledObjects.GCHandleToObject(gcHandleToAllocatedException);
                     WinRTBridge.GCHandledObjects.FreeRetainedGCHandledObject(gcHandleToAllocatedException);
-                    throw eWinRTUnknown;
+                    throw ex;
             }
         }
 
@@ -650,9 +650,9 @@ namespace UnityEngineProxy
             PInvokeCalls.CharacterJoint_CUSTOM_set_swingAxis_Injected((self==null) ? System.IntPtr.Zero : ((UnityEngine.Object)self).m_CachedPtr, paramValue, out gcHandleToAllocatedException);
             if (gcHandleToAllocatedException != 0)
             {
-                    var eWinRTUnknown = (System.Exception) WinRTBridge.GCHandledObjects.GCHandleToObject(gcHandleToAllocatedException);
+                    var ex = (System.Exception) WinRTBridge.GCHandledObjects.GCHandleToObject(gcHandleToAllocatedException);
                     WinRTBridge.GCHandledObjects.FreeRetainedGCHandledObject(gcHandleToAllocatedException);
-                    throw eWinRTUnknown;
+                    throw ex;
             }
         }
 
@@ -662,9 +662,9 @@ namespace UnityEngineProxy
             PInvokeCalls.CharacterJoint_CUSTOM_get_twistLimitSpring_Injected((self==null) ? System.IntPtr.Zero : ((UnityEngine.Object)self).m_CachedPtr, ret, out gcHandleToAllocatedException);
             if (gcHandleToAllocatedException != 0)
             {
-                    var eWinRTUnknown = (System.Exception) WinRTBridge.GCHandledObjects.GCHandleToObject(gcHandleToAllocatedException);
+                    var ex = (System.Exception) WinRTBridge.GCHandledObjects.GCHandleToObject(gcHandleToAllocatedException);
                     WinRTBridge.GCHandledObjects.FreeRetainedGCHandledObject(gcHandleToAllocatedException);
-                    throw eWinRTUnknown;
+                    throw ex;
             }
         }
 
@@ -674,9 +674,9 @@ namespace UnityEngineProxy
             PInvokeCalls.CharacterJoint_CUSTOM_set_twistLimitSpring_Injected((self==null) ? System.IntPtr.Zero : ((UnityEngine.Object)self).m_CachedPtr, paramValue, out gcHandleToAllocatedException);
             if (gcHandleToAllocatedException != 0)
             {
-                    var eWinRTUnknown = (System.Exception) WinRTBridge.GCHandledObjects.GCHandleToObject(gcHandleToAllocatedException);
+                    var ex = (System.Exception) WinRTBridge.GCHandledObjects.GCHandleToObject(gcHandleToAllocatedException);
                     WinRTBridge.GCHandledObjects.FreeRetainedGCHandledObject(gcHandleToAllocatedException);
-                    throw eWinRTUnknown;
+                    throw ex;
             }
         }
 
@@ -686,9 +686,9 @@ namespace UnityEngineProxy
             PInvokeCalls.CharacterJoint_CUSTOM_get_swingLimitSpring_Injected((self==null) ? System.IntPtr.Zero : ((UnityEngine.Object)self).m_CachedPtr, ret, out gcHandleToAllocatedException);
             if (gcHandleToAllocatedException != 0)
             {
-                    var eWinRTUnknown = (System.Exception) WinRTBridge.GCHandledObjects.GCHandleToObject(gcHandleToAllocatedException);
+                    var ex = (System.Exception) WinRTBridge.GCHandledObjects.GCHandleToObject(gcHandleToAllocatedException);
                     WinRTBridge.GCHandledObjects.FreeRetainedGCHandledObject(gcHandleToAllocatedException);
-                    throw eWinRTUnknown;
+                    throw ex;
             }
         }
 
@@ -698,9 +698,9 @@ namespace UnityEngineProxy
             PInvokeCalls.CharacterJoint_CUSTOM_set_swingLimitSpring_Injected((self==null) ? System.IntPtr.Zero : ((UnityEngine.Object)self).m_CachedPtr, paramValue, out gcHandleToAllocatedException);
             if (gcHandleToAllocatedException != 0)
             {
-                    var eWinRTUnknown = (System.Exception) WinRTBridge.GCHandledObjects.GCHandleToObject(gcHandleToAllocatedException);
+                    var ex = (System.Exception) WinRTBridge.GCHandledObjects.GCHandleToObject(gcHandleToAllocatedException);
                     WinRTBridge.GCHandledObjects.FreeRetainedGCHandledObject(gcHandleToAllocatedException);
-                    throw eWinRTUnknown;
+                    throw ex;
             }
         }
 
@@ -714,9 +714,9 @@ namespace UnityEngineProxy
             PInvokeCalls.CharacterJoint_CUSTOM_get_lowTwistLimit_Injected((self==null) ? System.IntPtr.Zero : ((UnityEngine.Object)self).m_CachedPtr, ret, out gcHandleToAllocatedException);
             if (gcHandleToAllocatedException != 0)
             {
-                    var eWinRTUnknown = (System.Exception) WinRTBridge.GCHandledObjects.GCHandleToObject(gcHandleToAllocatedException);
+                    var ex = (System.Exception) WinRTBridge.GCHandledObjects.GCHandleToObject(gcHandleToAllocatedException);
                     WinRTBridge.GCHandledObjects.FreeRetainedGCHandledObject(gcHandleToAllocatedException);
-                    throw eWinRTUnknown;
+                    throw ex;
             }
         }
 
@@ -726,9 +726,9 @@ namespace UnityEngineProxy
             PInvokeCalls.CharacterJoint_CUSTOM_set_lowTwistLimit_Injected((self==null) ? System.IntPtr.Zero : ((UnityEngine.Object)self).m_CachedPtr, paramValue, out gcHandleToAllocatedException);
             if (gcHandleToAllocatedException != 0)
             {
-                    var eWinRTUnknown = (System.Exception) WinRTBridge.GCHandledObjects.GCHandleToObject(gcHandleToAllocatedException);
+                    var ex = (System.Exception) WinRTBridge.GCHandledObjects.GCHandleToObject(gcHandleToAllocatedException);
                     WinRTBridge.GCHandledObjects.FreeRetainedGCHandledObject(gcHandleToAllocatedException);
-                    throw eWinRTUnknown;
+                    throw ex;
             }
         }
 
@@ -738,9 +738,9 @@ namespace UnityEngineProxy
             PInvokeCalls.CharacterJoint_CUSTOM_get_highTwistLimit_Injected((self==null) ? System.IntPtr.Zero : ((UnityEngine.Object)self).m_CachedPtr, ret, out gcHandleToAllocatedException);
             if (gcHandleToAllocatedException != 0)
             {
-                    var eWinRTUnknown = (System.Exception) WinRTBridge.GCHandledObjects.GCHandleToObject(gcHandleToAllocatedException);
+                    var ex = (System.Exception) WinRTBridge.GCHandledObjects.GCHandleToObject(gcHandleToAllocatedException);
                     WinRTBridge.GCHandledObjects.FreeRetainedGCHandledObject(gcHandleToAllocatedException);
-                    throw eWinRTUnknown;
+                    throw ex;
             }
         }
 
@@ -750,9 +750,9 @@ namespace UnityEngineProxy
             PInvokeCalls.CharacterJoint_CUSTOM_set_highTwistLimit_Injected((self==null) ? System.IntPtr.Zero : ((UnityEngine.Object)self).m_CachedPtr, paramValue, out gcHandleToAllocatedException);
             if (gcHandleToAllocatedException != 0)
             {
-                    var eWinRTUnknown = (System.Exception) WinRTBridge.GCHandledObjects.GCHandleToObject(gcHandleToAllocatedException);
+                    var ex = (System.Exception) WinRTBridge.GCHandledObjects.GCHandleToObject(gcHandleToAllocatedException);
                     WinRTBridge.GCHandledObjects.FreeRetainedGCHandledObject(gcHandleToAllocatedException);
-                    throw eWinRTUnknown;
+                    throw ex;
             }
         }
 
@@ -766,9 +766,9 @@ namespace UnityEngineProxy
             PInvokeCalls.CharacterJoint_CUSTOM_get_swing1Limit_Injected((self==null) ? System.IntPtr.Zero : ((UnityEngine.Object)self).m_CachedPtr, ret, out gcHandleToAllocatedException);
             if (gcHandleToAllocatedException != 0)
             {
-                    var eWinRTUnknown = (System.Exception) WinRTBridge.GCHandledObjects.GCHandleToObject(gcHandleToAllocatedException);
+                    var ex = (System.Exception) WinRTBridge.GCHandledObjects.GCHandleToObject(gcHandleToAllocatedException);
                     WinRTBridge.GCHandledObjects.FreeRetainedGCHandledObject(gcHandleToAllocatedException);
-                    throw eWinRTUnknown;
+                    throw ex;
             }
         }
     }
