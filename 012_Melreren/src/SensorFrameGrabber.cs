@@ -59,10 +59,10 @@ namespace Melreren {
         /// Constructor taken by the bridge activator. It does nothing, so the new object starts
         /// uninitialised and not playing.
         /// </summary>
-        internal SensorFrameGrabber (UIntPtr i) {
+        internal SensorFrameGrabber (UIntPtr ptr) {
         }
 
-        internal unsafe SensorFrameGrabber (UIntPtr i, long* args) : this () {
+        internal unsafe SensorFrameGrabber (UIntPtr ptr, long* args) : this () {
         }
 
         /// <summary>
@@ -76,7 +76,7 @@ namespace Melreren {
         }
 
         /// <summary>
-        /// Init the specified sensorId and debugDevice.
+        /// Init the specified sensorId.
         /// Expect sensosIds:
         /// - Wifi is 0
         /// - Experimental sensor streams are above 0
@@ -375,10 +375,10 @@ namespace Melreren {
             public EvenIndexFilter () {
             }
 
-            internal EvenIndexFilter (UIntPtr i) {
+            internal EvenIndexFilter (UIntPtr ptr) {
             }
 
-            internal unsafe EvenIndexFilter (UIntPtr i, long* args) : this () {
+            internal unsafe EvenIndexFilter (UIntPtr ptr, long* args) : this () {
             }
 
             internal bool IsEvenIndex (byte i, int index) {
@@ -450,15 +450,15 @@ namespace UnityEngine.Internal.Types {
         /// <summary>
         /// Uses the bridge constructor, which does not run the public default constructor.
         /// </summary>
-        public override object CreateInstance(UIntPtr argument0) { return new Melreren.SensorFrameGrabber.EvenIndexFilter(argument0); }
-        public override unsafe object CreateInstanceAndInvokeDefaultConstructor(UIntPtr argument0, long* argument1) { return new Melreren.SensorFrameGrabber.EvenIndexFilter(argument0, argument1); }
+        public override object CreateInstance(UIntPtr ptr) { return new Melreren.SensorFrameGrabber.EvenIndexFilter(ptr); }
+        public override unsafe object CreateInstanceAndInvokeDefaultConstructor(UIntPtr ptr, long* args) { return new Melreren.SensorFrameGrabber.EvenIndexFilter(ptr, args); }
     }
     public sealed class SensorFrameGrabberActivator : UnityEngine.Internal.__n0b3ddcca6940037450863792 {
         /// <summary>
         /// Builds a separate grabber instead of returning Instance, but the native library and the
         /// static sensor id are still shared with it.
         /// </summary>
-        public override object CreateInstance(UIntPtr argument0) { return new Melreren.SensorFrameGrabber(argument0); }
-        public override unsafe object CreateInstanceAndInvokeDefaultConstructor(UIntPtr argument0, long* argument1) { return new Melreren.SensorFrameGrabber(argument0, argument1); }
+        public override object CreateInstance(UIntPtr ptr) { return new Melreren.SensorFrameGrabber(ptr); }
+        public override unsafe object CreateInstanceAndInvokeDefaultConstructor(UIntPtr ptr, long* args) { return new Melreren.SensorFrameGrabber(ptr, args); }
     }
 }
