@@ -9,17 +9,17 @@ namespace UnityEngine.Internal.Types
         /// Wraps an existing native handle in a new managed ProceduralPropertyDescription; each
         /// call returns a new object.
         /// </summary>
-        public override object CreateInstance(nuint argument0)
+        public override object CreateInstance(nuint ptr)
         {
-            return new ProceduralPropertyDescription(argument0);
+            return new ProceduralPropertyDescription(ptr);
         }
         /// <summary>
         /// Same handle as CreateInstance, plus the pointer argument, which is passed on unchanged
         /// to the two-argument constructor.
         /// </summary>
-        public override object CreateInstanceAndInvokeDefaultConstructor(nuint argument0, long* argument1)
+        public override object CreateInstanceAndInvokeDefaultConstructor(nuint ptr, long* args)
         {
-            return new ProceduralPropertyDescription(argument0, argument1);
+            return new ProceduralPropertyDescription(ptr, args);
         }
     }
 }

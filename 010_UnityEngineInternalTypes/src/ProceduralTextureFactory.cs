@@ -8,17 +8,17 @@ namespace UnityEngine.Internal.Types
         /// <summary>
         /// Each call returns a new ProceduralTexture wrapper around the given native handle.
         /// </summary>
-        public override object CreateInstance(nuint argument0)
+        public override object CreateInstance(nuint ptr)
         {
-            return new ProceduralTexture(argument0);
+            return new ProceduralTexture(ptr);
         }
         /// <summary>
         /// The pointer argument is passed straight through; the two-argument ProceduralTexture
         /// constructor decides how it is used.
         /// </summary>
-        public override object CreateInstanceAndInvokeDefaultConstructor(nuint argument0, long* argument1)
+        public override object CreateInstanceAndInvokeDefaultConstructor(nuint ptr, long* args)
         {
-            return new ProceduralTexture(argument0, argument1);
+            return new ProceduralTexture(ptr, args);
         }
     }
 }

@@ -4,7 +4,7 @@ namespace UnityEngine.Internal.Types
 {
     /// <summary>
     /// Sealed factory with no overrides; creation requests are handled entirely by the
-    /// NativeInstanceFactory base.
+    /// factory base.
     /// </summary>
     unsafe public sealed class QuaternaryInstanceType : __n0b3ddcca6940037450863792
     {
