@@ -2,102 +2,102 @@ namespace UnityEngine.Internal.Types
 {
     /// <summary>
     /// Each factory pairs two entry points: CreateInstance wraps an existing native object
-    /// identified by argument0, and CreateInstanceAndInvokeDefaultConstructor also receives
-    /// argument1 and, where forwarded, passes it to the managed constructor.
+    /// identified by ptr, and CreateInstanceAndInvokeDefaultConstructor also receives
+    /// args and, where forwarded, passes it to the managed constructor.
     /// </summary>
     public sealed class WWWFormFactory : UnityEngine.Internal.__n0b3ddcca6940037450863792
     {
-        public override object CreateInstance(nuint argument0)
+        public override object CreateInstance(nuint ptr)
         {
-            return new global::UnityEngine.WWWForm(argument0);
+            return new global::UnityEngine.WWWForm(ptr);
         }
 
         /// <summary>
         /// Forwards both the handle and the argument pointer to the WWWForm constructor.
         /// </summary>
-        public override unsafe object CreateInstanceAndInvokeDefaultConstructor(nuint argument0, long* argument1)
+        public override unsafe object CreateInstanceAndInvokeDefaultConstructor(nuint ptr, long* args)
         {
-            return new global::UnityEngine.WWWForm(argument0, argument1);
+            return new global::UnityEngine.WWWForm(ptr, args);
         }
     }
 
     public sealed class WWWTranscoderFactory : UnityEngine.Internal.__n0b3ddcca6940037450863792
     {
-        public override object CreateInstance(nuint argument0)
+        public override object CreateInstance(nuint ptr)
         {
-            return new global::UnityEngine.WWWTranscoder(argument0);
+            return new global::UnityEngine.WWWTranscoder(ptr);
         }
 
-        public override unsafe object CreateInstanceAndInvokeDefaultConstructor(nuint argument0, long* argument1)
+        public override unsafe object CreateInstanceAndInvokeDefaultConstructor(nuint ptr, long* args)
         {
-            return new global::UnityEngine.WWWTranscoder(argument0, argument1);
+            return new global::UnityEngine.WWWTranscoder(ptr, args);
         }
     }
 
     public sealed class CertificateHandlerFactory : UnityEngine.Internal.__n0b3ddcca6940037450863792
     {
-        public override object CreateInstance(nuint argument0)
+        public override object CreateInstance(nuint ptr)
         {
-            return new global::UnityEngine.Networking.CertificateHandler(argument0);
+            return new global::UnityEngine.Networking.CertificateHandler(ptr);
         }
 
-        public override unsafe object CreateInstanceAndInvokeDefaultConstructor(nuint argument0, long* argument1)
+        public override unsafe object CreateInstanceAndInvokeDefaultConstructor(nuint ptr, long* args)
         {
-            return new global::UnityEngine.Networking.CertificateHandler(argument0, argument1);
+            return new global::UnityEngine.Networking.CertificateHandler(ptr, args);
         }
     }
 
     public sealed class DownloadHandlerFactory : UnityEngine.Internal.__n0b3ddcca6940037450863792
     {
-        public override object CreateInstance(nuint argument0)
+        public override object CreateInstance(nuint ptr)
         {
-            return new global::UnityEngine.Networking.DownloadHandler(argument0);
+            return new global::UnityEngine.Networking.DownloadHandler(ptr);
         }
 
-        public override unsafe object CreateInstanceAndInvokeDefaultConstructor(nuint argument0, long* argument1)
+        public override unsafe object CreateInstanceAndInvokeDefaultConstructor(nuint ptr, long* args)
         {
-            return new global::UnityEngine.Networking.DownloadHandler(argument0, argument1);
+            return new global::UnityEngine.Networking.DownloadHandler(ptr, args);
         }
     }
 
     public sealed class DownloadHandlerBufferFactory : UnityEngine.Internal.__n0b3ddcca6940037450863792
     {
-        public override object CreateInstance(nuint argument0)
+        public override object CreateInstance(nuint ptr)
         {
-            return new global::UnityEngine.Networking.DownloadHandlerBuffer(argument0);
+            return new global::UnityEngine.Networking.DownloadHandlerBuffer(ptr);
         }
 
-        public override unsafe object CreateInstanceAndInvokeDefaultConstructor(nuint argument0, long* argument1)
+        public override unsafe object CreateInstanceAndInvokeDefaultConstructor(nuint ptr, long* args)
         {
-            return new global::UnityEngine.Networking.DownloadHandlerBuffer(argument0, argument1);
+            return new global::UnityEngine.Networking.DownloadHandlerBuffer(ptr, args);
         }
     }
 
     public sealed class DownloadHandlerFileFactory : UnityEngine.Internal.__n0b3ddcca6940037450863792
     {
-        public override object CreateInstance(nuint argument0)
+        public override object CreateInstance(nuint ptr)
         {
-            return new global::UnityEngine.Networking.DownloadHandlerFile(argument0);
+            return new global::UnityEngine.Networking.DownloadHandlerFile(ptr);
         }
 
-        public override unsafe object CreateInstanceAndInvokeDefaultConstructor(nuint argument0, long* argument1)
+        public override unsafe object CreateInstanceAndInvokeDefaultConstructor(nuint ptr, long* args)
         {
-            // Takes only the handle; argument1 is not passed on, so the default-constructor path
+            // Takes only the handle; args is not passed on, so the default-constructor path
             // here builds the same object as CreateInstance.
-            return new global::UnityEngine.Networking.DownloadHandlerFile(argument0);
+            return new global::UnityEngine.Networking.DownloadHandlerFile(ptr);
         }
     }
 
     public sealed class DownloadHandlerScriptFactory : UnityEngine.Internal.__n0b3ddcca6940037450863792
     {
-        public override object CreateInstance(nuint argument0)
+        public override object CreateInstance(nuint ptr)
         {
-            return new global::UnityEngine.Networking.DownloadHandlerScript(argument0);
+            return new global::UnityEngine.Networking.DownloadHandlerScript(ptr);
         }
 
-        public override unsafe object CreateInstanceAndInvokeDefaultConstructor(nuint argument0, long* argument1)
+        public override unsafe object CreateInstanceAndInvokeDefaultConstructor(nuint ptr, long* args)
         {
-            return new global::UnityEngine.Networking.DownloadHandlerScript(argument0, argument1);
+            return new global::UnityEngine.Networking.DownloadHandlerScript(ptr, args);
         }
     }
 
@@ -158,70 +158,70 @@ namespace UnityEngine.Internal.Types
 
     public sealed class MultipartFormDataSectionFactory : UnityEngine.Internal.__n0b3ddcca6940037450863792
     {
-        public override object CreateInstance(nuint argument0)
+        public override object CreateInstance(nuint ptr)
         {
-            return new global::UnityEngine.Networking.MultipartFormDataSection(argument0);
+            return new global::UnityEngine.Networking.MultipartFormDataSection(ptr);
         }
 
-        public override unsafe object CreateInstanceAndInvokeDefaultConstructor(nuint argument0, long* argument1)
+        public override unsafe object CreateInstanceAndInvokeDefaultConstructor(nuint ptr, long* args)
         {
-            // Like CreateInstance, this passes only the handle; argument1 is not forwarded, so
+            // Like CreateInstance, this passes only the handle; args is not forwarded, so
             // both entry points yield an identical section.
-            return new global::UnityEngine.Networking.MultipartFormDataSection(argument0);
+            return new global::UnityEngine.Networking.MultipartFormDataSection(ptr);
         }
     }
 
     public sealed class MultipartFormFileSectionFactory : UnityEngine.Internal.__n0b3ddcca6940037450863792
     {
-        public override object CreateInstance(nuint argument0)
+        public override object CreateInstance(nuint ptr)
         {
-            return new global::UnityEngine.Networking.MultipartFormFileSection(argument0);
+            return new global::UnityEngine.Networking.MultipartFormFileSection(ptr);
         }
 
-        public override unsafe object CreateInstanceAndInvokeDefaultConstructor(nuint argument0, long* argument1)
+        public override unsafe object CreateInstanceAndInvokeDefaultConstructor(nuint ptr, long* args)
         {
-            // argument1 is not forwarded here either; both entry points construct the file section
+            // args is not forwarded here either; both entry points construct the file section
             // from the handle alone.
-            return new global::UnityEngine.Networking.MultipartFormFileSection(argument0);
+            return new global::UnityEngine.Networking.MultipartFormFileSection(ptr);
         }
     }
 
     public sealed class UnityWebRequestFactory : UnityEngine.Internal.__n0b3ddcca6940037450863792
     {
-        public override object CreateInstance(nuint argument0)
+        public override object CreateInstance(nuint ptr)
         {
-            return new global::UnityEngine.Networking.UnityWebRequest(argument0);
+            return new global::UnityEngine.Networking.UnityWebRequest(ptr);
         }
 
-        public override unsafe object CreateInstanceAndInvokeDefaultConstructor(nuint argument0, long* argument1)
+        public override unsafe object CreateInstanceAndInvokeDefaultConstructor(nuint ptr, long* args)
         {
-            return new global::UnityEngine.Networking.UnityWebRequest(argument0, argument1);
+            return new global::UnityEngine.Networking.UnityWebRequest(ptr, args);
         }
     }
 
     public sealed class UnityWebRequestAsyncOperationFactory : UnityEngine.Internal.__n0b3ddcca6940037450863792
     {
-        public override object CreateInstance(nuint argument0)
+        public override object CreateInstance(nuint ptr)
         {
-            return new global::UnityEngine.Networking.UnityWebRequestAsyncOperation(argument0);
+            return new global::UnityEngine.Networking.UnityWebRequestAsyncOperation(ptr);
         }
 
-        public override unsafe object CreateInstanceAndInvokeDefaultConstructor(nuint argument0, long* argument1)
+        public override unsafe object CreateInstanceAndInvokeDefaultConstructor(nuint ptr, long* args)
         {
-            return new global::UnityEngine.Networking.UnityWebRequestAsyncOperation(argument0, argument1);
+            return new global::UnityEngine.Networking.UnityWebRequestAsyncOperation(ptr, args);
         }
     }
 
     public sealed class UploadHandlerFactory : UnityEngine.Internal.__n0b3ddcca6940037450863792
     {
-        public override object CreateInstance(nuint argument0)
+        public override object CreateInstance(nuint ptr)
         {
-            return new global::UnityEngine.Networking.UploadHandler(argument0);
+            return new global::UnityEngine.Networking.UploadHandler(ptr);
         }
 
-        public override unsafe object CreateInstanceAndInvokeDefaultConstructor(nuint argument0, long* argument1)
+        public override unsafe object CreateInstanceAndInvokeDefaultConstructor(nuint ptr, long* args)
         {
-            return new global::UnityEngine.Networking.UploadHandler(argument0, argument1);
+            return new global::UnityEngine.Networking.UploadHandler(ptr, args);
         }
     }
 
@@ -235,31 +235,31 @@ namespace UnityEngine.Internal.Types
         {
         }
 
-        public override object CreateInstance(nuint argument0)
+        public override object CreateInstance(nuint ptr)
         {
-            return new global::UnityEngine.Networking.UploadHandlerFile(argument0);
+            return new global::UnityEngine.Networking.UploadHandlerFile(ptr);
         }
 
-        public override unsafe object CreateInstanceAndInvokeDefaultConstructor(nuint argument0, long* argument1)
+        public override unsafe object CreateInstanceAndInvokeDefaultConstructor(nuint ptr, long* args)
         {
             // Only the handle is passed, so this returns the same kind of object CreateInstance
-            // does; argument1 is not used.
-            return new global::UnityEngine.Networking.UploadHandlerFile(argument0);
+            // does; args is not used.
+            return new global::UnityEngine.Networking.UploadHandlerFile(ptr);
         }
     }
 
     public sealed class UploadHandlerRawFactory : UnityEngine.Internal.__n0b3ddcca6940037450863792
     {
-        public override object CreateInstance(nuint argument0)
+        public override object CreateInstance(nuint ptr)
         {
-            return new global::UnityEngine.Networking.UploadHandlerRaw(argument0);
+            return new global::UnityEngine.Networking.UploadHandlerRaw(ptr);
         }
 
-        public override unsafe object CreateInstanceAndInvokeDefaultConstructor(nuint argument0, long* argument1)
+        public override unsafe object CreateInstanceAndInvokeDefaultConstructor(nuint ptr, long* args)
         {
-            // argument1 is not used; the raw upload handler is built from the handle alone on both
+            // args is not used; the raw upload handler is built from the handle alone on both
             // paths.
-            return new global::UnityEngine.Networking.UploadHandlerRaw(argument0);
+            return new global::UnityEngine.Networking.UploadHandlerRaw(ptr);
         }
     }
 }
