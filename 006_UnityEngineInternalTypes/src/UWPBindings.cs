@@ -116,7 +116,7 @@ namespace UnityEngine.Internal.Types
         {
             // The returned value is a fresh handle, so each call gives the native side its own
             // handle to the property value rather than the object itself.
-            return global::WinRTBridge.GCHandledObjects.ObjectToGCHandle(((global::UnityEngine.Networking.IMultipartFormSection)(object)global::WinRTBridge.GCHandledObjects.GCHandleToObject(instance)).contentType);
+            return global::WinRTBridge.GCHandledObjects.ObjectToGCHandle(((global::UnityEngine.Networking.IMultipartFormSection)global::WinRTBridge.GCHandledObjects.GCHandleToObject(instance)).contentType);
         }
 
         /// <summary>
@@ -125,7 +125,7 @@ namespace UnityEngine.Internal.Types
         /// </summary>
         public static unsafe long GetFileName(long instance, long* args)
         {
-            return global::WinRTBridge.GCHandledObjects.ObjectToGCHandle(((global::UnityEngine.Networking.IMultipartFormSection)(object)global::WinRTBridge.GCHandledObjects.GCHandleToObject(instance)).fileName);
+            return global::WinRTBridge.GCHandledObjects.ObjectToGCHandle(((global::UnityEngine.Networking.IMultipartFormSection)global::WinRTBridge.GCHandledObjects.GCHandleToObject(instance)).fileName);
         }
 
         /// <summary>
@@ -134,7 +134,7 @@ namespace UnityEngine.Internal.Types
         /// </summary>
         public static unsafe long GetSectionData(long instance, long* args)
         {
-            return global::WinRTBridge.GCHandledObjects.ObjectToGCHandle(((global::UnityEngine.Networking.IMultipartFormSection)(object)global::WinRTBridge.GCHandledObjects.GCHandleToObject(instance)).sectionData);
+            return global::WinRTBridge.GCHandledObjects.ObjectToGCHandle(((global::UnityEngine.Networking.IMultipartFormSection)global::WinRTBridge.GCHandledObjects.GCHandleToObject(instance)).sectionData);
         }
 
         /// <summary>
@@ -142,7 +142,7 @@ namespace UnityEngine.Internal.Types
         /// </summary>
         public static unsafe long GetSectionName(long instance, long* args)
         {
-            return global::WinRTBridge.GCHandledObjects.ObjectToGCHandle(((global::UnityEngine.Networking.IMultipartFormSection)(object)global::WinRTBridge.GCHandledObjects.GCHandleToObject(instance)).sectionName);
+            return global::WinRTBridge.GCHandledObjects.ObjectToGCHandle(((global::UnityEngine.Networking.IMultipartFormSection)global::WinRTBridge.GCHandledObjects.GCHandleToObject(instance)).sectionName);
         }
     }
 
