@@ -16,19 +16,19 @@ namespace UnityEngine.Internal.Types
     using UI = UnityEngine.Internal;
 
     /// <summary>
-    /// Both creation paths wrap the same native pointer; argument1 is not used, so the
+    /// Both creation paths wrap the same native pointer; args is not used, so the
     /// default-constructor path builds the same object as CreateInstance.
     /// </summary>
     public sealed class FrameFactory : UI.__n0b3ddcca6940037450863792
     {
-        public override object CreateInstance(UIntPtr argument0)
+        public override object CreateInstance(UIntPtr handle)
         {
-            return new Melreren.Agapi.Frame(argument0);
+            return new Melreren.Agapi.Frame(handle);
         }
 
-        public override unsafe object CreateInstanceAndInvokeDefaultConstructor(UIntPtr argument0, Int64* argument1)
+        public override unsafe object CreateInstanceAndInvokeDefaultConstructor(UIntPtr handle, Int64* args)
         {
-            return new Melreren.Agapi.Frame(argument0);
+            return new Melreren.Agapi.Frame(handle);
         }
     }
 
@@ -77,12 +77,12 @@ namespace UnityEngine.Internal.Types
         {
         }
 
-        public override object CreateInstance(UIntPtr argument0)
+        public override object CreateInstance(UIntPtr handle)
         {
             return new Melreren.AgapiNative.Event();
         }
 
-        public override unsafe object CreateInstanceAndInvokeDefaultConstructor(UIntPtr argument0, Int64* argument1)
+        public override unsafe object CreateInstanceAndInvokeDefaultConstructor(UIntPtr handle, Int64* args)
         {
             return new Melreren.AgapiNative.Event();
         }
@@ -94,12 +94,12 @@ namespace UnityEngine.Internal.Types
         {
         }
 
-        public override object CreateInstance(UIntPtr argument0)
+        public override object CreateInstance(UIntPtr handle)
         {
             return new Melreren.AgapiNative.EventList();
         }
 
-        public override unsafe object CreateInstanceAndInvokeDefaultConstructor(UIntPtr argument0, Int64* argument1)
+        public override unsafe object CreateInstanceAndInvokeDefaultConstructor(UIntPtr handle, Int64* args)
         {
             return new Melreren.AgapiNative.EventList();
         }
@@ -111,12 +111,12 @@ namespace UnityEngine.Internal.Types
         {
         }
 
-        public override object CreateInstance(UIntPtr argument0)
+        public override object CreateInstance(UIntPtr handle)
         {
             return new Melreren.AgapiNative.Frame();
         }
 
-        public override unsafe object CreateInstanceAndInvokeDefaultConstructor(UIntPtr argument0, Int64* argument1)
+        public override unsafe object CreateInstanceAndInvokeDefaultConstructor(UIntPtr handle, Int64* args)
         {
             return new Melreren.AgapiNative.Frame();
         }
@@ -128,12 +128,12 @@ namespace UnityEngine.Internal.Types
         {
         }
 
-        public override object CreateInstance(UIntPtr argument0)
+        public override object CreateInstance(UIntPtr handle)
         {
             return new Melreren.AgapiNative.Item();
         }
 
-        public override unsafe object CreateInstanceAndInvokeDefaultConstructor(UIntPtr argument0, Int64* argument1)
+        public override unsafe object CreateInstanceAndInvokeDefaultConstructor(UIntPtr handle, Int64* args)
         {
             return new Melreren.AgapiNative.Item();
         }
@@ -145,12 +145,12 @@ namespace UnityEngine.Internal.Types
         {
         }
 
-        public override object CreateInstance(UIntPtr argument0)
+        public override object CreateInstance(UIntPtr handle)
         {
             return new Melreren.AgapiNative.Rect3dF();
         }
 
-        public override unsafe object CreateInstanceAndInvokeDefaultConstructor(UIntPtr argument0, Int64* argument1)
+        public override unsafe object CreateInstanceAndInvokeDefaultConstructor(UIntPtr handle, Int64* args)
         {
             return new Melreren.AgapiNative.Rect3dF();
         }
@@ -175,32 +175,32 @@ namespace UnityEngine.Internal.Types
     }
 
     /// <summary>
-    /// Unlike the pointer-only wrappers, the default-constructor path forwards argument1 to the
+    /// Unlike the pointer-only wrappers, the default-constructor path forwards args to the
     /// two-argument constructor; AgapiNativeFactory and UnityAgapiFactory do the same.
     /// </summary>
     public sealed class AgapiFactory : UI.__n0b3ddcca6940037450863792
     {
-        public override object CreateInstance(UIntPtr argument0)
+        public override object CreateInstance(UIntPtr handle)
         {
-            return new Melreren.Agapi(argument0);
+            return new Melreren.Agapi(handle);
         }
 
-        public override unsafe object CreateInstanceAndInvokeDefaultConstructor(UIntPtr argument0, Int64* argument1)
+        public override unsafe object CreateInstanceAndInvokeDefaultConstructor(UIntPtr handle, Int64* args)
         {
-            return new Melreren.Agapi(argument0, argument1);
+            return new Melreren.Agapi(handle, args);
         }
     }
 
     public sealed class AgapiNativeFactory : UI.__n0b3ddcca6940037450863792
     {
-        public override object CreateInstance(UIntPtr argument0)
+        public override object CreateInstance(UIntPtr handle)
         {
-            return new Melreren.AgapiNative(argument0);
+            return new Melreren.AgapiNative(handle);
         }
 
-        public override unsafe object CreateInstanceAndInvokeDefaultConstructor(UIntPtr argument0, Int64* argument1)
+        public override unsafe object CreateInstanceAndInvokeDefaultConstructor(UIntPtr handle, Int64* args)
         {
-            return new Melreren.AgapiNative(argument0, argument1);
+            return new Melreren.AgapiNative(handle, args);
         }
     }
 
@@ -287,14 +287,14 @@ namespace UnityEngine.Internal.Types
     /// </summary>
     public sealed class PathEventFactory : UI.__n0b3ddcca6940037450863792
     {
-        public override object CreateInstance(UIntPtr argument0)
+        public override object CreateInstance(UIntPtr handle)
         {
-            return new Melreren.PathEvent(argument0);
+            return new Melreren.PathEvent(handle);
         }
 
-        public override unsafe object CreateInstanceAndInvokeDefaultConstructor(UIntPtr argument0, Int64* argument1)
+        public override unsafe object CreateInstanceAndInvokeDefaultConstructor(UIntPtr handle, Int64* args)
         {
-            return new Melreren.PathEvent(argument0);
+            return new Melreren.PathEvent(handle);
         }
     }
 
@@ -314,14 +314,14 @@ namespace UnityEngine.Internal.Types
 
     public sealed class PoseEventFactory : UI.__n0b3ddcca6940037450863792
     {
-        public override object CreateInstance(UIntPtr argument0)
+        public override object CreateInstance(UIntPtr handle)
         {
-            return new Melreren.PoseEvent(argument0);
+            return new Melreren.PoseEvent(handle);
         }
 
-        public override unsafe object CreateInstanceAndInvokeDefaultConstructor(UIntPtr argument0, Int64* argument1)
+        public override unsafe object CreateInstanceAndInvokeDefaultConstructor(UIntPtr handle, Int64* args)
         {
-            return new Melreren.PoseEvent(argument0);
+            return new Melreren.PoseEvent(handle);
         }
     }
 
@@ -341,27 +341,27 @@ namespace UnityEngine.Internal.Types
 
     public sealed class Rect3dFFactory : UI.__n0b3ddcca6940037450863792
     {
-        public override object CreateInstance(UIntPtr argument0)
+        public override object CreateInstance(UIntPtr handle)
         {
-            return new Melreren.Rect3dF(argument0);
+            return new Melreren.Rect3dF(handle);
         }
 
-        public override unsafe object CreateInstanceAndInvokeDefaultConstructor(UIntPtr argument0, Int64* argument1)
+        public override unsafe object CreateInstanceAndInvokeDefaultConstructor(UIntPtr handle, Int64* args)
         {
-            return new Melreren.Rect3dF(argument0);
+            return new Melreren.Rect3dF(handle);
         }
     }
 
     public sealed class TransitionEventFactory : UI.__n0b3ddcca6940037450863792
     {
-        public override object CreateInstance(UIntPtr argument0)
+        public override object CreateInstance(UIntPtr handle)
         {
-            return new Melreren.TransitionEvent(argument0);
+            return new Melreren.TransitionEvent(handle);
         }
 
-        public override unsafe object CreateInstanceAndInvokeDefaultConstructor(UIntPtr argument0, Int64* argument1)
+        public override unsafe object CreateInstanceAndInvokeDefaultConstructor(UIntPtr handle, Int64* args)
         {
-            return new Melreren.TransitionEvent(argument0);
+            return new Melreren.TransitionEvent(handle);
         }
     }
 
@@ -370,14 +370,14 @@ namespace UnityEngine.Internal.Types
     /// </summary>
     public sealed class UnityAgapiFactory : UI.__n0b3ddcca6940037450863792
     {
-        public override object CreateInstance(UIntPtr argument0)
+        public override object CreateInstance(UIntPtr handle)
         {
-            return new Melreren.UnityAgapi(argument0);
+            return new Melreren.UnityAgapi(handle);
         }
 
-        public override unsafe object CreateInstanceAndInvokeDefaultConstructor(UIntPtr argument0, Int64* argument1)
+        public override unsafe object CreateInstanceAndInvokeDefaultConstructor(UIntPtr handle, Int64* args)
         {
-            return new Melreren.UnityAgapi(argument0, argument1);
+            return new Melreren.UnityAgapi(handle, args);
         }
     }
 }
