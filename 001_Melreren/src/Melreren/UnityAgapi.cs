@@ -291,7 +291,7 @@ namespace Melreren
 			uint o = (uint)ItemOrientation.ALL;
 			// HORIZONTAL | VERTICAL = 1 | 2 = 3.
 			uint ph = (uint)(Path.HORIZONTAL) | (uint)(Path.VERTICAL);
-			// A count of 0 registers MotionPath at zero for every item orientation.
+			// Action 0 removes every MotionPath registration for all item orientations.
 			int err = AgapiNative.RegisterPath(p, o, ph, 0);
 
 			return err == 0;

@@ -158,7 +158,7 @@ namespace UnityEngine.Internal.Types
 
     /// <summary>
     /// Declares only an empty constructor, so creation behaviour comes entirely from
-    /// NativeObjectFactory. The same holds for every PlainType class below.
+    /// the factory base class. The same holds for every PlainType class below.
     /// </summary>
     public sealed class PlainTypeS : UI.__n0b3ddcca6940037450863792
     {
