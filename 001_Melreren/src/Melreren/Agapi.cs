@@ -522,7 +522,7 @@ namespace Melreren
 		{
 			// The same fixed mask is sent whether enabling or disabling. Only the last argument
 			// changes.
-			return AgapiNative.SetForcedOrientationsMask( (uint) pose, 0x3F0000u, enable ? (uint) 1 : (uint) 0 ) == 0;
+			return AgapiNative.SetForcedOrientationsMask( (uint) pose, (uint) ItemOrientation.ALL, enable ? (uint) 1 : (uint) 0 ) == 0;
 		}
 
 		/// <summary>
