@@ -186,22 +186,19 @@ public class AgapiNative {
 	// Helper method for string marshalling
 	public static string GetVersion() {
 		IntPtr intPtr=GetVersionImpl();
-		string versionStr = Marshal.PtrToStringAnsi(intPtr);
-		return versionStr;
+		return Marshal.PtrToStringAnsi(intPtr);
 	}
 
 	// Helper method for string marshalling
 	public static string GetPoseName(int pose) {
 		IntPtr intPtr=GetPoseNameImpl(pose);
-		string poseName = Marshal.PtrToStringAnsi(intPtr);
-		return poseName;
+		return Marshal.PtrToStringAnsi(intPtr);
 	}
 
 	// Helper method for string marshalling
 	public static string GetPathName(string name) {
 		IntPtr intPtr=GetPathNameImpl(name);
-		string pathName = Marshal.PtrToStringAnsi(intPtr);
-		return pathName;
+		return Marshal.PtrToStringAnsi(intPtr);
 	}
 
 	/// <summary>
@@ -300,8 +297,7 @@ public class AgapiNative {
 
     public static string GetLibVersion () {
         IntPtr libVersionPtr = GetLibVersionImpl();
-        string libVersion = Marshal.PtrToStringAnsi(libVersionPtr);
-        return libVersion;
+        return Marshal.PtrToStringAnsi(libVersionPtr);
     }
 
 	[DllImport("melreren-agapi", EntryPoint="agapi_get_fps")]

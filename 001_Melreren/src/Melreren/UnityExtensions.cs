@@ -15,12 +15,9 @@ namespace Melreren
 		
 		public static Quaternion GetRotation(this PoseEvent e)
 		{
-			Quaternion rotation;
 			var q = e.absoluteCamera.q;
 
-			rotation = new Quaternion(q[0], -q[3], -q[2], q[1]);
-
-			return rotation;
+			return new Quaternion(q[0], -q[3], -q[2], q[1]);
 		}
 	}
 }
