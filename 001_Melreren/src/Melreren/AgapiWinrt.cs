@@ -162,7 +162,7 @@ public class AgapiNative {
 				retval |= ItemOrientation.HORIZONTAL_RIGHT;
 			}
 		}
-		// Oblique is returned if start_angle is truly between 45 and 90 degrees halfway
+		// Oblique is returned if the range overlaps 22.5 to 67.5 degrees
 		if (start_angle < 67.5f && end_angle >= 22.5f) {
 			if ((orientation & Orientation.LEFT) != 0) {
 				retval |= ItemOrientation.OBLIQUE_LEFT;
@@ -171,7 +171,7 @@ public class AgapiNative {
 				retval |= ItemOrientation.OBLIQUE_RIGHT;
 			}
 		}
-		// Vertical is returned if end_angle is truly between zero and 90 degrees halfway
+		// Vertical is returned only if end_angle is truly between 45 and 90 degrees halfway
 		if (end_angle >= 67.5f) {
 			if ((orientation & Orientation.LEFT) != 0) {
 				retval |= ItemOrientation.VERTICAL_LEFT;
