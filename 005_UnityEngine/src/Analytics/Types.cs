@@ -22,7 +22,7 @@ namespace UnityEngine.Analytics {
             UnityEngine.Serialization.SerializedStateWriter.Instance.WriteString(m_MethodPath);
         }
         public virtual void Unity_Deserialize(System.Int32 depth, System.Boolean cloningObject) {
-            // Above depth 7 nothing is read, so m_Target keeps its current value. A read object
+            // Above depth 7 the target is not read, so m_Target keeps its value. A read object
             // that is not a GameObject becomes null.
             if ((depth <= 7)) {
                 m_Target = UnityEngine.Serialization.SerializedStateReader.Instance.ReadUnityEngineObject() as UnityEngine.GameObject;

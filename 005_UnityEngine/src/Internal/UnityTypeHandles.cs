@@ -29,7 +29,6 @@ namespace UnityEngine.Internal
                 case 2617:
                     return GCHandle.ToIntPtr(GCHandle.Alloc(new PlainTypeFactory02()));
                 case 2618:
-                    // This id builds an instance of g, whose code is not part of these files.
                     return GCHandle.ToIntPtr(GCHandle.Alloc(new g()));
                 case 2619:
                     return GCHandle.ToIntPtr(GCHandle.Alloc(new PlainTypeFactory03()));

@@ -4,7 +4,7 @@ using UnityEngine.Internal.Types;
 namespace UnityEngine.Internal.Types
 {
     /// <summary>
-    /// Adds no overrides, so it only has whatever ManagedTypeFactory provides.
+    /// Adds no overrides, so it only has whatever the factory base provides.
     /// </summary>
     public sealed class PlainTypeFactory01 : __n0b3ddcca6940037450863792
     {
