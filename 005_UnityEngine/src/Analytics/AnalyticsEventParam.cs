@@ -98,9 +98,9 @@ namespace UnityEngine.Analytics
         public virtual void Unity_Deserialize(int depth, bool cloningObject)
         {
             m_RequirementType = (AnalyticsEventParam.RequirementType)Serialization.SerializedStateReader.Instance.ReadInt32();
-            m_GroupID = Serialization.SerializedStateReader.Instance.ReadString() as string;
-            m_Tooltip = Serialization.SerializedStateReader.Instance.ReadString() as string;
-            m_Name = Serialization.SerializedStateReader.Instance.ReadString() as string;
+            m_GroupID = Serialization.SerializedStateReader.Instance.ReadString();
+            m_Tooltip = Serialization.SerializedStateReader.Instance.ReadString();
+            m_Name = Serialization.SerializedStateReader.Instance.ReadString();
             if (depth <= 7)
             {
                 if (m_Value == null)
@@ -137,9 +137,9 @@ namespace UnityEngine.Analytics
             fixed (byte* cls_Name = &UnityEngine.Internal.SerializedData.Payload[0])
             {
                 m_RequirementType = (AnalyticsEventParam.RequirementType)Serialization.SerializedNamedStateReader.Instance.ReadInt32((System.IntPtr)cls_Name + 25);
-                m_GroupID = Serialization.SerializedNamedStateReader.Instance.ReadString((System.IntPtr)cls_Name + 43) as string;
-                m_Tooltip = Serialization.SerializedNamedStateReader.Instance.ReadString((System.IntPtr)cls_Name + 53) as string;
-                m_Name = Serialization.SerializedNamedStateReader.Instance.ReadString((System.IntPtr)cls_Name + 63) as string;
+                m_GroupID = Serialization.SerializedNamedStateReader.Instance.ReadString((System.IntPtr)cls_Name + 43);
+                m_Tooltip = Serialization.SerializedNamedStateReader.Instance.ReadString((System.IntPtr)cls_Name + 53);
+                m_Name = Serialization.SerializedNamedStateReader.Instance.ReadString((System.IntPtr)cls_Name + 63);
                 if (depth <= 7)
                 {
                     if (m_Value == null)

@@ -114,14 +114,14 @@ namespace UnityEngine.Analytics
 
             public virtual void Unity_Deserialize(int depth, bool cloningObject)
             {
-                m_ParamName = UnityEngine.Serialization.SerializedStateReader.Instance.ReadString() as string;
+                m_ParamName = UnityEngine.Serialization.SerializedStateReader.Instance.ReadString();
                 if (depth <= 7)
                     m_Target = UnityEngine.Serialization.SerializedStateReader.Instance.ReadUnityEngineObject() as UnityEngine.Object;
-                m_FieldPath = UnityEngine.Serialization.SerializedStateReader.Instance.ReadString() as string;
-                m_TypeString = UnityEngine.Serialization.SerializedStateReader.Instance.ReadString() as string;
+                m_FieldPath = UnityEngine.Serialization.SerializedStateReader.Instance.ReadString();
+                m_TypeString = UnityEngine.Serialization.SerializedStateReader.Instance.ReadString();
                 m_DoStatic = UnityEngine.Serialization.SerializedStateReader.Instance.ReadBoolean();
                 UnityEngine.Serialization.SerializedStateReader.Instance.Align();
-                m_StaticString = UnityEngine.Serialization.SerializedStateReader.Instance.ReadString() as string;
+                m_StaticString = UnityEngine.Serialization.SerializedStateReader.Instance.ReadString();
             }
 
             public virtual void Unity_RemapPPtrs(int depth, bool cloningObject)
@@ -157,14 +157,14 @@ namespace UnityEngine.Analytics
             {
                 fixed (byte* ptr = UnityEngine.Internal.SerializedData.Payload)
                 {
-                    m_ParamName = UnityEngine.Serialization.SerializedNamedStateReader.Instance.ReadString((IntPtr)(ptr + 337)) as string;
+                    m_ParamName = UnityEngine.Serialization.SerializedNamedStateReader.Instance.ReadString((IntPtr)(ptr + 337));
                     if (depth <= 7)
                         m_Target = UnityEngine.Serialization.SerializedNamedStateReader.Instance.ReadUnityEngineObject((IntPtr)(ptr + 129)) as UnityEngine.Object;
-                    m_FieldPath = UnityEngine.Serialization.SerializedNamedStateReader.Instance.ReadString((IntPtr)(ptr + 349)) as string;
-                    m_TypeString = UnityEngine.Serialization.SerializedNamedStateReader.Instance.ReadString((IntPtr)(ptr + 361)) as string;
+                    m_FieldPath = UnityEngine.Serialization.SerializedNamedStateReader.Instance.ReadString((IntPtr)(ptr + 349));
+                    m_TypeString = UnityEngine.Serialization.SerializedNamedStateReader.Instance.ReadString((IntPtr)(ptr + 361));
                     m_DoStatic = UnityEngine.Serialization.SerializedNamedStateReader.Instance.ReadBoolean((IntPtr)(ptr + 374));
                     UnityEngine.Serialization.SerializedNamedStateReader.Instance.Align();
-                    m_StaticString = UnityEngine.Serialization.SerializedNamedStateReader.Instance.ReadString((IntPtr)(ptr + 385)) as string;
+                    m_StaticString = UnityEngine.Serialization.SerializedNamedStateReader.Instance.ReadString((IntPtr)(ptr + 385));
                 }
             }
 

@@ -27,7 +27,7 @@ namespace UnityEngine.Analytics {
             if ((depth <= 7)) {
                 m_Target = UnityEngine.Serialization.SerializedStateReader.Instance.ReadUnityEngineObject() as UnityEngine.GameObject;
             }
-            m_MethodPath = ((System.String)UnityEngine.Serialization.SerializedStateReader.Instance.ReadString());
+            m_MethodPath = UnityEngine.Serialization.SerializedStateReader.Instance.ReadString();
         }
         public virtual void Unity_RemapPPtrs(System.Int32 depth, System.Boolean cloningObject) {
             // The cast to object skips UnityEngine.Object's overloaded null check, so a destroyed
@@ -52,7 +52,7 @@ namespace UnityEngine.Analytics {
         if ((depth <= 7)) {
             m_Target = UnityEngine.Serialization.SerializedNamedStateReader.Instance.ReadUnityEngineObject(((System.IntPtr)(_gstack + 129))) as UnityEngine.GameObject;
         }
-        m_MethodPath = ((System.String)UnityEngine.Serialization.SerializedNamedStateReader.Instance.ReadString(((System.IntPtr)(_gstack + 535))));
+        m_MethodPath = UnityEngine.Serialization.SerializedNamedStateReader.Instance.ReadString(((System.IntPtr)(_gstack + 535)));
         return;
     }
         }
@@ -66,23 +66,23 @@ namespace UnityEngine.Analytics {
         /// TrackableTrigger, or the cast throws. The result is always -1.
         /// </summary>
         public static unsafe global::System.Int64 InvokeDeserialize(global::System.Int64 instance, global::System.Int64* args) {
-            ((global::UnityEngine.Analytics.TrackableTrigger)(global::System.Object)global::WinRTBridge.GCHandledObjects.GCHandleToObject(instance)).Unity_Deserialize((*((global::System.Int32*)(args + 0))), (*((global::System.SByte*)(args + 1))) != 0);
+            ((global::UnityEngine.Analytics.TrackableTrigger)global::WinRTBridge.GCHandledObjects.GCHandleToObject(instance)).Unity_Deserialize((*((global::System.Int32*)(args + 0))), (*((global::System.SByte*)(args + 1))) != 0);
             return -1;
         }
         public static unsafe global::System.Int64 InvokeNamedDeserialize(global::System.Int64 instance, global::System.Int64* args) {
-            ((global::UnityEngine.Analytics.TrackableTrigger)(global::System.Object)global::WinRTBridge.GCHandledObjects.GCHandleToObject(instance)).Unity_NamedDeserialize((*((global::System.Int32*)(args + 0))), (*((global::System.SByte*)(args + 1))) != 0);
+            ((global::UnityEngine.Analytics.TrackableTrigger)global::WinRTBridge.GCHandledObjects.GCHandleToObject(instance)).Unity_NamedDeserialize((*((global::System.Int32*)(args + 0))), (*((global::System.SByte*)(args + 1))) != 0);
             return -1;
         }
         public static unsafe global::System.Int64 InvokeNamedSerialize(global::System.Int64 instance, global::System.Int64* args) {
-            ((global::UnityEngine.Analytics.TrackableTrigger)(global::System.Object)global::WinRTBridge.GCHandledObjects.GCHandleToObject(instance)).Unity_NamedSerialize((*((global::System.Int32*)(args + 0))), (*((global::System.SByte*)(args + 1))) != 0);
+            ((global::UnityEngine.Analytics.TrackableTrigger)global::WinRTBridge.GCHandledObjects.GCHandleToObject(instance)).Unity_NamedSerialize((*((global::System.Int32*)(args + 0))), (*((global::System.SByte*)(args + 1))) != 0);
             return -1;
         }
         public static unsafe global::System.Int64 InvokeRemapPPtrs(global::System.Int64 instance, global::System.Int64* args) {
-            ((global::UnityEngine.Analytics.TrackableTrigger)(global::System.Object)global::WinRTBridge.GCHandledObjects.GCHandleToObject(instance)).Unity_RemapPPtrs((*((global::System.Int32*)(args + 0))), (*((global::System.SByte*)(args + 1))) != 0);
+            ((global::UnityEngine.Analytics.TrackableTrigger)global::WinRTBridge.GCHandledObjects.GCHandleToObject(instance)).Unity_RemapPPtrs((*((global::System.Int32*)(args + 0))), (*((global::System.SByte*)(args + 1))) != 0);
             return -1;
         }
         public static unsafe global::System.Int64 InvokeSerialize(global::System.Int64 instance, global::System.Int64* args) {
-            ((global::UnityEngine.Analytics.TrackableTrigger)(global::System.Object)global::WinRTBridge.GCHandledObjects.GCHandleToObject(instance)).Unity_Serialize((*((global::System.Int32*)(args + 0))), (*((global::System.SByte*)(args + 1))) != 0);
+            ((global::UnityEngine.Analytics.TrackableTrigger)global::WinRTBridge.GCHandledObjects.GCHandleToObject(instance)).Unity_Serialize((*((global::System.Int32*)(args + 0))), (*((global::System.SByte*)(args + 1))) != 0);
             return -1;
         }
     }

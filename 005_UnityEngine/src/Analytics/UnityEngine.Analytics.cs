@@ -15,14 +15,14 @@ namespace UnityEngine.Analytics {
                 m_ValidTypeNames = new string[validTypes.Length];
                 for (int index = 0; index < validTypes.Length; index++) {
                     // Type.ToString gives the full name, for example "System.Int32".
-                    m_ValidTypeNames[index] = ((object)validTypes[index]).ToString();
+                    m_ValidTypeNames[index] = validTypes[index].ToString();
                 }
             }
         }
         public object GetValue() {
             // Unity's overloaded equality also treats a destroyed target as null here. An empty
             // path returns null rather than the target itself.
-            if (m_Target == (UnityEngine.Object)null || string.IsNullOrEmpty(m_Path)) {
+            if (m_Target == null || string.IsNullOrEmpty(m_Path)) {
                 return null;
             } else {
                 object current = m_Target;
@@ -34,7 +34,7 @@ namespace UnityEngine.Analytics {
                     // A getter that throws raises its own error.
                     try {
                         System.Reflection.PropertyInfo property = Unity.Partial.System.Type.GetProperty(current.GetType(), part);
-                        current = property.GetValue(current, (object[])null);
+                        current = property.GetValue(current, null);
                     } catch (System.NullReferenceException) {
                         System.Reflection.FieldInfo field = Unity.Partial.System.Type.GetField(current.GetType(), part);
                         current = field.GetValue(current);
@@ -46,7 +46,7 @@ namespace UnityEngine.Analytics {
         public TrackableField(UnityEngine.IUnitySerializable self) {
         }
         public virtual void Unity_Serialize(int depth, bool cloningObject) {
-            if (depth <= 7) UnityEngine.Serialization.SerializedStateWriter.Instance.WriteUnityEngineObject((object)m_Target);
+            if (depth <= 7) UnityEngine.Serialization.SerializedStateWriter.Instance.WriteUnityEngineObject(m_Target);
             UnityEngine.Serialization.SerializedStateWriter.Instance.WriteString(m_Path);
             // Serialize and Unity_Deserialize must keep this exact order and the same depth
             // checks. Past depth 7 neither the target nor the type-name list is written or read,
@@ -62,22 +62,22 @@ namespace UnityEngine.Analytics {
         }
         public virtual void Unity_Deserialize(int depth, bool cloningObject) {
             if (depth <= 7) m_Target = UnityEngine.Serialization.SerializedStateReader.Instance.ReadUnityEngineObject() as UnityEngine.Object;
-            m_Path = (object)UnityEngine.Serialization.SerializedStateReader.Instance.ReadString() as string;
+            m_Path = UnityEngine.Serialization.SerializedStateReader.Instance.ReadString();
             // The count comes before the strings. A null list saved as count 0 comes back as an
             // empty array, not null.
             if (depth <= 7) {
                 m_ValidTypeNames = new string[UnityEngine.Serialization.SerializedStateReader.Instance.ReadInt32()];
                 for (int index = 0; index < m_ValidTypeNames.Length; index++) {
-                    m_ValidTypeNames[index] = (object)UnityEngine.Serialization.SerializedStateReader.Instance.ReadString() as string;
+                    m_ValidTypeNames[index] = UnityEngine.Serialization.SerializedStateReader.Instance.ReadString();
                 }
             }
-            m_Type = (object)UnityEngine.Serialization.SerializedStateReader.Instance.ReadString() as string;
-            m_EnumType = (object)UnityEngine.Serialization.SerializedStateReader.Instance.ReadString() as string;
+            m_Type = UnityEngine.Serialization.SerializedStateReader.Instance.ReadString();
+            m_EnumType = UnityEngine.Serialization.SerializedStateReader.Instance.ReadString();
         }
         public virtual void Unity_RemapPPtrs(int depth, bool cloningObject) {
             // The cast to object makes this a plain reference check, so a destroyed but still
             // referenced target is remapped too.
-            if ((object)m_Target != null) m_Target = UnityEngine.Serialization.PPtrRemapper.Instance.GetNewInstanceToReplaceOldInstance((object)m_Target) as UnityEngine.Object;
+            if ((object)m_Target != null) m_Target = UnityEngine.Serialization.PPtrRemapper.Instance.GetNewInstanceToReplaceOldInstance(m_Target) as UnityEngine.Object;
         }
         public virtual unsafe void Unity_NamedSerialize(int depth, bool cloningObject) {
             // Payload stays pinned while the name offsets point into it. Unity_NamedDeserialize
@@ -105,18 +105,18 @@ namespace UnityEngine.Analytics {
         public virtual unsafe void Unity_NamedDeserialize(int depth, bool cloningObject) {
             fixed (byte* names = &UnityEngine.Internal.SerializedData.Payload[0]) {
                 if (depth <= 7) m_Target = UnityEngine.Serialization.SerializedNamedStateReader.Instance.ReadUnityEngineObject((nint)(names + 129)) as UnityEngine.Object;
-                m_Path = (object)UnityEngine.Serialization.SerializedNamedStateReader.Instance.ReadString((nint)(names + 138)) as string;
+                m_Path = UnityEngine.Serialization.SerializedNamedStateReader.Instance.ReadString((nint)(names + 138));
                 if (depth <= 7) {
                     // BeginSequenceGroup returns the element count, which sizes the array before
                     // the strings are read. EndMetaGroup closes the group on both sides.
                     m_ValidTypeNames = new string[UnityEngine.Serialization.SerializedNamedStateReader.Instance.BeginSequenceGroup((nint)(names + 145))];
                     for (int index = 0; index < m_ValidTypeNames.Length; index++) {
-                        m_ValidTypeNames[index] = (object)UnityEngine.Serialization.SerializedNamedStateReader.Instance.ReadString((nint)0) as string;
+                        m_ValidTypeNames[index] = UnityEngine.Serialization.SerializedNamedStateReader.Instance.ReadString((nint)0);
                     }
                     UnityEngine.Serialization.SerializedNamedStateReader.Instance.EndMetaGroup();
                 }
-                m_Type = (object)UnityEngine.Serialization.SerializedNamedStateReader.Instance.ReadString((nint)(names + 162)) as string;
-                m_EnumType = (object)UnityEngine.Serialization.SerializedNamedStateReader.Instance.ReadString((nint)(names + 169)) as string;
+                m_Type = UnityEngine.Serialization.SerializedNamedStateReader.Instance.ReadString((nint)(names + 162));
+                m_EnumType = UnityEngine.Serialization.SerializedNamedStateReader.Instance.ReadString((nint)(names + 169));
                 return;
             }
         }
@@ -125,29 +125,29 @@ namespace UnityEngine.Analytics {
         /// <summary>
         /// The result goes back to the native side as a GC handle, not as the object itself.
         /// </summary>
-        public static unsafe long InvokeGetValue(long instance, long* args) => WinRTBridge.GCHandledObjects.ObjectToGCHandle(((TrackableField)(object)WinRTBridge.GCHandledObjects.GCHandleToObject(instance)).GetValue());
+        public static unsafe long InvokeGetValue(long instance, long* args) => WinRTBridge.GCHandledObjects.ObjectToGCHandle(((TrackableField)WinRTBridge.GCHandledObjects.GCHandleToObject(instance)).GetValue());
         /// <summary>
         /// The first args slot holds depth as an int, and the second holds cloningObject as a byte,
         /// where nonzero means true. -1 is returned because the method has no result.
         /// </summary>
         public static unsafe long InvokeUnityDeserialize(long instance, long* args) {
-            ((TrackableField)(object)WinRTBridge.GCHandledObjects.GCHandleToObject(instance)).Unity_Deserialize(*(int*)args, *(sbyte*)(args + 1) != 0);
+            ((TrackableField)WinRTBridge.GCHandledObjects.GCHandleToObject(instance)).Unity_Deserialize(*(int*)args, *(sbyte*)(args + 1) != 0);
             return -1L;
         }
         public static unsafe long InvokeUnityNamedDeserialize(long instance, long* args) {
-            ((TrackableField)(object)WinRTBridge.GCHandledObjects.GCHandleToObject(instance)).Unity_NamedDeserialize(*(int*)args, *(sbyte*)(args + 1) != 0);
+            ((TrackableField)WinRTBridge.GCHandledObjects.GCHandleToObject(instance)).Unity_NamedDeserialize(*(int*)args, *(sbyte*)(args + 1) != 0);
             return -1L;
         }
         public static unsafe long InvokeUnityNamedSerialize(long instance, long* args) {
-            ((TrackableField)(object)WinRTBridge.GCHandledObjects.GCHandleToObject(instance)).Unity_NamedSerialize(*(int*)args, *(sbyte*)(args + 1) != 0);
+            ((TrackableField)WinRTBridge.GCHandledObjects.GCHandleToObject(instance)).Unity_NamedSerialize(*(int*)args, *(sbyte*)(args + 1) != 0);
             return -1L;
         }
         public static unsafe long InvokeUnityRemapPPtrs(long instance, long* args) {
-            ((TrackableField)(object)WinRTBridge.GCHandledObjects.GCHandleToObject(instance)).Unity_RemapPPtrs(*(int*)args, *(sbyte*)(args + 1) != 0);
+            ((TrackableField)WinRTBridge.GCHandledObjects.GCHandleToObject(instance)).Unity_RemapPPtrs(*(int*)args, *(sbyte*)(args + 1) != 0);
             return -1L;
         }
         public static unsafe long InvokeUnitySerialize(long instance, long* args) {
-            ((TrackableField)(object)WinRTBridge.GCHandledObjects.GCHandleToObject(instance)).Unity_Serialize(*(int*)args, *(sbyte*)(args + 1) != 0);
+            ((TrackableField)WinRTBridge.GCHandledObjects.GCHandleToObject(instance)).Unity_Serialize(*(int*)args, *(sbyte*)(args + 1) != 0);
             return -1L;
         }
     }
