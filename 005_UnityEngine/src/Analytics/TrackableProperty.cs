@@ -428,10 +428,8 @@ namespace UnityEngine.Analytics
                 for (var i = 0; i < size; i++)
                 {
                     FieldWithTarget value;
-                    // value and value0 refer to the same new instance.
-                    FieldWithTarget value0;
                     UnityEngine.Serialization.SerializedNamedStateReader.Instance.BeginMetaGroup(IntPtr.Zero);
-                    (value0 = (value = new FieldWithTarget())).Unity_NamedDeserialize(depth + 1, cloningObject);
+                    (value = new FieldWithTarget()).Unity_NamedDeserialize(depth + 1, cloningObject);
                     UnityEngine.Serialization.SerializedNamedStateReader.Instance.EndMetaGroup();
                     m_Fields.Add(value);
                 }

@@ -118,9 +118,8 @@ namespace UnityEngine.Analytics
                 for (var i0 = 0; i0 < size0; i0++)
                 {
                     TriggerRule value;
-                    TriggerRule value0;
                     UnityEngine.Serialization.SerializedNamedStateReader.Instance.BeginMetaGroup(IntPtr.Zero);
-                    (value0 = (value = new TriggerRule())).Unity_NamedDeserialize(depth + 1, cloningObject);
+                    (value = new TriggerRule()).Unity_NamedDeserialize(depth + 1, cloningObject);
                     UnityEngine.Serialization.SerializedNamedStateReader.Instance.EndMetaGroup();
                     m_Rules.Add(value);
                 }
