@@ -9,7 +9,7 @@ namespace UnityEngine.Internal.Types
     /// </summary>
     public sealed class AnalyticsEventParamListContainerFactory : __n0b3ddcca6940037450863792
     {
-        public override unsafe System.Object CreateInstanceAndInvokeDefaultConstructor(nuint argument0, Int64* argument1) => new AnalyticsEventParamListContainer(argument0, argument1);
-        public override System.Object CreateInstance(nuint argument0) => new AnalyticsEventParamListContainer(argument0);
+        public override unsafe System.Object CreateInstanceAndInvokeDefaultConstructor(nuint ptr, Int64* args) => new AnalyticsEventParamListContainer(ptr, args);
+        public override System.Object CreateInstance(nuint ptr) => new AnalyticsEventParamListContainer(ptr);
     }
 }

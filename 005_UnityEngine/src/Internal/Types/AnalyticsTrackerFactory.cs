@@ -9,7 +9,7 @@ namespace UnityEngine.Internal.Types
         /// <summary>
         /// Passes both the native pointer and the Int64 pointer to the tracker constructor.
         /// </summary>
-        public override unsafe System.Object CreateInstanceAndInvokeDefaultConstructor(nuint argument0, Int64* argument1) => new AnalyticsTracker(argument0, argument1);
-        public override System.Object CreateInstance(nuint argument0) => new AnalyticsTracker(argument0);
+        public override unsafe System.Object CreateInstanceAndInvokeDefaultConstructor(nuint ptr, Int64* args) => new AnalyticsTracker(ptr, args);
+        public override System.Object CreateInstance(nuint ptr) => new AnalyticsTracker(ptr);
     }
 }

@@ -10,7 +10,7 @@ namespace UnityEngine.Internal.Types
         /// Builds the nested FieldWithTarget type, passing both the native pointer and the Int64
         /// pointer.
         /// </summary>
-        public override unsafe System.Object CreateInstanceAndInvokeDefaultConstructor(nuint argument0, Int64* argument1) => new TrackableProperty.FieldWithTarget(argument0, argument1);
-        public override System.Object CreateInstance(nuint argument0) => new TrackableProperty.FieldWithTarget(argument0);
+        public override unsafe System.Object CreateInstanceAndInvokeDefaultConstructor(nuint ptr, Int64* args) => new TrackableProperty.FieldWithTarget(ptr, args);
+        public override System.Object CreateInstance(nuint ptr) => new TrackableProperty.FieldWithTarget(ptr);
     }
 }

@@ -9,10 +9,10 @@ namespace UnityEngine.Internal.Types
         /// <summary>
         /// Passes both the native pointer and the Int64 pointer on to the nested tracker type a.
         /// </summary>
-        public override unsafe System.Object CreateInstanceAndInvokeDefaultConstructor(nuint argument0, Int64* argument1) => new AnalyticsEventTracker.a(argument0, argument1);
+        public override unsafe System.Object CreateInstanceAndInvokeDefaultConstructor(nuint ptr, Int64* args) => new AnalyticsEventTracker.a(ptr, args);
         /// <summary>
         /// Builds the instance from the native pointer alone.
         /// </summary>
-        public override System.Object CreateInstance(nuint argument0) => new AnalyticsEventTracker.a(argument0);
+        public override System.Object CreateInstance(nuint ptr) => new AnalyticsEventTracker.a(ptr);
     }
 }

@@ -9,7 +9,7 @@ namespace UnityEngine.Internal.Types
         /// <summary>
         /// Ignores the Int64 pointer, so both overrides create the same field.
         /// </summary>
-        public override unsafe System.Object CreateInstanceAndInvokeDefaultConstructor(nuint argument0, Int64* argument1) => new TrackableField(argument0);
-        public override System.Object CreateInstance(nuint argument0) => new TrackableField(argument0);
+        public override unsafe System.Object CreateInstanceAndInvokeDefaultConstructor(nuint ptr, Int64* args) => new TrackableField(ptr);
+        public override System.Object CreateInstance(nuint ptr) => new TrackableField(ptr);
     }
 }

@@ -9,7 +9,7 @@ namespace UnityEngine.Internal.Types
         /// <summary>
         /// Builds the container that holds the list of triggers, passing both pointers.
         /// </summary>
-        public override unsafe System.Object CreateInstanceAndInvokeDefaultConstructor(nuint argument0, Int64* argument1) => new TriggerListContainer(argument0, argument1);
-        public override System.Object CreateInstance(nuint argument0) => new TriggerListContainer(argument0);
+        public override unsafe System.Object CreateInstanceAndInvokeDefaultConstructor(nuint ptr, Int64* args) => new TriggerListContainer(ptr, args);
+        public override System.Object CreateInstance(nuint ptr) => new TriggerListContainer(ptr);
     }
 }

@@ -9,7 +9,7 @@ namespace UnityEngine.Internal.Types
         /// <summary>
         /// Passes both pointers on to the TriggerMethod constructor.
         /// </summary>
-        public override unsafe System.Object CreateInstanceAndInvokeDefaultConstructor(nuint argument0, Int64* argument1) => new TriggerMethod(argument0, argument1);
-        public override System.Object CreateInstance(nuint argument0) => new TriggerMethod(argument0);
+        public override unsafe System.Object CreateInstanceAndInvokeDefaultConstructor(nuint ptr, Int64* args) => new TriggerMethod(ptr, args);
+        public override System.Object CreateInstance(nuint ptr) => new TriggerMethod(ptr);
     }
 }
