@@ -61,9 +61,9 @@ namespace UnityEngine.Analytics
                     // m_FieldPath and m_Target must be non-null here. Only a missing member is
                     // turned into null. A null target or a null value part-way along the path
                     // reaches GetType and throws NullReferenceException.
-                    string[] originalParams = m_FieldPath.Split('.');
+                    string[] pathParts = m_FieldPath.Split('.');
 
-                    foreach (string item in originalParams)
+                    foreach (string item in pathParts)
                     {
                         Type currentType = currentObject.GetType();
                         // Both lookups run for every segment, and a property wins over a field of

@@ -39,20 +39,20 @@ namespace UnityEngine.Analytics {
         public virtual unsafe void Unity_NamedSerialize(System.Int32 depth, System.Boolean cloningObject) {
     // Payload is pinned so the field-name offsets stay valid during the calls. Each field must use
     // the same offset in the named reader and writer.
-    fixed (System.Byte* _gstack = &global::UnityEngine.Internal.SerializedData.Payload[0]) {
+    fixed (System.Byte* names = &global::UnityEngine.Internal.SerializedData.Payload[0]) {
         if ((depth <= 7)) {
-            UnityEngine.Serialization.SerializedNamedStateWriter.Instance.WriteUnityEngineObject(m_Target, ((System.IntPtr)(_gstack + 129)));
+            UnityEngine.Serialization.SerializedNamedStateWriter.Instance.WriteUnityEngineObject(m_Target, ((System.IntPtr)(names + 129)));
         }
-        UnityEngine.Serialization.SerializedNamedStateWriter.Instance.WriteString(m_MethodPath, ((System.IntPtr)(_gstack + 535)));
+        UnityEngine.Serialization.SerializedNamedStateWriter.Instance.WriteString(m_MethodPath, ((System.IntPtr)(names + 535)));
         return;
     }
         }
         public virtual unsafe void Unity_NamedDeserialize(System.Int32 depth, System.Boolean cloningObject) {
-    fixed (System.Byte* _gstack = &global::UnityEngine.Internal.SerializedData.Payload[0]) {
+    fixed (System.Byte* names = &global::UnityEngine.Internal.SerializedData.Payload[0]) {
         if ((depth <= 7)) {
-            m_Target = UnityEngine.Serialization.SerializedNamedStateReader.Instance.ReadUnityEngineObject(((System.IntPtr)(_gstack + 129))) as UnityEngine.GameObject;
+            m_Target = UnityEngine.Serialization.SerializedNamedStateReader.Instance.ReadUnityEngineObject(((System.IntPtr)(names + 129))) as UnityEngine.GameObject;
         }
-        m_MethodPath = UnityEngine.Serialization.SerializedNamedStateReader.Instance.ReadString(((System.IntPtr)(_gstack + 535)));
+        m_MethodPath = UnityEngine.Serialization.SerializedNamedStateReader.Instance.ReadString(((System.IntPtr)(names + 535)));
         return;
     }
         }
