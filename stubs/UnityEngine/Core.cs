@@ -10,12 +10,12 @@ namespace UnityEngine.Internal
     /// <summary>The engine's one factory base (a hidden name, kept as is).</summary>
     public abstract class __n0b3ddcca6940037450863792
     {
-        public virtual object CreateInstance(UIntPtr argument0)
+        public virtual object CreateInstance(UIntPtr ptr)
         {
             return null;
         }
 
-        public virtual unsafe object CreateInstanceAndInvokeDefaultConstructor(UIntPtr argument0, long* argument1)
+        public virtual unsafe object CreateInstanceAndInvokeDefaultConstructor(UIntPtr ptr, long* args)
         {
             return null;
         }

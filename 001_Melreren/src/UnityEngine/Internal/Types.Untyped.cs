@@ -21,14 +21,14 @@ namespace UnityEngine.Internal.Types
     /// </summary>
     public sealed class FrameFactory : UI.__n0b3ddcca6940037450863792
     {
-        public override object CreateInstance(UIntPtr handle)
+        public override object CreateInstance(UIntPtr ptr)
         {
-            return new Melreren.Agapi.Frame(handle);
+            return new Melreren.Agapi.Frame(ptr);
         }
 
-        public override unsafe object CreateInstanceAndInvokeDefaultConstructor(UIntPtr handle, Int64* args)
+        public override unsafe object CreateInstanceAndInvokeDefaultConstructor(UIntPtr ptr, Int64* args)
         {
-            return new Melreren.Agapi.Frame(handle);
+            return new Melreren.Agapi.Frame(ptr);
         }
     }
 
@@ -77,12 +77,12 @@ namespace UnityEngine.Internal.Types
         {
         }
 
-        public override object CreateInstance(UIntPtr handle)
+        public override object CreateInstance(UIntPtr ptr)
         {
             return new Melreren.AgapiNative.Event();
         }
 
-        public override unsafe object CreateInstanceAndInvokeDefaultConstructor(UIntPtr handle, Int64* args)
+        public override unsafe object CreateInstanceAndInvokeDefaultConstructor(UIntPtr ptr, Int64* args)
         {
             return new Melreren.AgapiNative.Event();
         }
@@ -94,12 +94,12 @@ namespace UnityEngine.Internal.Types
         {
         }
 
-        public override object CreateInstance(UIntPtr handle)
+        public override object CreateInstance(UIntPtr ptr)
         {
             return new Melreren.AgapiNative.EventList();
         }
 
-        public override unsafe object CreateInstanceAndInvokeDefaultConstructor(UIntPtr handle, Int64* args)
+        public override unsafe object CreateInstanceAndInvokeDefaultConstructor(UIntPtr ptr, Int64* args)
         {
             return new Melreren.AgapiNative.EventList();
         }
@@ -111,12 +111,12 @@ namespace UnityEngine.Internal.Types
         {
         }
 
-        public override object CreateInstance(UIntPtr handle)
+        public override object CreateInstance(UIntPtr ptr)
         {
             return new Melreren.AgapiNative.Frame();
         }
 
-        public override unsafe object CreateInstanceAndInvokeDefaultConstructor(UIntPtr handle, Int64* args)
+        public override unsafe object CreateInstanceAndInvokeDefaultConstructor(UIntPtr ptr, Int64* args)
         {
             return new Melreren.AgapiNative.Frame();
         }
@@ -128,12 +128,12 @@ namespace UnityEngine.Internal.Types
         {
         }
 
-        public override object CreateInstance(UIntPtr handle)
+        public override object CreateInstance(UIntPtr ptr)
         {
             return new Melreren.AgapiNative.Item();
         }
 
-        public override unsafe object CreateInstanceAndInvokeDefaultConstructor(UIntPtr handle, Int64* args)
+        public override unsafe object CreateInstanceAndInvokeDefaultConstructor(UIntPtr ptr, Int64* args)
         {
             return new Melreren.AgapiNative.Item();
         }
@@ -145,12 +145,12 @@ namespace UnityEngine.Internal.Types
         {
         }
 
-        public override object CreateInstance(UIntPtr handle)
+        public override object CreateInstance(UIntPtr ptr)
         {
             return new Melreren.AgapiNative.Rect3dF();
         }
 
-        public override unsafe object CreateInstanceAndInvokeDefaultConstructor(UIntPtr handle, Int64* args)
+        public override unsafe object CreateInstanceAndInvokeDefaultConstructor(UIntPtr ptr, Int64* args)
         {
             return new Melreren.AgapiNative.Rect3dF();
         }
@@ -180,27 +180,27 @@ namespace UnityEngine.Internal.Types
     /// </summary>
     public sealed class AgapiFactory : UI.__n0b3ddcca6940037450863792
     {
-        public override object CreateInstance(UIntPtr handle)
+        public override object CreateInstance(UIntPtr ptr)
         {
-            return new Melreren.Agapi(handle);
+            return new Melreren.Agapi(ptr);
         }
 
-        public override unsafe object CreateInstanceAndInvokeDefaultConstructor(UIntPtr handle, Int64* args)
+        public override unsafe object CreateInstanceAndInvokeDefaultConstructor(UIntPtr ptr, Int64* args)
         {
-            return new Melreren.Agapi(handle, args);
+            return new Melreren.Agapi(ptr, args);
         }
     }
 
     public sealed class AgapiNativeFactory : UI.__n0b3ddcca6940037450863792
     {
-        public override object CreateInstance(UIntPtr handle)
+        public override object CreateInstance(UIntPtr ptr)
         {
-            return new Melreren.AgapiNative(handle);
+            return new Melreren.AgapiNative(ptr);
         }
 
-        public override unsafe object CreateInstanceAndInvokeDefaultConstructor(UIntPtr handle, Int64* args)
+        public override unsafe object CreateInstanceAndInvokeDefaultConstructor(UIntPtr ptr, Int64* args)
         {
-            return new Melreren.AgapiNative(handle, args);
+            return new Melreren.AgapiNative(ptr, args);
         }
     }
 
@@ -287,14 +287,14 @@ namespace UnityEngine.Internal.Types
     /// </summary>
     public sealed class PathEventFactory : UI.__n0b3ddcca6940037450863792
     {
-        public override object CreateInstance(UIntPtr handle)
+        public override object CreateInstance(UIntPtr ptr)
         {
-            return new Melreren.PathEvent(handle);
+            return new Melreren.PathEvent(ptr);
         }
 
-        public override unsafe object CreateInstanceAndInvokeDefaultConstructor(UIntPtr handle, Int64* args)
+        public override unsafe object CreateInstanceAndInvokeDefaultConstructor(UIntPtr ptr, Int64* args)
         {
-            return new Melreren.PathEvent(handle);
+            return new Melreren.PathEvent(ptr);
         }
     }
 
@@ -314,14 +314,14 @@ namespace UnityEngine.Internal.Types
 
     public sealed class PoseEventFactory : UI.__n0b3ddcca6940037450863792
     {
-        public override object CreateInstance(UIntPtr handle)
+        public override object CreateInstance(UIntPtr ptr)
         {
-            return new Melreren.PoseEvent(handle);
+            return new Melreren.PoseEvent(ptr);
         }
 
-        public override unsafe object CreateInstanceAndInvokeDefaultConstructor(UIntPtr handle, Int64* args)
+        public override unsafe object CreateInstanceAndInvokeDefaultConstructor(UIntPtr ptr, Int64* args)
         {
-            return new Melreren.PoseEvent(handle);
+            return new Melreren.PoseEvent(ptr);
         }
     }
 
@@ -341,27 +341,27 @@ namespace UnityEngine.Internal.Types
 
     public sealed class Rect3dFFactory : UI.__n0b3ddcca6940037450863792
     {
-        public override object CreateInstance(UIntPtr handle)
+        public override object CreateInstance(UIntPtr ptr)
         {
-            return new Melreren.Rect3dF(handle);
+            return new Melreren.Rect3dF(ptr);
         }
 
-        public override unsafe object CreateInstanceAndInvokeDefaultConstructor(UIntPtr handle, Int64* args)
+        public override unsafe object CreateInstanceAndInvokeDefaultConstructor(UIntPtr ptr, Int64* args)
         {
-            return new Melreren.Rect3dF(handle);
+            return new Melreren.Rect3dF(ptr);
         }
     }
 
     public sealed class TransitionEventFactory : UI.__n0b3ddcca6940037450863792
     {
-        public override object CreateInstance(UIntPtr handle)
+        public override object CreateInstance(UIntPtr ptr)
         {
-            return new Melreren.TransitionEvent(handle);
+            return new Melreren.TransitionEvent(ptr);
         }
 
-        public override unsafe object CreateInstanceAndInvokeDefaultConstructor(UIntPtr handle, Int64* args)
+        public override unsafe object CreateInstanceAndInvokeDefaultConstructor(UIntPtr ptr, Int64* args)
         {
-            return new Melreren.TransitionEvent(handle);
+            return new Melreren.TransitionEvent(ptr);
         }
     }
 
@@ -370,14 +370,14 @@ namespace UnityEngine.Internal.Types
     /// </summary>
     public sealed class UnityAgapiFactory : UI.__n0b3ddcca6940037450863792
     {
-        public override object CreateInstance(UIntPtr handle)
+        public override object CreateInstance(UIntPtr ptr)
         {
-            return new Melreren.UnityAgapi(handle);
+            return new Melreren.UnityAgapi(ptr);
         }
 
-        public override unsafe object CreateInstanceAndInvokeDefaultConstructor(UIntPtr handle, Int64* args)
+        public override unsafe object CreateInstanceAndInvokeDefaultConstructor(UIntPtr ptr, Int64* args)
         {
-            return new Melreren.UnityAgapi(handle, args);
+            return new Melreren.UnityAgapi(ptr, args);
         }
     }
 }
