@@ -11,17 +11,17 @@ namespace UnityEngine.Internal.Types
     /// </summary>
     public sealed class AgapiUtilsFactory : global::UnityEngine.Internal.__n0b3ddcca6940037450863792
     {
-        public override object CreateInstance(UIntPtr argument0)
+        public override object CreateInstance(UIntPtr ptr)
         {
-            return new global::AgapiUtils(argument0);
+            return new global::AgapiUtils(ptr);
         }
 
         /// <summary>
         /// Passes the extra argument through to the two-argument constructor.
         /// </summary>
-        public unsafe override object CreateInstanceAndInvokeDefaultConstructor(UIntPtr argument0, long* argument1)
+        public unsafe override object CreateInstanceAndInvokeDefaultConstructor(UIntPtr ptr, long* args)
         {
-            return new global::AgapiUtils(argument0, argument1);
+            return new global::AgapiUtils(ptr, args);
         }
     }
 }

@@ -15,14 +15,14 @@ namespace UnityEngine.Internal.Types
         public DefaultOneFactory()
         {}
 
-        public override object CreateInstance(UIntPtr argument0)
+        public override object CreateInstance(UIntPtr ptr)
         {
             // The pointer argument is ignored. Every call returns a new boxed default value, so
             // callers never share one box.
             return (object)default(global::NativePointerHolder.DefaultStruct);
         }
 
-        public unsafe override object CreateInstanceAndInvokeDefaultConstructor(UIntPtr argument0, long* argument1)
+        public unsafe override object CreateInstanceAndInvokeDefaultConstructor(UIntPtr ptr, long* args)
         {
             return (object)default(global::NativePointerHolder.DefaultStruct);
         }

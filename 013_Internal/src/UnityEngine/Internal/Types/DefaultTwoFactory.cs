@@ -15,14 +15,14 @@ namespace UnityEngine.Internal.Types
         public DefaultTwoFactory()
         {}
 
-        public override object CreateInstance(UIntPtr argument0)
+        public override object CreateInstance(UIntPtr ptr)
         {
             // The pointer argument is ignored. This returns default(DefaultRecord), boxed if
             // DefaultRecord is a struct.
             return (object)default(global::NativePointerHolder.DefaultRecord);
         }
 
-        public unsafe override object CreateInstanceAndInvokeDefaultConstructor(UIntPtr argument0, long* argument1)
+        public unsafe override object CreateInstanceAndInvokeDefaultConstructor(UIntPtr ptr, long* args)
         {
             return (object)default(global::NativePointerHolder.DefaultRecord);
         }

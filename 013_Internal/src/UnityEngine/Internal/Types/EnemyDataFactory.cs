@@ -14,17 +14,17 @@ namespace UnityEngine.Internal.Types
         public EnemyDataFactory()
         {}
 
-        public override object CreateInstance(UIntPtr argument0)
+        public override object CreateInstance(UIntPtr ptr)
         {
-            return new global::EnemyData(argument0);
+            return new global::EnemyData(ptr);
         }
 
         /// <summary>
         /// Passes the extra argument through to the two-argument constructor.
         /// </summary>
-        public unsafe override object CreateInstanceAndInvokeDefaultConstructor(UIntPtr argument0, long* argument1)
+        public unsafe override object CreateInstanceAndInvokeDefaultConstructor(UIntPtr ptr, long* args)
         {
-            return new global::EnemyData(argument0, argument1);
+            return new global::EnemyData(ptr, args);
         }
     }
 }

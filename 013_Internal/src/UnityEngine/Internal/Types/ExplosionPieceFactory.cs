@@ -12,17 +12,17 @@ namespace UnityEngine.Internal.Types
     /// </summary>
     public sealed class ExplosionPieceFactory : global::UnityEngine.Internal.__n0b3ddcca6940037450863792
     {
-        public override object CreateInstance(UIntPtr argument0)
+        public override object CreateInstance(UIntPtr ptr)
         {
-            return new global::ExplosionPiece(argument0);
+            return new global::ExplosionPiece(ptr);
         }
 
         /// <summary>
         /// Passes the extra argument through to the two-argument constructor.
         /// </summary>
-        public unsafe override object CreateInstanceAndInvokeDefaultConstructor(UIntPtr argument0, long* argument1)
+        public unsafe override object CreateInstanceAndInvokeDefaultConstructor(UIntPtr ptr, long* args)
         {
-            return new global::ExplosionPiece(argument0, argument1);
+            return new global::ExplosionPiece(ptr, args);
         }
     }
 }

@@ -14,17 +14,17 @@ namespace UnityEngine.Internal.Types
         public GenericObjectFactory()
         {}
 
-        public override object CreateInstance(UIntPtr argument0)
+        public override object CreateInstance(UIntPtr ptr)
         {
-            return new global::NativePointerHolder(argument0);
+            return new global::NativePointerHolder(ptr);
         }
 
         /// <summary>
         /// The long pointer argument is ignored here. Both creation paths build the same wrapper.
         /// </summary>
-        public unsafe override object CreateInstanceAndInvokeDefaultConstructor(UIntPtr argument0, long* argument1)
+        public unsafe override object CreateInstanceAndInvokeDefaultConstructor(UIntPtr ptr, long* args)
         {
-            return new global::NativePointerHolder(argument0);
+            return new global::NativePointerHolder(ptr);
         }
     }
 }

@@ -15,14 +15,14 @@ namespace UnityEngine.Internal.Types
         public SensorsDefaultStructFactory()
         {}
 
-        public override object CreateInstance(UIntPtr argument0)
+        public override object CreateInstance(UIntPtr ptr)
         {
             // Both arguments are ignored. Each call returns a new boxed default, so mutating one
             // result never affects another.
             return (object)default(global::SensorsManager.SensorsDefaultStruct);
         }
 
-        public unsafe override object CreateInstanceAndInvokeDefaultConstructor(UIntPtr argument0, long* argument1)
+        public unsafe override object CreateInstanceAndInvokeDefaultConstructor(UIntPtr ptr, long* args)
         {
             return (object)default(global::SensorsManager.SensorsDefaultStruct);
         }
