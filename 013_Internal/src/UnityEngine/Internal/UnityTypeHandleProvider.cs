@@ -29,19 +29,19 @@ namespace UnityEngine.Internal
                 // Id 1 builds NativePointerHolder objects that wrap the pointer argument.
                 case 1:
                     {
-                        return GCHandle.ToIntPtr(GCHandle.Alloc(new UnityEngine.Internal.Types.GenericObjectFactory()));
+                        return GCHandle.ToIntPtr(GCHandle.Alloc(new UnityEngine.Internal.Types.NativePointerHolderFactory()));
                     }
 
                 // Ids 2 and 3 hand out boxed default values of structs nested in
                 // NativePointerHolder.
                 case 2:
                     {
-                        return GCHandle.ToIntPtr(GCHandle.Alloc(new UnityEngine.Internal.Types.DefaultOneFactory()));
+                        return GCHandle.ToIntPtr(GCHandle.Alloc(new UnityEngine.Internal.Types.DefaultStructFactory()));
                     }
 
                 case 3:
                     {
-                        return GCHandle.ToIntPtr(GCHandle.Alloc(new UnityEngine.Internal.Types.DefaultTwoFactory()));
+                        return GCHandle.ToIntPtr(GCHandle.Alloc(new UnityEngine.Internal.Types.DefaultRecordFactory()));
                     }
 
                 // Ids 4, 5, 20, 21, 25 and 27 produce factories that add no creation overrides of

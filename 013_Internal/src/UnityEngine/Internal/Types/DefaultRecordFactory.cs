@@ -10,9 +10,9 @@ namespace UnityEngine.Internal.Types
     /// Registered as type id 3. It produces boxed default values of
     /// NativePointerHolder.DefaultRecord.
     /// </summary>
-    public sealed class DefaultTwoFactory : global::UnityEngine.Internal.__n0b3ddcca6940037450863792
+    public sealed class DefaultRecordFactory : global::UnityEngine.Internal.__n0b3ddcca6940037450863792
     {
-        public DefaultTwoFactory()
+        public DefaultRecordFactory()
         {}
 
         public override object CreateInstance(UIntPtr ptr)

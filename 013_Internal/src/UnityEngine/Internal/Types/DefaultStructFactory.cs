@@ -10,9 +10,9 @@ namespace UnityEngine.Internal.Types
     /// Registered as type id 2. It produces boxed default values of
     /// NativePointerHolder.DefaultStruct.
     /// </summary>
-    public sealed class DefaultOneFactory : global::UnityEngine.Internal.__n0b3ddcca6940037450863792
+    public sealed class DefaultStructFactory : global::UnityEngine.Internal.__n0b3ddcca6940037450863792
     {
-        public DefaultOneFactory()
+        public DefaultStructFactory()
         {}
 
         public override object CreateInstance(UIntPtr ptr)

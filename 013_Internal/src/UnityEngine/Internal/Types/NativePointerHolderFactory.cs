@@ -9,9 +9,9 @@ namespace UnityEngine.Internal.Types
     /// <summary>
     /// Registered as type id 1. It wraps the incoming native pointer in a NativePointerHolder.
     /// </summary>
-    public sealed class GenericObjectFactory : global::UnityEngine.Internal.__n0b3ddcca6940037450863792
+    public sealed class NativePointerHolderFactory : global::UnityEngine.Internal.__n0b3ddcca6940037450863792
     {
-        public GenericObjectFactory()
+        public NativePointerHolderFactory()
         {}
 
         public override object CreateInstance(UIntPtr ptr)
