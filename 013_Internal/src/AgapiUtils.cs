@@ -22,11 +22,11 @@ public class AgapiUtils
 	{
 		// Scales normalized 0..1 values by the camera's pixel size, e.g. left 0.25 on a 1280 px
 		// wide camera gives x 320.
-		float width = event_rect.left * (float)(camera.pixelWidth);
-		float height = event_rect.top * (float)(camera.pixelHeight);
-		float widthTransform = event_rect.width * (float)(camera.pixelWidth);
-		float heightTransform = event_rect.height * (float)(camera.pixelHeight);        
-		return new Rect(width, height, widthTransform, heightTransform);
+		float x = event_rect.left * camera.pixelWidth;
+		float y = event_rect.top * camera.pixelHeight;
+		float width = event_rect.width * camera.pixelWidth;
+		float height = event_rect.height * camera.pixelHeight;        
+		return new Rect(x, y, width, height);
 	}
 
 	// converts a world coordinate into a matching gui coordinate
