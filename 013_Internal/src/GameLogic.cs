@@ -76,7 +76,7 @@ public unsafe class GameLogic : PoseTransformer, UnityEngine.IUnitySerializable
         public override void OnPose(Melreren.PoseEvent e, bool isNew, UnityEngine.Vector3 position, UnityEngine.Quaternion rotation) {
                 // A null event is filed under id 0, so it shares an entry with a real pose whose
                 // id is 0.
-                uint id = e != null ? (uint)e.id : 0u;
+                uint id = e != null ? e.id : 0u;
                 // The first event for an id creates its entry and indicator. Later events only
                 // move them, so each tracked hand has exactly one indicator.
                 if (!poses.ContainsKey(id)) {
@@ -121,7 +121,7 @@ public unsafe class GameLogic : PoseTransformer, UnityEngine.IUnitySerializable
         /// that indicator while it is still winding down.
         /// </summary>
         public override void OnPoseLost(Melreren.PoseEvent e) {
-                uint id = e != null ? (uint)e.id : 0u;
+                uint id = e != null ? e.id : 0u;
                 if (poses.ContainsKey(id)) {
                         poses[id].indicator.Stop();
                         poses.Remove(id);
