@@ -128,7 +128,7 @@ public class HoverPoseHandler : PoseHandler
                 direction: pose - referential.transform.position,
                 hitInfo: out hit,
                 maxDistance: lengthHandReach,
-                layerMask: -5,
+                layerMask: Physics.DefaultRaycastLayers,
                 queryTriggerInteraction: QueryTriggerInteraction.UseGlobal))
         {
             // A hit counts only when this object is the nearest collider along the ray; a closer
