@@ -239,9 +239,9 @@ public class ClickHandler : HoverPoseHandler, UnityEngine.IUnitySerializable
     /// <summary>
     /// Constructor taking the bridge handle, passed straight to the base.
     /// </summary>
-    protected internal ClickHandler(UIntPtr magic) : base(magic) { }
+    protected internal ClickHandler(UIntPtr ptr) : base(ptr) { }
 
-    protected internal unsafe ClickHandler(UIntPtr magic, long* args) : this() { }
+    protected internal unsafe ClickHandler(UIntPtr ptr, long* args) : this() { }
 
     /// <summary>
     /// Static accessors taking an untyped instance. A wrong type throws InvalidCastException.

@@ -241,9 +241,9 @@ public class FingerCursorHandler : PoseTransformer, UnityEngine.IUnitySerializab
     /// <summary>
     /// Constructor taking the bridge handle, passed to the base.
     /// </summary>
-    protected internal FingerCursorHandler(UIntPtr magic) : base(magic) { }
+    protected internal FingerCursorHandler(UIntPtr ptr) : base(ptr) { }
 
-    protected internal unsafe FingerCursorHandler(UIntPtr magic, long* args) : this() { }
+    protected internal unsafe FingerCursorHandler(UIntPtr ptr, long* args) : this() { }
 
     /// <summary>
     /// The template is returned as a GC handle.
