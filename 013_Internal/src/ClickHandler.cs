@@ -155,7 +155,7 @@ public class ClickHandler : HoverPoseHandler, UnityEngine.IUnitySerializable
         this.endAngle = global::UnityEngine.Serialization.SerializedStateReader.Instance.ReadSingle();
         this.calibration = global::UnityEngine.Serialization.SerializedStateReader.Instance.ReadMatrix4x4();
         global::UnityEngine.Serialization.SerializedStateReader.Instance.Align();
-        this.panelPayload = (global::UnityEngine.Serialization.SerializedStateReader.Instance.ReadString() as string);
+        this.panelPayload = global::UnityEngine.Serialization.SerializedStateReader.Instance.ReadString();
         this.registerAlways = global::UnityEngine.Serialization.SerializedStateReader.Instance.ReadBoolean();
         global::UnityEngine.Serialization.SerializedStateReader.Instance.Align();
         this.listenersOnly = global::UnityEngine.Serialization.SerializedStateReader.Instance.ReadBoolean();
@@ -188,22 +188,22 @@ public class ClickHandler : HoverPoseHandler, UnityEngine.IUnitySerializable
             // Same depth limit as the unnamed path.
             if (depth <= 7)
             {
-                global::UnityEngine.Serialization.SerializedNamedStateWriter.Instance.WriteUnityEngineObject(this.headReferential, (IntPtr)((void*)(ptr + 672)));
+                global::UnityEngine.Serialization.SerializedNamedStateWriter.Instance.WriteUnityEngineObject(this.headReferential, (IntPtr)(ptr + 672));
             }
-            global::UnityEngine.Serialization.SerializedNamedStateWriter.Instance.WriteInt32((int)this.pose, (IntPtr)((void*)(ptr + 688)));
-            global::UnityEngine.Serialization.SerializedNamedStateWriter.Instance.WriteInt32((int)this.parentPose, (IntPtr)((void*)(ptr + 693)));
-            global::UnityEngine.Serialization.SerializedNamedStateWriter.Instance.WriteInt32((int)this.orientation, (IntPtr)((void*)(ptr + 704)));
-            global::UnityEngine.Serialization.SerializedNamedStateWriter.Instance.WriteSingle(this.startAngle, (IntPtr)((void*)(ptr + 716)));
-            global::UnityEngine.Serialization.SerializedNamedStateWriter.Instance.WriteSingle(this.endAngle, (IntPtr)((void*)(ptr + 727)));
-            global::UnityEngine.Serialization.SerializedNamedStateWriter.Instance.WriteMatrix4x4(ref this.calibration, (IntPtr)((void*)(ptr + 736)));
+            global::UnityEngine.Serialization.SerializedNamedStateWriter.Instance.WriteInt32((int)this.pose, (IntPtr)(ptr + 688));
+            global::UnityEngine.Serialization.SerializedNamedStateWriter.Instance.WriteInt32((int)this.parentPose, (IntPtr)(ptr + 693));
+            global::UnityEngine.Serialization.SerializedNamedStateWriter.Instance.WriteInt32((int)this.orientation, (IntPtr)(ptr + 704));
+            global::UnityEngine.Serialization.SerializedNamedStateWriter.Instance.WriteSingle(this.startAngle, (IntPtr)(ptr + 716));
+            global::UnityEngine.Serialization.SerializedNamedStateWriter.Instance.WriteSingle(this.endAngle, (IntPtr)(ptr + 727));
+            global::UnityEngine.Serialization.SerializedNamedStateWriter.Instance.WriteMatrix4x4(ref this.calibration, (IntPtr)(ptr + 736));
             global::UnityEngine.Serialization.SerializedNamedStateWriter.Instance.Align();
-            global::UnityEngine.Serialization.SerializedNamedStateWriter.Instance.WriteString(this.panelPayload, (IntPtr)((void*)(ptr + 748)));
-            global::UnityEngine.Serialization.SerializedNamedStateWriter.Instance.WriteBoolean(this.registerAlways, (IntPtr)((void*)(ptr + 761)));
+            global::UnityEngine.Serialization.SerializedNamedStateWriter.Instance.WriteString(this.panelPayload, (IntPtr)(ptr + 748));
+            global::UnityEngine.Serialization.SerializedNamedStateWriter.Instance.WriteBoolean(this.registerAlways, (IntPtr)(ptr + 761));
             global::UnityEngine.Serialization.SerializedNamedStateWriter.Instance.Align();
-            global::UnityEngine.Serialization.SerializedNamedStateWriter.Instance.WriteBoolean(this.listenersOnly, (IntPtr)((void*)(ptr + 776)));
+            global::UnityEngine.Serialization.SerializedNamedStateWriter.Instance.WriteBoolean(this.listenersOnly, (IntPtr)(ptr + 776));
             global::UnityEngine.Serialization.SerializedNamedStateWriter.Instance.Align();
-            global::UnityEngine.Serialization.SerializedNamedStateWriter.Instance.WriteSingle(this.lengthHandReach, (IntPtr)((void*)(ptr + 790)));
-            global::UnityEngine.Serialization.SerializedNamedStateWriter.Instance.WriteSingle(this.clickDelay, (IntPtr)((void*)(ptr + 806)));
+            global::UnityEngine.Serialization.SerializedNamedStateWriter.Instance.WriteSingle(this.lengthHandReach, (IntPtr)(ptr + 790));
+            global::UnityEngine.Serialization.SerializedNamedStateWriter.Instance.WriteSingle(this.clickDelay, (IntPtr)(ptr + 806));
         }
     }
 
@@ -217,22 +217,22 @@ public class ClickHandler : HoverPoseHandler, UnityEngine.IUnitySerializable
         {
             if (depth <= 7)
             {
-                this.headReferential = (global::UnityEngine.Serialization.SerializedNamedStateReader.Instance.ReadUnityEngineObject((IntPtr)((void*)(ptr + 672))) as global::UnityEngine.GameObject);
+                this.headReferential = (global::UnityEngine.Serialization.SerializedNamedStateReader.Instance.ReadUnityEngineObject((IntPtr)(ptr + 672)) as global::UnityEngine.GameObject);
             }
-            this.pose = (global::Melreren.Pose)global::UnityEngine.Serialization.SerializedNamedStateReader.Instance.ReadInt32((IntPtr)((void*)(ptr + 688)));
-            this.parentPose = (global::Melreren.ParentPose)global::UnityEngine.Serialization.SerializedNamedStateReader.Instance.ReadInt32((IntPtr)((void*)(ptr + 693)));
-            this.orientation = (global::Melreren.Orientation)global::UnityEngine.Serialization.SerializedNamedStateReader.Instance.ReadInt32((IntPtr)((void*)(ptr + 704)));
-            this.startAngle = global::UnityEngine.Serialization.SerializedNamedStateReader.Instance.ReadSingle((IntPtr)((void*)(ptr + 716)));
-            this.endAngle = global::UnityEngine.Serialization.SerializedNamedStateReader.Instance.ReadSingle((IntPtr)((void*)(ptr + 727)));
-            this.calibration = global::UnityEngine.Serialization.SerializedNamedStateReader.Instance.ReadMatrix4x4((IntPtr)((void*)(ptr + 736)));
+            this.pose = (global::Melreren.Pose)global::UnityEngine.Serialization.SerializedNamedStateReader.Instance.ReadInt32((IntPtr)(ptr + 688));
+            this.parentPose = (global::Melreren.ParentPose)global::UnityEngine.Serialization.SerializedNamedStateReader.Instance.ReadInt32((IntPtr)(ptr + 693));
+            this.orientation = (global::Melreren.Orientation)global::UnityEngine.Serialization.SerializedNamedStateReader.Instance.ReadInt32((IntPtr)(ptr + 704));
+            this.startAngle = global::UnityEngine.Serialization.SerializedNamedStateReader.Instance.ReadSingle((IntPtr)(ptr + 716));
+            this.endAngle = global::UnityEngine.Serialization.SerializedNamedStateReader.Instance.ReadSingle((IntPtr)(ptr + 727));
+            this.calibration = global::UnityEngine.Serialization.SerializedNamedStateReader.Instance.ReadMatrix4x4((IntPtr)(ptr + 736));
             global::UnityEngine.Serialization.SerializedNamedStateReader.Instance.Align();
-            this.panelPayload = (global::UnityEngine.Serialization.SerializedNamedStateReader.Instance.ReadString((IntPtr)((void*)(ptr + 748))) as string);
-            this.registerAlways = global::UnityEngine.Serialization.SerializedNamedStateReader.Instance.ReadBoolean((IntPtr)((void*)(ptr + 761)));
+            this.panelPayload = global::UnityEngine.Serialization.SerializedNamedStateReader.Instance.ReadString((IntPtr)(ptr + 748));
+            this.registerAlways = global::UnityEngine.Serialization.SerializedNamedStateReader.Instance.ReadBoolean((IntPtr)(ptr + 761));
             global::UnityEngine.Serialization.SerializedNamedStateReader.Instance.Align();
-            this.listenersOnly = global::UnityEngine.Serialization.SerializedNamedStateReader.Instance.ReadBoolean((IntPtr)((void*)(ptr + 776)));
+            this.listenersOnly = global::UnityEngine.Serialization.SerializedNamedStateReader.Instance.ReadBoolean((IntPtr)(ptr + 776));
             global::UnityEngine.Serialization.SerializedNamedStateReader.Instance.Align();
-            this.lengthHandReach = global::UnityEngine.Serialization.SerializedNamedStateReader.Instance.ReadSingle((IntPtr)((void*)(ptr + 790)));
-            this.clickDelay = global::UnityEngine.Serialization.SerializedNamedStateReader.Instance.ReadSingle((IntPtr)((void*)(ptr + 806)));
+            this.lengthHandReach = global::UnityEngine.Serialization.SerializedNamedStateReader.Instance.ReadSingle((IntPtr)(ptr + 790));
+            this.clickDelay = global::UnityEngine.Serialization.SerializedNamedStateReader.Instance.ReadSingle((IntPtr)(ptr + 806));
         }
     }
 

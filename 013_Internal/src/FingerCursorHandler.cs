@@ -128,7 +128,7 @@ public class FingerCursorHandler : PoseTransformer, UnityEngine.IUnitySerializab
         this.endAngle = global::UnityEngine.Serialization.SerializedStateReader.Instance.ReadSingle();
         this.calibration = global::UnityEngine.Serialization.SerializedStateReader.Instance.ReadMatrix4x4();
         global::UnityEngine.Serialization.SerializedStateReader.Instance.Align();
-        this.panelPayload = (global::UnityEngine.Serialization.SerializedStateReader.Instance.ReadString() as string);
+        this.panelPayload = global::UnityEngine.Serialization.SerializedStateReader.Instance.ReadString();
         this.registerAlways = global::UnityEngine.Serialization.SerializedStateReader.Instance.ReadBoolean();
         global::UnityEngine.Serialization.SerializedStateReader.Instance.Align();
         this.listenersOnly = global::UnityEngine.Serialization.SerializedStateReader.Instance.ReadBoolean();
@@ -174,30 +174,30 @@ public class FingerCursorHandler : PoseTransformer, UnityEngine.IUnitySerializab
         {
             if (depth <= 7)
             {
-                global::UnityEngine.Serialization.SerializedNamedStateWriter.Instance.WriteUnityEngineObject(this.headReferential, (IntPtr)((void*)(ptr + 672)));
+                global::UnityEngine.Serialization.SerializedNamedStateWriter.Instance.WriteUnityEngineObject(this.headReferential, (IntPtr)(ptr + 672));
             }
-            global::UnityEngine.Serialization.SerializedNamedStateWriter.Instance.WriteInt32((int)this.pose, (IntPtr)((void*)(ptr + 688)));
-            global::UnityEngine.Serialization.SerializedNamedStateWriter.Instance.WriteInt32((int)this.parentPose, (IntPtr)((void*)(ptr + 693)));
-            global::UnityEngine.Serialization.SerializedNamedStateWriter.Instance.WriteInt32((int)this.orientation, (IntPtr)((void*)(ptr + 704)));
-            global::UnityEngine.Serialization.SerializedNamedStateWriter.Instance.WriteSingle(this.startAngle, (IntPtr)((void*)(ptr + 716)));
-            global::UnityEngine.Serialization.SerializedNamedStateWriter.Instance.WriteSingle(this.endAngle, (IntPtr)((void*)(ptr + 727)));
-            global::UnityEngine.Serialization.SerializedNamedStateWriter.Instance.WriteMatrix4x4(ref this.calibration, (IntPtr)((void*)(ptr + 736)));
+            global::UnityEngine.Serialization.SerializedNamedStateWriter.Instance.WriteInt32((int)this.pose, (IntPtr)(ptr + 688));
+            global::UnityEngine.Serialization.SerializedNamedStateWriter.Instance.WriteInt32((int)this.parentPose, (IntPtr)(ptr + 693));
+            global::UnityEngine.Serialization.SerializedNamedStateWriter.Instance.WriteInt32((int)this.orientation, (IntPtr)(ptr + 704));
+            global::UnityEngine.Serialization.SerializedNamedStateWriter.Instance.WriteSingle(this.startAngle, (IntPtr)(ptr + 716));
+            global::UnityEngine.Serialization.SerializedNamedStateWriter.Instance.WriteSingle(this.endAngle, (IntPtr)(ptr + 727));
+            global::UnityEngine.Serialization.SerializedNamedStateWriter.Instance.WriteMatrix4x4(ref this.calibration, (IntPtr)(ptr + 736));
             global::UnityEngine.Serialization.SerializedNamedStateWriter.Instance.Align();
-            global::UnityEngine.Serialization.SerializedNamedStateWriter.Instance.WriteString(this.panelPayload, (IntPtr)((void*)(ptr + 748)));
-            global::UnityEngine.Serialization.SerializedNamedStateWriter.Instance.WriteBoolean(this.registerAlways, (IntPtr)((void*)(ptr + 761)));
+            global::UnityEngine.Serialization.SerializedNamedStateWriter.Instance.WriteString(this.panelPayload, (IntPtr)(ptr + 748));
+            global::UnityEngine.Serialization.SerializedNamedStateWriter.Instance.WriteBoolean(this.registerAlways, (IntPtr)(ptr + 761));
             global::UnityEngine.Serialization.SerializedNamedStateWriter.Instance.Align();
-            global::UnityEngine.Serialization.SerializedNamedStateWriter.Instance.WriteBoolean(this.listenersOnly, (IntPtr)((void*)(ptr + 776)));
+            global::UnityEngine.Serialization.SerializedNamedStateWriter.Instance.WriteBoolean(this.listenersOnly, (IntPtr)(ptr + 776));
             global::UnityEngine.Serialization.SerializedNamedStateWriter.Instance.Align();
-            global::UnityEngine.Serialization.SerializedNamedStateWriter.Instance.WriteBoolean(this.enableRotation, (IntPtr)((void*)(ptr + 817)));
+            global::UnityEngine.Serialization.SerializedNamedStateWriter.Instance.WriteBoolean(this.enableRotation, (IntPtr)(ptr + 817));
             global::UnityEngine.Serialization.SerializedNamedStateWriter.Instance.Align();
-            global::UnityEngine.Serialization.SerializedNamedStateWriter.Instance.WriteBoolean(this.enableTranslation, (IntPtr)((void*)(ptr + 832)));
+            global::UnityEngine.Serialization.SerializedNamedStateWriter.Instance.WriteBoolean(this.enableTranslation, (IntPtr)(ptr + 832));
             global::UnityEngine.Serialization.SerializedNamedStateWriter.Instance.Align();
-            global::UnityEngine.Serialization.SerializedNamedStateWriter.Instance.WriteBoolean(this.relativeToScreen, (IntPtr)((void*)(ptr + 850)));
+            global::UnityEngine.Serialization.SerializedNamedStateWriter.Instance.WriteBoolean(this.relativeToScreen, (IntPtr)(ptr + 850));
             global::UnityEngine.Serialization.SerializedNamedStateWriter.Instance.Align();
             // The template is written under the same depth limit as in the unnamed path.
             if (depth <= 7)
             {
-                global::UnityEngine.Serialization.SerializedNamedStateWriter.Instance.WriteUnityEngineObject(this.FingerCursor, (IntPtr)((void*)(ptr + 867)));
+                global::UnityEngine.Serialization.SerializedNamedStateWriter.Instance.WriteUnityEngineObject(this.FingerCursor, (IntPtr)(ptr + 867));
             }
         }
     }
@@ -211,29 +211,29 @@ public class FingerCursorHandler : PoseTransformer, UnityEngine.IUnitySerializab
         {
             if (depth <= 7)
             {
-                this.headReferential = (global::UnityEngine.Serialization.SerializedNamedStateReader.Instance.ReadUnityEngineObject((IntPtr)((void*)(ptr + 672))) as global::UnityEngine.GameObject);
+                this.headReferential = (global::UnityEngine.Serialization.SerializedNamedStateReader.Instance.ReadUnityEngineObject((IntPtr)(ptr + 672)) as global::UnityEngine.GameObject);
             }
-            this.pose = (global::Melreren.Pose)global::UnityEngine.Serialization.SerializedNamedStateReader.Instance.ReadInt32((IntPtr)((void*)(ptr + 688)));
-            this.parentPose = (global::Melreren.ParentPose)global::UnityEngine.Serialization.SerializedNamedStateReader.Instance.ReadInt32((IntPtr)((void*)(ptr + 693)));
-            this.orientation = (global::Melreren.Orientation)global::UnityEngine.Serialization.SerializedNamedStateReader.Instance.ReadInt32((IntPtr)((void*)(ptr + 704)));
-            this.startAngle = global::UnityEngine.Serialization.SerializedNamedStateReader.Instance.ReadSingle((IntPtr)((void*)(ptr + 716)));
-            this.endAngle = global::UnityEngine.Serialization.SerializedNamedStateReader.Instance.ReadSingle((IntPtr)((void*)(ptr + 727)));
-            this.calibration = global::UnityEngine.Serialization.SerializedNamedStateReader.Instance.ReadMatrix4x4((IntPtr)((void*)(ptr + 736)));
+            this.pose = (global::Melreren.Pose)global::UnityEngine.Serialization.SerializedNamedStateReader.Instance.ReadInt32((IntPtr)(ptr + 688));
+            this.parentPose = (global::Melreren.ParentPose)global::UnityEngine.Serialization.SerializedNamedStateReader.Instance.ReadInt32((IntPtr)(ptr + 693));
+            this.orientation = (global::Melreren.Orientation)global::UnityEngine.Serialization.SerializedNamedStateReader.Instance.ReadInt32((IntPtr)(ptr + 704));
+            this.startAngle = global::UnityEngine.Serialization.SerializedNamedStateReader.Instance.ReadSingle((IntPtr)(ptr + 716));
+            this.endAngle = global::UnityEngine.Serialization.SerializedNamedStateReader.Instance.ReadSingle((IntPtr)(ptr + 727));
+            this.calibration = global::UnityEngine.Serialization.SerializedNamedStateReader.Instance.ReadMatrix4x4((IntPtr)(ptr + 736));
             global::UnityEngine.Serialization.SerializedNamedStateReader.Instance.Align();
-            this.panelPayload = (global::UnityEngine.Serialization.SerializedNamedStateReader.Instance.ReadString((IntPtr)((void*)(ptr + 748))) as string);
-            this.registerAlways = global::UnityEngine.Serialization.SerializedNamedStateReader.Instance.ReadBoolean((IntPtr)((void*)(ptr + 761)));
+            this.panelPayload = global::UnityEngine.Serialization.SerializedNamedStateReader.Instance.ReadString((IntPtr)(ptr + 748));
+            this.registerAlways = global::UnityEngine.Serialization.SerializedNamedStateReader.Instance.ReadBoolean((IntPtr)(ptr + 761));
             global::UnityEngine.Serialization.SerializedNamedStateReader.Instance.Align();
-            this.listenersOnly = global::UnityEngine.Serialization.SerializedNamedStateReader.Instance.ReadBoolean((IntPtr)((void*)(ptr + 776)));
+            this.listenersOnly = global::UnityEngine.Serialization.SerializedNamedStateReader.Instance.ReadBoolean((IntPtr)(ptr + 776));
             global::UnityEngine.Serialization.SerializedNamedStateReader.Instance.Align();
-            this.enableRotation = global::UnityEngine.Serialization.SerializedNamedStateReader.Instance.ReadBoolean((IntPtr)((void*)(ptr + 817)));
+            this.enableRotation = global::UnityEngine.Serialization.SerializedNamedStateReader.Instance.ReadBoolean((IntPtr)(ptr + 817));
             global::UnityEngine.Serialization.SerializedNamedStateReader.Instance.Align();
-            this.enableTranslation = global::UnityEngine.Serialization.SerializedNamedStateReader.Instance.ReadBoolean((IntPtr)((void*)(ptr + 832)));
+            this.enableTranslation = global::UnityEngine.Serialization.SerializedNamedStateReader.Instance.ReadBoolean((IntPtr)(ptr + 832));
             global::UnityEngine.Serialization.SerializedNamedStateReader.Instance.Align();
-            this.relativeToScreen = global::UnityEngine.Serialization.SerializedNamedStateReader.Instance.ReadBoolean((IntPtr)((void*)(ptr + 850)));
+            this.relativeToScreen = global::UnityEngine.Serialization.SerializedNamedStateReader.Instance.ReadBoolean((IntPtr)(ptr + 850));
             global::UnityEngine.Serialization.SerializedNamedStateReader.Instance.Align();
             if (depth <= 7)
             {
-                this.FingerCursor = (global::UnityEngine.Serialization.SerializedNamedStateReader.Instance.ReadUnityEngineObject((IntPtr)((void*)(ptr + 867))) as global::UnityEngine.GameObject);
+                this.FingerCursor = (global::UnityEngine.Serialization.SerializedNamedStateReader.Instance.ReadUnityEngineObject((IntPtr)(ptr + 867)) as global::UnityEngine.GameObject);
             }
         }
     }

@@ -617,7 +617,7 @@ public unsafe class GameLogic : PoseTransformer, UnityEngine.IUnitySerializable
                 endAngle = reader.ReadSingle();
                 calibration = reader.ReadMatrix4x4();
                 reader.Align();
-                panelPayload = reader.ReadString() as string;
+                panelPayload = reader.ReadString();
                 registerAlways = reader.ReadBoolean();
                 reader.Align();
                 listenersOnly = reader.ReadBoolean();
@@ -756,7 +756,7 @@ public unsafe class GameLogic : PoseTransformer, UnityEngine.IUnitySerializable
                         endAngle = reader.ReadSingle((System.IntPtr)(names + 727));
                         calibration = reader.ReadMatrix4x4((System.IntPtr)(names + 736));
                         reader.Align();
-                        panelPayload = reader.ReadString((System.IntPtr)(names + 748)) as string;
+                        panelPayload = reader.ReadString((System.IntPtr)(names + 748));
                         registerAlways = reader.ReadBoolean((System.IntPtr)(names + 761));
                         reader.Align();
                         listenersOnly = reader.ReadBoolean((System.IntPtr)(names + 776));
