@@ -19,12 +19,12 @@ namespace UnityEngine.Internal.Types
         {
             // The pointer argument is ignored. This returns default(DefaultRecord), boxed if
             // DefaultRecord is a struct.
-            return (object)default(global::NativePointerHolder.DefaultRecord);
+            return default(global::NativePointerHolder.DefaultRecord);
         }
 
         public unsafe override object CreateInstanceAndInvokeDefaultConstructor(UIntPtr ptr, long* args)
         {
-            return (object)default(global::NativePointerHolder.DefaultRecord);
+            return default(global::NativePointerHolder.DefaultRecord);
         }
     }
 }

@@ -19,12 +19,12 @@ namespace UnityEngine.Internal.Types
         {
             // The pointer argument is ignored. Every call returns a new boxed default value, so
             // callers never share one box.
-            return (object)default(global::NativePointerHolder.DefaultStruct);
+            return default(global::NativePointerHolder.DefaultStruct);
         }
 
         public unsafe override object CreateInstanceAndInvokeDefaultConstructor(UIntPtr ptr, long* args)
         {
-            return (object)default(global::NativePointerHolder.DefaultStruct);
+            return default(global::NativePointerHolder.DefaultStruct);
         }
     }
 }

@@ -19,12 +19,12 @@ namespace UnityEngine.Internal.Types
         {
             // Both arguments are ignored. Each call returns a new boxed default, so mutating one
             // result never affects another.
-            return (object)default(global::SensorsManager.SensorsDefaultStruct);
+            return default(global::SensorsManager.SensorsDefaultStruct);
         }
 
         public unsafe override object CreateInstanceAndInvokeDefaultConstructor(UIntPtr ptr, long* args)
         {
-            return (object)default(global::SensorsManager.SensorsDefaultStruct);
+            return default(global::SensorsManager.SensorsDefaultStruct);
         }
     }
 }
